@@ -1,0 +1,86 @@
+using ElvoNex.Datenzugriff;
+using ElvoNex.Datenzugriff.Buchungen;
+using GlobaleDefinitionen;
+using System.Linq;
+
+namespace ElvoNex.Implementationen.Buchungen
+{
+    /// <summary>
+    /// Corrects quantities for warehouse returns by passing all positions of the booking to the
+    /// executor in a single call.
+    /// </summary>
+    public class BucherMengenKorrekturFuerLagerRetoure : IBucherMengenKorrekturFuerLagerRetoure
+    {
+        private readonly IAusfuehrerMengenKorrekturFuerLagerRetoure _SpAusfuehrer;
+
+        public BucherMengenKorrekturFuerLagerRetoure()
+            : this(new AusfuehrerMengenKorrekturFuerLagerRetoure())
+        {
+        }
+
+        public BucherMengenKorrekturFuerLagerRetoure(IAusfuehrerMengenKorrekturFuerLagerRetoure spAusfuehrer)
+        {
+            _SpAusfuehrer = spAusfuehrer;
+        }
+
+        public void InitialisiereBucher(IDbZugriff dbZugriff)
+        {
+            _SpAusfuehrer.InitialisiereAusfuehrer(dbZugriff);
+        }
+
+        /// <summary>
+        /// A booking with nothing to book counts as a success and never reaches the database.
+        /// </summary>
+        public Ergebnis Buche(ServerParameter serverParameter, IBuchungMengenKorrekturFuerLagerRetoure position)
+        {
+            if (!_KeineBuchungspositionenEnthalten(position))
+            {
+                return _Buche(serverParameter, position);
+            }
+            else
+            {
+                return Ergebnis.Erfolg();
+            }
+        }
+
+        /// <summary>
+        /// This returns true for null input, and also when no position has a quantity of zero or
+        /// more.
+        /// </summary>
+        private bool _KeineBuchungspositionenEnthalten(IBuchungMengenKorrekturFuerLagerRetoure position)
+        {
+            if (position != null &&
+                position.Positionen != null)
+            {
+                return !position.Positionen.Any(x => x.Menge >= 0);
+            }
+            return true;
+        }
+
+        private Ergebnis _Buche(ServerParameter serverParameter, IBuchungMengenKorrekturFuerLagerRetoure retourePosition)
+        {
+            var buchungsParamater = _ErstelleBuchungsparameterAus(serverParameter, retourePosition);
+            var buchungsergebnis = _SpAusfuehrer.Execute(serverParameter, buchungsParamater);
+
+            // Any booking error becomes a failure result, which carries the booking errors back to
+            // the caller.
+            if (!buchungsergebnis.Buchungsfehler.HatFehler())
+            {
+                return Ergebnis.Erfolg();
+            }
+            return Ergebnis.Fehlschlag(buchungsergebnis.Buchungsfehler);
+        }
+
+        private IBuchungsparameterMengenKorrekturFuerLagerRetoure _ErstelleBuchungsparameterAus(ServerParameter serverParameter, IBuchungMengenKorrekturFuerLagerRetoure retourePosition)
+        {
+            // The client number is cast to int for the parameter. The positions are handed over as
+            // the same list, not as a copy.
+            return new BuchungsparameterMengenKorrekturFuerLagerRetoure()
+            {
+                Mandant = (int)serverParameter.Mandant,
+                Editor = serverParameter.Editor,
+                Positionen = retourePosition.Positionen
+            };
+        }
+    }
+}

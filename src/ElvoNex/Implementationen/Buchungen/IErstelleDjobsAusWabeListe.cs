@@ -1,0 +1,13 @@
+using GlobaleDefinitionen;
+using System.Collections.Generic;
+
+namespace ElvoNex.Implementationen.Buchungen
+{
+    /// <summary>
+    /// Creates label print jobs for a list of goods movements.
+    /// </summary>
+    public interface IErstelleDjobsAusWabeListe
+    {
+        FehlerObjekt ErstelleEtikettenJobs(ServerParameter serverParameter, IList<Wabe> liste);
+    }
+}

@@ -1,0 +1,22 @@
+using GlobaleDefinitionen;
+
+namespace ElvoNex.Implementationen.Buchungen
+{
+    /// <summary>
+    /// Booking processor for goods-receipt cancellations.
+    /// </summary>
+    public class WeStornoBuchungsverarbeiter : Buchungsverarbeiter
+    {
+        #region geerbte Methoden
+
+        /// <summary>
+        /// Ignores the display text and always reports a rejected booking.
+        /// </summary>
+        protected override void _ErgaenzeFehler(FehlerObjekt fehler, string anzeigetext = "")
+        {
+            fehler.Add(FehlerNummer.fnBuchungWurdeAbgelehnt.ToString(), null);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,13 @@
+using GlobaleDefinitionen.Buchungen;
+
+
+namespace Implementationen.Buchungen
+{
+  /// <summary>
+  /// Reconciles a goods receipt booking.
+  /// </summary>
+  public interface IWareneingangBuchungsabgleicher
+  {
+    void GleicheAb(BuchungWareneingang buchung);
+  }
+}
