@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ElvoNex.Datenzugriff;
-using GlobaleDefinitionen.Exceptions;
 namespace GlobaleDefinitionen
 {
 	/// <summary>

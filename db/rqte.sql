@@ -1,0 +1,21 @@
+CREATE TABLE rqte (
+  rqte_mandant TINYINT UNSIGNED NOT NULL,
+  rqte_key_rqte INT NOT NULL AUTO_INCREMENT,
+  rqte_id INT NULL,
+  rqte_amount INT NOT NULL,
+  rqte_date DATETIME NULL,
+  rqte_shop INT NULL,
+  rqte_shop_gln VARCHAR(50) NULL,
+  rqte_gtin VARCHAR(50) NULL,
+  rqte_articlenumber VARCHAR(50) NULL,
+  rqte_inputsize VARCHAR(50) NULL,
+  rqte_user VARCHAR(50) NULL,
+  rqte_fromshop INT NULL,
+  rqte_fromshop_gln VARCHAR(50) NULL,
+  rqte_sender_id VARCHAR(50) NULL,
+  rqte_erfolgreich_gebucht BOOLEAN NOT NULL DEFAULT 0,
+  rqte_error VARCHAR(4000) NULL,
+  rqte_editdat DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  PRIMARY KEY (rqte_mandant, rqte_key_rqte),
+  KEY (rqte_key_rqte)
+);

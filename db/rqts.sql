@@ -1,0 +1,23 @@
+CREATE TABLE rqts (
+  rqts_mandant TINYINT UNSIGNED NOT NULL,
+  rqts_key_rqts INT NOT NULL AUTO_INCREMENT,
+  rqts_id INT NULL,
+  rqts_amount INT NOT NULL,
+  rqts_date DATETIME NOT NULL,
+  rqts_shop INT NULL,
+  rqts_shop_gln VARCHAR(50) NULL,
+  rqts_supplier_gln VARCHAR(50) NULL,
+  rqts_gtin VARCHAR(50) NULL,
+  rqts_articlenumber VARCHAR(50) NULL,
+  rqts_inputsize VARCHAR(50) NULL,
+  rqts_user VARCHAR(50) NULL,
+  rqts_booking INT NULL,
+  rqts_from_shop INT NULL,
+  rqts_from_shop_gln VARCHAR(50) NULL,
+  rqts_sender_id VARCHAR(50) NULL,
+  rqts_erfolgreich_gebucht BOOLEAN NOT NULL DEFAULT 0,
+  rqts_error VARCHAR(4000) NULL,
+  rqts_editdat DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  PRIMARY KEY (rqts_mandant, rqts_key_rqts),
+  KEY (rqts_key_rqts)
+);

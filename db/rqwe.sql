@@ -1,0 +1,23 @@
+CREATE TABLE rqwe (
+  rqwe_mandant TINYINT UNSIGNED NOT NULL,
+  rqwe_key_rqwe INT NOT NULL AUTO_INCREMENT,
+  rqwe_id INT NULL,
+  rqwe_amount INT NOT NULL,
+  rqwe_date DATETIME NOT NULL,
+  rqwe_shop INT NULL,
+  rqwe_shop_gln VARCHAR(50) NULL,
+  rqwe_supplier_gln VARCHAR(50) NULL,
+  rqwe_gtin VARCHAR(50) NULL,
+  rqwe_articlenumber VARCHAR(50) NULL,
+  rqwe_inputsize VARCHAR(50) NULL,
+  rqwe_user VARCHAR(50) NULL,
+  rqwe_desadvnr VARCHAR(50) NULL,
+  rqwe_ordernr VARCHAR(50) NULL,
+  rqwe_supplier_ordernr VARCHAR(50) NULL,
+  rqwe_sender_id VARCHAR(50) NULL,
+  rqwe_erfolgreich_gebucht BOOLEAN NOT NULL DEFAULT 0,
+  rqwe_error VARCHAR(4000) NULL,
+  rqwe_editdat DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  PRIMARY KEY (rqwe_mandant, rqwe_key_rqwe),
+  KEY (rqwe_key_rqwe)
+);

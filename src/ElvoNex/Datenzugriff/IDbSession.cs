@@ -1,0 +1,10 @@
+using System;
+using GlobaleDefinitionen;
+
+namespace ElvoNex.Datenzugriff
+{
+    public interface IDbSession
+    {
+        FehlerObjekt FuehreInTransaktionAus(Func<IDbZugriff, FehlerObjekt> aktion);
+    }
+}

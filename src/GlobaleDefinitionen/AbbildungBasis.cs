@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+
+namespace GlobaleDefinitionen
+{
+	/// <summary>
+	/// Base of every database record. Status tells the mapper how to save the record; setters that
+	/// go through CheckPropertyChanged turn an unchanged record into a changed one.
+	/// </summary>
+	public abstract class AbbildungBasis
+	{
+		public ElementStatus Status { get; set; }
+
+		public abstract IComparable Kennzeichen { get; }
+
+		public abstract object Schluessel { get; }
+
+		public abstract string Bezeichnung { get; }
+
+		protected abstract Dictionary<String, Object> _ErmittleID();
+
+		/// <summary>
+		/// Builds the identity from pairs of column name and value.
+		/// </summary>
+		protected Dictionary<String, Object> ErzeugeID(params object[] nameWertPaare)
+		{
+			var id = new Dictionary<String, Object>();
+			for (int i = 0; i + 1 < nameWertPaare.Length; i += 2)
+			{
+				id.Add((string)nameWertPaare[i], nameWertPaare[i + 1]);
+			}
+			return id;
+		}
+
+		/// <summary>
+		/// Assigns the new value. A record read as unchanged becomes Geaendert when the value
+		/// differs; a new record stays new.
+		/// </summary>
+		protected void CheckPropertyChanged<TV>(string propertyName, ref TV feld, ref TV neuerWert)
+		{
+			if (EqualityComparer<TV>.Default.Equals(feld, neuerWert))
+			{
+				return;
+			}
+			feld = neuerWert;
+			if (Status == ElementStatus.Unveraendert)
+			{
+				Status = ElementStatus.Geaendert;
+			}
+		}
+	}
+}

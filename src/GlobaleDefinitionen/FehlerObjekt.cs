@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.Serialization;
+
+namespace GlobaleDefinitionen
+{
+	/// <summary>
+	/// Result of a service call: the list of its error messages. An object without messages
+	/// signals success.
+	/// </summary>
+	[DataContract]
+	public class FehlerObjekt
+	{
+		[DataMember]
+		private List<Fehler> _Fehlermeldungen = new List<Fehler>();
+
+		public FehlerObjekt()
+		{
+		}
+
+		public FehlerObjekt(string fehlermeldung)
+		{
+			Add(fehlermeldung);
+		}
+
+		public IList<Fehler> Fehlermeldungen
+		{
+			get { return _Fehlermeldungen; }
+		}
+
+		public void Add(string fehlermeldung)
+		{
+			_Fehlermeldungen.Add(new Fehler(fehlermeldung));
+		}
+
+		/// <summary>
+		/// Takes over the messages of another error object; null adds nothing.
+		/// </summary>
+		public void AddRange(FehlerObjekt andere)
+		{
+			if (andere != null)
+			{
+				_Fehlermeldungen.AddRange(andere.Fehlermeldungen);
+			}
+		}
+
+		public bool HatFehler()
+		{
+			return _Fehlermeldungen.Any();
+		}
+
+		public override string ToString()
+		{
+			return string.Join("\r\n", _Fehlermeldungen.Select(f => f.Fehlermeldung));
+		}
+	}
+}

@@ -1,0 +1,100 @@
+// SQL Server stand-in: a command that runs the code's statement on MariaDB (MySqlConnector).
+using System.Data;
+using System.Data.Common;
+using MySqlConnector;
+
+namespace SqlServerStandIn
+{
+    public sealed class StandInBefehl : DbCommand
+    {
+        private readonly MySqlCommand _Innerer = new MySqlCommand();
+        private StandInVerbindung _Verbindung;
+
+        public override string CommandText { get; set; }
+
+        public override int CommandTimeout
+        {
+            get { return _Innerer.CommandTimeout; }
+            set { _Innerer.CommandTimeout = value; }
+        }
+
+        public override CommandType CommandType
+        {
+            get { return _Innerer.CommandType; }
+            set { _Innerer.CommandType = value; }
+        }
+
+        public override bool DesignTimeVisible { get; set; }
+
+        public override UpdateRowSource UpdatedRowSource
+        {
+            get { return _Innerer.UpdatedRowSource; }
+            set { _Innerer.UpdatedRowSource = value; }
+        }
+
+        protected override DbConnection DbConnection
+        {
+            get { return _Verbindung; }
+            set
+            {
+                _Verbindung = (StandInVerbindung)value;
+                _Innerer.Connection = _Verbindung == null ? null : _Verbindung.Innere;
+            }
+        }
+
+        protected override DbParameterCollection DbParameterCollection
+        {
+            get { return _Innerer.Parameters; }
+        }
+
+        protected override DbTransaction DbTransaction
+        {
+            get { return _Innerer.Transaction; }
+            set { _Innerer.Transaction = (MySqlTransaction)value; }
+        }
+
+        public override void Cancel()
+        {
+            _Innerer.Cancel();
+        }
+
+        public override void Prepare()
+        {
+        }
+
+        protected override DbParameter CreateDbParameter()
+        {
+            return _Innerer.CreateParameter();
+        }
+
+        public override int ExecuteNonQuery()
+        {
+            return _Vorbereitet().ExecuteNonQuery();
+        }
+
+        public override object ExecuteScalar()
+        {
+            return _Vorbereitet().ExecuteScalar();
+        }
+
+        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
+        {
+            return _Vorbereitet().ExecuteReader(behavior);
+        }
+
+        private MySqlCommand _Vorbereitet()
+        {
+            _Innerer.CommandText = CommandText;
+            return _Innerer;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _Innerer.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
