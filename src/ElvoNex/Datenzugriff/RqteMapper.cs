@@ -25,7 +25,7 @@ namespace ElvoNex.Datenzugriff
            WHERE rqte_mandant = @Mandant";
 
       // This insert leaves out the row key and the edit date, so the database must supply both; it
-      // is replaced further down by the generated insert that passes them explicitly.
+      // replaces the generated insert further down, because the base class calls this method last.
       _SqlInsert =
         @"INSERT dbo.rqte (rqte_mandant, rqte_id, rqte_amount,
               rqte_date, rqte_shop, rqte_shop_gln, rqte_gtin,

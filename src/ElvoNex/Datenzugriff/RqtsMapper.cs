@@ -25,7 +25,7 @@ namespace ElvoNex.Datenzugriff
            WHERE rqts_mandant = @Mandant";
 
       // This insert leaves out the row key and the edit date, so the database must supply both;
-      // the generated insert further down replaces it and passes both explicitly.
+      // it replaces the generated insert further down, because the base class calls this method last.
       _SqlInsert =
         @"INSERT dbo.rqts (rqts_mandant, rqts_id, rqts_amount,
               rqts_date, rqts_shop, rqts_shop_gln, rqts_supplier_gln,

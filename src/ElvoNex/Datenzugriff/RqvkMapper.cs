@@ -24,8 +24,8 @@ namespace ElvoNex.Datenzugriff
             FROM dbo.rqvk
            WHERE rqvk_mandant = @Mandant";
 
-      // This insert leaves out the row key and the edit date; the generated insert further down
-      // replaces it and writes both from the element.
+      // This insert leaves out the row key and the edit date; it replaces the generated insert
+      // further down, because the base class calls this method last.
       _SqlInsert =
         @"INSERT dbo.rqvk (rqvk_mandant, rqvk_id, rqvk_amount,
               rqvk_date, rqvk_shop, rqvk_shop_gln, rqvk_gtin,
