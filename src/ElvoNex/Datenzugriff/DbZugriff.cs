@@ -21,9 +21,11 @@ namespace ElvoNex.Datenzugriff
 
         public DbTransaction Transaktion { get; private set; }
 
+        private static DbProviderFactory _Fabrik;
+
         internal static DbProviderFactory Fabrik
         {
-            get { return DbProviderFactories.GetFactory(_Verbindungseinstellung.ProviderName); }
+            get { return _Fabrik ?? (_Fabrik = DbProviderFactories.GetFactory(_Verbindungseinstellung.ProviderName)); }
         }
 
         internal static DbConnection OeffneVerbindung()
