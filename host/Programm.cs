@@ -4,6 +4,7 @@ using System.Configuration;
 using System.Linq;
 using System.ServiceModel;
 using System.Threading;
+using ElvoNex.Implementationen.Buchungen;
 using ElvoNex.Implementationen.Buchungen.WebService.Implementationen;
 using Implementationen;
 
@@ -17,13 +18,23 @@ namespace ElvoNex.Host
 	{
 		public static readonly Type[] Dienste =
 		{
+			typeof(AbesImplementation),
+			typeof(AuftragsnummerSucheImplementation),
+			typeof(BkopImplementation),
+			typeof(BpagImplementation),
+			typeof(BparImplementation),
+			typeof(LieferscheinnummerSucheImplementation),
+			typeof(OffeneArtikelAuftragsPositionImplementation),
 			typeof(RqbkImplementation),
 			typeof(RqfvImplementation),
 			typeof(RqpaImplementation),
 			typeof(RqteImplementation),
 			typeof(RqtsImplementation),
 			typeof(RqvkImplementation),
-			typeof(RqweImplementation)
+			typeof(RqweImplementation),
+			typeof(TrbeImplementation),
+			typeof(WabeImplementation),
+			typeof(WabeWePositionImplementation)
 		};
 
 		public static void Main(string[] args)

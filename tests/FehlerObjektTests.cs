@@ -11,7 +11,7 @@ namespace ElvoNex.Tests
 		public void Nur_Meldungen_sind_Fehler_und_sie_kommen_ueber_die_Leitung()
 		{
 			var fehler = new FehlerObjekt();
-			fehler.AddRange(null);
+			fehler.AddRange((FehlerObjekt)null);
 			fehler.AddRange(new FehlerObjekt());
 			Assert.False(fehler.HatFehler());
 

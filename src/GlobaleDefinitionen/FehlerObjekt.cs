@@ -23,6 +23,16 @@ namespace GlobaleDefinitionen
 			Add(fehlermeldung);
 		}
 
+		public FehlerObjekt(string fehlermeldung, string anzeigetext)
+			: this(fehlermeldung, anzeigetext, FehlerNummer.Unbekannt)
+		{
+		}
+
+		public FehlerObjekt(string fehlermeldung, string anzeigetext, FehlerNummer nummer)
+		{
+			_Fehlermeldungen.Add(new Fehler(fehlermeldung, anzeigetext, nummer));
+		}
+
 		public IList<Fehler> Fehlermeldungen
 		{
 			get { return _Fehlermeldungen; }
@@ -36,6 +46,21 @@ namespace GlobaleDefinitionen
 		/// <summary>
 		/// Takes over the messages of another error object; null adds nothing.
 		/// </summary>
+		public void Add(string fehlermeldung, string anzeigetext)
+		{
+			_Fehlermeldungen.Add(new Fehler(fehlermeldung, anzeigetext, FehlerNummer.Unbekannt));
+		}
+
+		public int Count
+		{
+			get { return _Fehlermeldungen.Count; }
+		}
+
+		public void AddRange(IEnumerable<Fehler> fehlermeldungen)
+		{
+			_Fehlermeldungen.AddRange(fehlermeldungen);
+		}
+
 		public void AddRange(FehlerObjekt andere)
 		{
 			if (andere != null)
@@ -46,7 +71,7 @@ namespace GlobaleDefinitionen
 
 		public bool HatFehler()
 		{
-			return _Fehlermeldungen.Any();
+			return _Fehlermeldungen.Any(f => f.Nummer != FehlerNummer.KeinFehler);
 		}
 
 		public override string ToString()

@@ -1,8 +1,11 @@
+using System.Collections.Generic;
+
 namespace GlobaleDefinitionen
 {
 	/// <summary>
-	/// One condition of a filter: Tabellenfeld (a column or an SQL expression), Operator and Wert.
-	/// Filtertyp tells how it joins the conditions before it.
+	/// One condition of a filter: field, operator and value; Filtertyp tells how it joins the
+	/// condition before it (Oder: OR, otherwise AND). A criterion with a FilterListe stands for
+	/// the bracketed group of its children.
 	/// </summary>
 	public class Filterkriterium
 	{
@@ -13,5 +16,17 @@ namespace GlobaleDefinitionen
 		public string Tabellenfeld { get; set; }
 
 		public object Wert { get; set; }
+
+		public List<Filterkriterium> FilterListe { get; set; }
+
+		public static Filterkriterium FilterkriteriumFuer(Filtertyp filtertyp, string vergleich, string tabellenfeld, object wert)
+		{
+			return new Filterkriterium { Filtertyp = filtertyp, Operator = vergleich, Tabellenfeld = tabellenfeld, Wert = wert };
+		}
+
+		public static List<Filterkriterium> FilterkriterienFuer(Filtertyp filtertyp, string vergleich, string tabellenfeld, object wert)
+		{
+			return new List<Filterkriterium> { FilterkriteriumFuer(filtertyp, vergleich, tabellenfeld, wert) };
+		}
 	}
 }

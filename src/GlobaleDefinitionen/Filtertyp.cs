@@ -1,11 +1,15 @@
 namespace GlobaleDefinitionen
 {
 	/// <summary>
-	/// How a filter condition joins the conditions before it.
+	/// How a criterion joins the one before it: Oder with OR, every other name with AND.
 	/// </summary>
 	public enum Filtertyp
 	{
 		Und,
-		Oder
+		And,
+		Oder,
+		Wert,
+		Where,
+		AndVerknuepfung
 	}
 }

@@ -1,12 +1,11 @@
 namespace GlobaleDefinitionen
 {
-	/// <summary>
-	/// The comparison operators of a Filterkriterium. Any other SQL comparison operator may be
-	/// given as it is written, e.g. "=" or "&gt;".
-	/// </summary>
 	public static class Operator
 	{
 		public const string Gleich = "=";
+		public const string GroesserAls = ">";
+		public const string GroesserGleich = ">=";
+		public const string Like = "LIKE";
 		public const string IstNull = "IS NULL";
 		public const string SelectIn = "IN";
 	}

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using System.Linq;
 using GlobaleDefinitionen;
 
@@ -52,6 +53,11 @@ namespace ElvoNex.Datenzugriff
             }
         }
 
+        public int FuehreStatementAus(ServerParameter serverParameter, string sql, IDataParameter[] parameter)
+        {
+            return FuehreStatementAus(serverParameter, sql, parameter, CommandType.Text);
+        }
+
         public IDataReader ErstelleReader(ServerParameter serverParameter, string sql, IDataParameter[] parameter, CommandType typ)
         {
             DbCommand befehl = _ErstelleBefehl(sql, parameter, typ);
@@ -64,6 +70,52 @@ namespace ElvoNex.Datenzugriff
                 _SchliesseEigeneVerbindung(befehl);
                 throw;
             }
+        }
+
+        /// <summary>
+        /// The first column of the first row; null when there is no row.
+        /// </summary>
+        public object ErmittleWertAusStatement(ServerParameter serverParameter, string sql, IDataParameter[] parameter, CommandType typ)
+        {
+            using (DbCommand befehl = _ErstelleBefehl(sql, parameter, typ))
+            {
+                try
+                {
+                    return befehl.ExecuteScalar();
+                }
+                finally
+                {
+                    _SchliesseEigeneVerbindung(befehl);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reads a column by name, whatever its case. NULL and a column that the record does not
+        /// hold give the type's default; other values are converted to the type, and a value
+        /// outside its range fails.
+        /// </summary>
+        public TV ErmittleWert<TV>(IDataRecord datensatz, string spalte)
+        {
+            for (int i = 0; i < datensatz.FieldCount; i++)
+            {
+                if (!string.Equals(datensatz.GetName(i), spalte, StringComparison.OrdinalIgnoreCase))
+                {
+                    continue;
+                }
+                object wert = datensatz.GetValue(i);
+                if (wert == null || wert == DBNull.Value)
+                {
+                    return default(TV);
+                }
+                if (wert is TV)
+                {
+                    return (TV)wert;
+                }
+                Type zielTyp = Nullable.GetUnderlyingType(typeof(TV)) ?? typeof(TV);
+                return (TV)Convert.ChangeType(wert, zielTyp, CultureInfo.InvariantCulture);
+            }
+            return default(TV);
         }
 
         private DbCommand _ErstelleBefehl(string sql, IDataParameter[] parameter, CommandType typ)

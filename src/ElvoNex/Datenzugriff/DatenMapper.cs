@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
-using System.Globalization;
 using System.Linq;
 using GlobaleDefinitionen;
 
@@ -34,6 +33,12 @@ namespace ElvoNex.Datenzugriff
             Abfragen = new AbfragenAusfuehrer();
             _DefiniereGenerierteSqlStatements();
             _DefiniereZusaetzlicheSqlStatements();
+        }
+
+        protected DatenMapper(IDbZugriff dbZugriff)
+            : this()
+        {
+            InitialisiereMapper(dbZugriff);
         }
 
         public IAbfragenAusfuehrer Abfragen { get; set; }
@@ -109,6 +114,14 @@ namespace ElvoNex.Datenzugriff
         }
 
         public abstract T ErzeugeDatenObjektAus(IDataRecord datensatz);
+
+        /// <summary>
+        /// The record of the row as a read of this mapper gives it.
+        /// </summary>
+        public T ErzeugeUndAktualisiereDatenObjektAus(IDataRecord datensatz)
+        {
+            return _AktualisiereDatenobjektAus(datensatz, ErzeugeDatenObjektAus(datensatz));
+        }
         #endregion
 
         #region Hilfe-Methoden
@@ -119,13 +132,37 @@ namespace ElvoNex.Datenzugriff
         }
 
         /// <summary>
+        /// Sets the fields of a mapper that keeps state between its statements.
+        /// </summary>
+        protected virtual void _Initialisiere()
+        {
+        }
+
+        /// <summary>
         /// Throws an ArgumentException when the key fields do not address a record.
         /// </summary>
         protected abstract void _PruefeSchluesselFelder(T element);
 
-        protected abstract IDataParameter[] _ErstelleParameterListeFuerSpeicherung(T element);
+        /// <summary>
+        /// A mapper that saves records names their parameters here.
+        /// </summary>
+        protected virtual IDataParameter[] _ErstelleParameterListeFuerSpeicherung(T element)
+        {
+            throw new NotSupportedException();
+        }
 
-        protected abstract IDataParameter[] _ErstelleParameterListeFuerLoeschung(T element);
+        protected virtual IDataParameter[] _ErstelleParameterListeFuerLoeschung(T element)
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// Completes a record after ErzeugeDatenObjektAus, from the same row.
+        /// </summary>
+        protected virtual T _AktualisiereDatenobjektAus(IDataRecord datensatz, T element)
+        {
+            return element;
+        }
 
         protected virtual void _SetzeAktuelleFehlermeldungenFuer(T element)
         {
@@ -156,10 +193,24 @@ namespace ElvoNex.Datenzugriff
             {
                 while (reader.Read())
                 {
-                    ergebnis.Add(ErzeugeDatenObjektAus(reader));
+                    ergebnis.Add(ErzeugeUndAktualisiereDatenObjektAus(reader));
                 }
             }
             return ergebnis;
+        }
+
+        protected ObservableCollection<T> _HoleElementeFuer(ServerParameter serverParameter, string sql, IDataParameter[] parameters)
+        {
+            return _FuehreSqlStatementAus(serverParameter, parameters, sql);
+        }
+
+        protected void _ErweitereAktuelleFehlermeldungenUm(string fehlermeldung)
+        {
+            if (AktuelleFehlermeldungen == null)
+            {
+                AktuelleFehlermeldungen = new FehlerObjekt();
+            }
+            AktuelleFehlermeldungen.Add(fehlermeldung);
         }
 
         protected ObservableCollection<T> _HoleAlleFuerFilter(ServerParameter serverParameter, IList<Filterkriterium> filterkriterien, string sql)
@@ -180,32 +231,9 @@ namespace ElvoNex.Datenzugriff
             return sql + _FilterWandler.Bedingung;
         }
 
-        /// <summary>
-        /// Reads a column by name, whatever its case. NULL and a column that the record does not
-        /// hold give the type's default; other values are converted to the type, and a value
-        /// outside its range fails.
-        /// </summary>
         protected TV _ErmittleWert<TV>(IDataRecord datensatz, string spalte)
         {
-            for (int i = 0; i < datensatz.FieldCount; i++)
-            {
-                if (!string.Equals(datensatz.GetName(i), spalte, StringComparison.OrdinalIgnoreCase))
-                {
-                    continue;
-                }
-                object wert = datensatz.GetValue(i);
-                if (wert == null || wert == DBNull.Value)
-                {
-                    return default(TV);
-                }
-                if (wert is TV)
-                {
-                    return (TV)wert;
-                }
-                Type zielTyp = Nullable.GetUnderlyingType(typeof(TV)) ?? typeof(TV);
-                return (TV)Convert.ChangeType(wert, zielTyp, CultureInfo.InvariantCulture);
-            }
-            return default(TV);
+            return Abfragen.ErmittleWert<TV>(datensatz, spalte);
         }
 
         private void _FuehreAus(ServerParameter serverParameter, string sql, IDataParameter[] parameter)

@@ -21,11 +21,22 @@ namespace ElvoNex.Datenzugriff
 
         public DbTransaction Transaktion { get; private set; }
 
+        private static readonly object _FabrikSperre = new object();
+
         private static DbProviderFactory _Fabrik;
 
+        /// <summary>
+        /// Found once, under a lock: Mono's provider table fails when two threads read it first.
+        /// </summary>
         internal static DbProviderFactory Fabrik
         {
-            get { return _Fabrik ?? (_Fabrik = DbProviderFactories.GetFactory(_Verbindungseinstellung.ProviderName)); }
+            get
+            {
+                lock (_FabrikSperre)
+                {
+                    return _Fabrik ?? (_Fabrik = DbProviderFactories.GetFactory(_Verbindungseinstellung.ProviderName));
+                }
+            }
         }
 
         internal static DbConnection OeffneVerbindung()

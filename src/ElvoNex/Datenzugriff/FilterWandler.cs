@@ -15,22 +15,34 @@ namespace ElvoNex.Datenzugriff
         public FilterWandler(ServerParameter serverParameter, IList<Filterkriterium> filterkriterien)
         {
             Parameterliste = new Dictionary<string, object> { { "@Mandant", serverParameter.Mandant } };
-            var bedingung = new StringBuilder();
-            int nummer = 0;
-            foreach (Filterkriterium kriterium in filterkriterien ?? new List<Filterkriterium>())
-            {
-                if (nummer++ > 0)
-                {
-                    bedingung.Append(kriterium.Filtertyp == Filtertyp.Oder ? " OR " : " AND ");
-                }
-                bedingung.Append(_WandleKriterium(kriterium, "@FP" + nummer));
-            }
-            Bedingung = nummer == 0 ? string.Empty : " AND (" + bedingung + ")";
+            string bedingung = _WandleListe(filterkriterien ?? new List<Filterkriterium>());
+            Bedingung = bedingung.Length == 0 ? string.Empty : " AND (" + bedingung + ")";
         }
 
         public string Bedingung { get; private set; }
 
         public Dictionary<string, object> Parameterliste { get; private set; }
+
+        private int _Nummer;
+
+        /// <summary>
+        /// A criterion with a FilterListe becomes the bracketed condition of its children.
+        /// </summary>
+        private string _WandleListe(IEnumerable<Filterkriterium> filterkriterien)
+        {
+            var bedingung = new StringBuilder();
+            foreach (Filterkriterium kriterium in filterkriterien)
+            {
+                if (bedingung.Length > 0)
+                {
+                    bedingung.Append(kriterium.Filtertyp == Filtertyp.Oder ? " OR " : " AND ");
+                }
+                bedingung.Append(kriterium.FilterListe != null
+                    ? "(" + _WandleListe(kriterium.FilterListe) + ")"
+                    : _WandleKriterium(kriterium, "@FP" + ++_Nummer));
+            }
+            return bedingung.ToString();
+        }
 
         /// <summary>
         /// IstNull needs no value; SelectIn takes a comma-separated list, one parameter a value.

@@ -17,6 +17,12 @@ namespace ElvoNex.Datenzugriff
 
         int FuehreStatementAus(ServerParameter serverParameter, string sql, IDataParameter[] parameter, CommandType typ);
 
+        int FuehreStatementAus(ServerParameter serverParameter, string sql, IDataParameter[] parameter);
+
+        object ErmittleWertAusStatement(ServerParameter serverParameter, string sql, IDataParameter[] parameter, CommandType typ);
+
+        TV ErmittleWert<TV>(IDataRecord datensatz, string spalte);
+
         IDataReader ErstelleReader(ServerParameter serverParameter, string sql, IDataParameter[] parameter, CommandType typ);
     }
 }

@@ -6,8 +6,7 @@ namespace ElvoNex.Implementationen.Buchungen
   using System.Data;
   using System.Linq;
   using ElvoNex.Datenzugriff;
-  using ElvoNex.Tools;
-  using GlobaleDefinitionen;
+  using global::GlobaleDefinitionen;
   
   /// <summary>
   /// DatenMapper für das Datenobjekt Artikelpreise.

@@ -2,7 +2,7 @@ namespace ElvoNex.Implementationen.Buchungen
 {
     using ElvoNex.Datenzugriff;
     using ElvoNex.Resourcen;
-    using GlobaleDefinitionen;
+    using global::GlobaleDefinitionen;
     using System;
     using System.Collections.Generic;
     using System.Data;

@@ -1,6 +1,5 @@
 using System;
 using ElvoNex.Datenzugriff;
-using ElvoNex.Datenzugriff.Buchungen;
 
 namespace ElvoNex.Implementationen.Buchungen
 {

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Linq;
-using ElvoNex.Backend.Basis.Extensions;
 using ElvoNex.Datenzugriff;
-using ElvoNex.GlobaleDefinitionen.Backend.Basis;
 using GlobaleDefinitionen;
 using GlobaleDefinitionen.Extensions;
 

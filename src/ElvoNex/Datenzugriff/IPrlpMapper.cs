@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using GlobaleDefinitionen;
+
+namespace ElvoNex.Datenzugriff
+{
+    public interface IPrlpMapper : IDatenMapper<Prlp>
+    {
+
+    }
+}
+

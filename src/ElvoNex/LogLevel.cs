@@ -1,0 +1,9 @@
+namespace ElvoNex
+{
+	public enum LogLevel
+	{
+		Error,
+		Info,
+		Debug
+	}
+}

@@ -1,0 +1,7 @@
+namespace ElvoNex.Resourcen
+{
+	public interface IWinWaResourcenManager
+	{
+		string this[string schluessel] { get; }
+	}
+}

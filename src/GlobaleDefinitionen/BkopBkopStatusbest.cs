@@ -1,0 +1,10 @@
+namespace GlobaleDefinitionen
+{
+	/// <summary>
+	/// The ordering status of an order (bkop_statusbest).
+	/// </summary>
+	public enum BkopBkopStatusbest : byte
+	{
+		Offen = 0
+	}
+}

@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace GlobaleDefinitionen.Extensions
+{
+	/// <summary>
+	/// Extension methods the services and mappers share.
+	/// </summary>
+	public static class Erweiterungen
+	{
+		/// <summary>
+		/// True when the sequence is not null and holds at least one element.
+		/// </summary>
+		public static bool HatElemente<T>(this IEnumerable<T> liste)
+		{
+			return liste != null && liste.Any();
+		}
+
+		/// <summary>
+		/// The text cut to at most the given length.
+		/// </summary>
+		public static string KuerzeAuf(this string text, int laenge)
+		{
+			return text != null && text.Length > laenge ? text.Substring(0, laenge) : text;
+		}
+
+		/// <summary>
+		/// Removes the given ending once, where the text ends with it.
+		/// </summary>
+		public static string EntferneAmEnde(this string text, string ende)
+		{
+			return text != null && text.EndsWith(ende) ? text.Substring(0, text.Length - ende.Length) : text;
+		}
+
+		/// <summary>
+		/// Turns the search placeholders a user types (* for any text, ? for one character) into
+		/// those of SQL LIKE.
+		/// </summary>
+		public static string ErsetzeSuchplatzhalter(this string suchtext)
+		{
+			return suchtext == null ? null : suchtext.Replace('*', '%').Replace('?', '_');
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace GlobaleDefinitionen
+{
+	/// <summary>
+	/// One price of an article size: the purchase price (Ek) and the sales price (Vk).
+	/// </summary>
+	public class PreisPosition
+	{
+		public Arek Ek { get; set; }
+
+		public Arvk Vk { get; set; }
+
+		public bool ReduziertePreiseKoennenReduziertWerden { get; set; }
+
+		public DateTime? GueltigBis { get; set; }
+	}
+}
+
