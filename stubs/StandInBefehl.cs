@@ -1,5 +1,6 @@
 // SQL Server stand-in: a command that runs the code's statement on MariaDB (MySqlConnector).
 using System.Data;
+using System.Text.RegularExpressions;
 using System.Data.Common;
 using MySqlConnector;
 
@@ -82,9 +83,29 @@ namespace SqlServerStandIn
             return _Vorbereitet().ExecuteReader(behavior);
         }
 
+        /// <summary>
+        /// T-SQL the code sends, each rule as MariaDB needs it; nothing else is touched.
+        /// </summary>
+        private static readonly string[][] _Regeln =
+        {
+            // Order headers (J09)
+            // Order lines and open order quantities (J02, J10, J11)
+            // Stock and number searches (J03, J12, J13)
+            // Transfer stock and goods movements (J15-J17)
+        };
+
+        internal static string Uebersetze(string sql)
+        {
+            foreach (string[] regel in _Regeln)
+            {
+                sql = Regex.Replace(sql, regel[0], regel[1], RegexOptions.IgnoreCase);
+            }
+            return sql;
+        }
+
         private MySqlCommand _Vorbereitet()
         {
-            _Innerer.CommandText = CommandText;
+            _Innerer.CommandText = CommandType == CommandType.Text ? Uebersetze(CommandText) : CommandText;
             return _Innerer;
         }
 
