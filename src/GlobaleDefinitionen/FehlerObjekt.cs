@@ -74,6 +74,23 @@ namespace GlobaleDefinitionen
 			return _Fehlermeldungen.Any(f => f.Nummer != FehlerNummer.KeinFehler);
 		}
 
+		/// <summary>
+		/// The messages, one a line.
+		/// </summary>
+		public string Fehlermeldung()
+		{
+			return ToString();
+		}
+
+		/// <summary>
+		/// The texts for the user, one a line; null when no message has one.
+		/// </summary>
+		public string Anzeigetext()
+		{
+			List<string> texte = _Fehlermeldungen.Where(f => f.Anzeigetext != null).Select(f => f.Anzeigetext).ToList();
+			return texte.Any() ? string.Join("\r\n", texte) : null;
+		}
+
 		public override string ToString()
 		{
 			return string.Join("\r\n", _Fehlermeldungen.Select(f => f.Fehlermeldung));

@@ -1,0 +1,64 @@
+using System;
+
+namespace ElvoNex.Datenzugriff
+{
+    /// <summary>
+    /// The values of the procedure ipos_buch_verkauf.
+    /// </summary>
+    public class BuchungsparameterVerkauf : IBuchungsparameterVerkauf
+    {
+        public byte KeyAaus { get; set; }
+
+        public int KeyAgru { get; set; }
+
+        public int KeyFili { get; set; }
+
+        public short Artkz { get; set; }
+
+        public byte PosRef { get; set; }
+
+        public decimal Menge { get; set; }
+
+        public decimal VkAkt { get; set; }
+
+        public decimal VkIst { get; set; }
+
+        public short? Wetter { get; set; }
+
+        public DateTime BuchDatum { get; set; }
+
+        public int KeyPers { get; set; }
+
+        public int? KeyKund { get; set; }
+
+        public string RedGru { get; set; }
+
+        public decimal? Praemie { get; set; }
+
+        public int Aktion { get; set; }
+
+        public string Waehrung { get; set; }
+
+        public short Furnitur { get; set; }
+
+        public int BonNr { get; set; }
+
+        public decimal Kurs { get; set; }
+
+        public string Referenz { get; set; }
+
+        public string ReklGru { get; set; }
+
+        public int Kasse { get; set; }
+
+        public int KeyKast { get; set; }
+
+        public int BonPos { get; set; }
+
+        public decimal AgruPrwert { get; set; }
+
+        public string AgruPrae { get; set; }
+
+        public int AgruPrStatus { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GlobaleDefinitionen
+{
+	public interface IBuchungsergebnis
+	{
+		FehlerObjekt Buchungsfehler { get; set; }
+	}
+}
