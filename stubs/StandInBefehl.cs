@@ -89,6 +89,12 @@ namespace SqlServerStandIn
         private static readonly string[][] _Regeln =
         {
             // Order headers (J09)
+            new[] { @"^\s*SELECT\s+TOP\s+(\d+)\s+([\s\S]*?)\s*$", "SELECT $2 LIMIT $1" },
+            new[] { @"\bISNULL\s*\(", "IFNULL(" },
+            new[] { @"\bLIKE\s+(@\w+)", @"LIKE REPLACE($1, '[_]', '\_')" },
+            new[] { @"^\s*BEGIN\s+TRAN(?:SACTION)?\b([\s\S]*?)\bCOMMIT\s+TRAN(?:SACTION)?\b[\s\S]*?\bRAISERROR\s*\(\s*('[^']*')[\s\S]*$",
+                    "BEGIN NOT ATOMIC DECLARE EXIT HANDLER FOR SQLEXCEPTION BEGIN ROLLBACK; SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = $2; END; START TRANSACTION;$1COMMIT; END" },
+            new[] { @"\s*\bIF\s+@@ERROR\s*(?:>|<>)\s*0\s+GOTO\s+\w+", ";" },
             // Order lines and open order quantities (J02, J10, J11)
             // Stock and number searches (J03, J12, J13)
             // Transfer stock and goods movements (J15-J17)

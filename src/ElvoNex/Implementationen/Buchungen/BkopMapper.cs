@@ -588,7 +588,7 @@ UPDATE dbo.BKOP
                         Abfragen.ErzeugeParameter("@BkopEditdat", _AktuelleUhrzeit()),
                         Abfragen.ErzeugeParameter("@BkopEditor", serverParameter.Editor),
                         Abfragen.ErzeugeParameter("@BkopStatusWE", statusWe),
-                        Abfragen.ErzeugeParameter("@BkopauftragsNrLieferant", auftragsNrLieferant),
+                        Abfragen.ErzeugeParameter("@BkopAuftragsNrLieferant", auftragsNrLieferant),
                         Abfragen.ErzeugeParameter("@BkopHinweis", hinweis)
                     };
                 Abfragen.FuehreStatementAus(serverParameter, this._SqlUpdateMitStatusWeUndAuftragsNrLieferant, parameters);
