@@ -91,6 +91,12 @@ namespace SqlServerStandIn
             // Order headers (J09)
             // Order lines and open order quantities (J02, J10, J11)
             // Stock and number searches (J03, J12, J13)
+            // IF EXISTS (SELECT …) UPDATE … ELSE INSERT … (AbesMapper upsert) as a compound IF.
+            new[] { @"(?s)^\s*IF\s+EXISTS\s*(\(SELECT[^()]*\))\s*(UPDATE\s.*?)\s+ELSE\s+(INSERT\s.*?)\s*$", "IF EXISTS ${1} THEN ${2}; ELSE ${3}; END IF" },
+            // SELECT [DISTINCT] TOP n …: LIMIT n at the end of the final text, after any appended filter.
+            new[] { @"(?s)^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s*\(?\s*(\d+)\s*\)?\s+(.*?)\s*;?\s*$", "${1}${3} LIMIT ${2}" },
+            new[] { @"\s*WITH\s*\(\s*NOLOCK\s*\)", "" },
+            new[] { @"CONVERT\(\s*VARCHAR\s*\(\s*(\d+)\s*\)\s*,\s*([\w.]+)\s*\)", "CAST(${2} AS CHAR(${1}))" },
             // Transfer stock and goods movements (J15-J17)
         };
 
