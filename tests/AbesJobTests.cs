@@ -101,6 +101,7 @@ namespace ElvoNex.Tests
 
 		private static void _FuehreAus(params string[] statements)
 		{
+			// No enlisting: Mono's WCF leaves a completed TransactionScope on the thread that closed a host.
 			using (DbConnection verbindung = StandInFabrik.Instance.CreateConnection())
 			{
 				verbindung.ConnectionString = ConfigurationManager.ConnectionStrings["ElvoNex"].ConnectionString + ";AutoEnlist=false";
