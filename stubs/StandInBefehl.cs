@@ -89,7 +89,6 @@ namespace SqlServerStandIn
         private static readonly string[][] _Regeln =
         {
             // Order headers (J09)
-            new[] { @"^\s*SELECT\s+TOP\s+(\d+)\s+([\s\S]*?)\s*$", "SELECT $2 LIMIT $1" },
             new[] { @"\bISNULL\s*\(", "IFNULL(" },
             new[] { @"\bLIKE\s+(@\w+)", @"LIKE REPLACE($1, '[_]', '\_')" },
             new[] { @"^\s*BEGIN\s+TRAN(?:SACTION)?\b([\s\S]*?)\bCOMMIT\s+TRAN(?:SACTION)?\b[\s\S]*?\bRAISERROR\s*\(\s*('[^']*')[\s\S]*$",

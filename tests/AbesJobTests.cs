@@ -23,7 +23,7 @@ namespace ElvoNex.Tests
 		[Fact]
 		public void Bestaende_werden_gespeichert_und_ausgewertet()
 		{
-			_FuehreAus(
+			Datenbank.FuehreAus(_Mandant, 
 				"DELETE FROM abes WHERE abes_mandant = @Mandant",
 				"DELETE FROM nosl WHERE nosl_mandant = @Mandant",
 				"DELETE FROM aaus WHERE aaus_mandant = @Mandant",
@@ -76,7 +76,7 @@ namespace ElvoNex.Tests
 		[Fact]
 		public void Ungueltiger_Schluessel_wird_abgewiesen_und_ohne_Bestand_bleibt_der_Index_leer()
 		{
-			_FuehreAus("DELETE FROM abes WHERE abes_mandant = @Mandant AND abes_key_agru = 1302");
+			Datenbank.FuehreAus(_Mandant, "DELETE FROM abes WHERE abes_mandant = @Mandant AND abes_key_agru = 1302");
 
 			Dienste.Rufe<IAbesService>("AbesImplementation", dienst =>
 			{
@@ -99,26 +99,5 @@ namespace ElvoNex.Tests
 			};
 		}
 
-		private static void _FuehreAus(params string[] statements)
-		{
-			// No enlisting: Mono's WCF leaves a completed TransactionScope on the thread that closed a host.
-			using (DbConnection verbindung = StandInFabrik.Instance.CreateConnection())
-			{
-				verbindung.ConnectionString = ConfigurationManager.ConnectionStrings["ElvoNex"].ConnectionString + ";AutoEnlist=false";
-				verbindung.Open();
-				foreach (string sql in statements)
-				{
-					using (DbCommand befehl = verbindung.CreateCommand())
-					{
-						befehl.CommandText = sql;
-						DbParameter mandant = befehl.CreateParameter();
-						mandant.ParameterName = "@Mandant";
-						mandant.Value = _Mandant;
-						befehl.Parameters.Add(mandant);
-						befehl.ExecuteNonQuery();
-					}
-				}
-			}
-		}
 	}
 }

@@ -21,7 +21,7 @@ namespace ElvoNex.Tests
 		public AuftragsnummerSucheJobTests()
 		{
 			// Orders 1301 and 1302 are open, 1303 is fully received (statusWE 4).
-			_FuehreAus(
+			Datenbank.FuehreAus(_Mandant, 
 				"DELETE FROM bkop WHERE bkop_mandant = @Mandant AND bkop_bestnr IN (1301, 1302, 1303)",
 				"DELETE FROM lief WHERE lief_mandant = @Mandant AND lief_key_lief IN (1311, 1312)",
 				"INSERT INTO lief (lief_mandant, lief_key_lief, lief_kurz) VALUES (@Mandant, 1311, 'Lief A'), (@Mandant, 1312, 'Lief B')",
@@ -63,26 +63,5 @@ namespace ElvoNex.Tests
 			});
 		}
 
-		private static void _FuehreAus(params string[] statements)
-		{
-			// No enlisting: Mono's WCF leaves a completed TransactionScope on the thread that closed a host.
-			using (DbConnection verbindung = StandInFabrik.Instance.CreateConnection())
-			{
-				verbindung.ConnectionString = ConfigurationManager.ConnectionStrings["ElvoNex"].ConnectionString + ";AutoEnlist=false";
-				verbindung.Open();
-				foreach (string sql in statements)
-				{
-					using (DbCommand befehl = verbindung.CreateCommand())
-					{
-						befehl.CommandText = sql;
-						DbParameter mandant = befehl.CreateParameter();
-						mandant.ParameterName = "@Mandant";
-						mandant.Value = _Mandant;
-						befehl.Parameters.Add(mandant);
-						befehl.ExecuteNonQuery();
-					}
-				}
-			}
-		}
 	}
 }

@@ -68,8 +68,8 @@ namespace ElvoNex.Tests
 				// The season goes to bkop, bkor and bebw of the given orders only.
 				Assert.False(dienst.AktualisiereAuftragsSaison(_Parameter, 5, new List<int> { 1, 2 }).HatFehler());
 				Assert.Equal((short?)5, dienst.HoleBkopFuerBestellnummer(_Parameter, 2).bkop_key_saison);
-				Assert.Equal("1:5,40:", _Lese("SELECT GROUP_CONCAT(CONCAT(bkor_bestnr, ':', IFNULL(bkor_key_saison_dispo, '')) ORDER BY bkor_bestnr) FROM bkor WHERE bkor_mandant = 11"));
-				Assert.Equal("5", _Lese("SELECT bebw_key_saison_dispo FROM bebw WHERE bebw_mandant = 11"));
+				Assert.Equal("1:5,40:", Datenbank.Lese(11, "SELECT GROUP_CONCAT(CONCAT(bkor_bestnr, ':', IFNULL(bkor_key_saison_dispo, '')) ORDER BY bkor_bestnr) FROM bkor WHERE bkor_mandant = 11"));
+				Assert.Equal("5", Datenbank.Lese(11, "SELECT bebw_key_saison_dispo FROM bebw WHERE bebw_mandant = 11"));
 				Assert.True(dienst.AktualisiereAuftragsSaison(_Parameter, 0, new List<int> { 1 }).HatFehler());
 
 				// The first EDI order number stays when the file is sent again.
@@ -98,9 +98,9 @@ namespace ElvoNex.Tests
 				FehlerObjekt fehler = dienst.Speichere(_Parameter, doppelt);
 
 				Assert.Equal("Die Auftragsnummer ist bereits vorhanden.", fehler.Fehlermeldungen.Single().Anzeigetext);
-				Assert.Equal("5", _Lese("SELECT GROUP_CONCAT(bkop_bestnr) FROM bkop WHERE bkop_mandant = 11"));
+				Assert.Equal("5", Datenbank.Lese(11, "SELECT GROUP_CONCAT(bkop_bestnr) FROM bkop WHERE bkop_mandant = 11"));
 				// A refused order takes no key.
-				Assert.Null(_Lese("SELECT schl_wert FROM schluessel WHERE schl_mandant = 11"));
+				Assert.Null(Datenbank.Lese(11, "SELECT schl_wert FROM schluessel WHERE schl_mandant = 11"));
 			});
 		}
 
@@ -130,37 +130,9 @@ namespace ElvoNex.Tests
 			}
 			alle.Add("DELETE FROM schluessel WHERE schl_mandant = 11");
 			alle.AddRange(statements);
-			using (DbConnection verbindung = _Oeffne())
-			{
-				foreach (string statement in alle)
-				{
-					using (DbCommand befehl = verbindung.CreateCommand())
-					{
-						befehl.CommandText = statement;
-						befehl.ExecuteNonQuery();
-					}
-				}
-			}
+			Datenbank.FuehreAus(11, alle.ToArray());
 		}
 
-		private static string _Lese(string sql)
-		{
-			using (DbConnection verbindung = _Oeffne())
-			using (DbCommand befehl = verbindung.CreateCommand())
-			{
-				befehl.CommandText = sql;
-				object wert = befehl.ExecuteScalar();
-				return wert == null || wert == DBNull.Value ? null : Convert.ToString(wert);
-			}
-		}
 
-		private static DbConnection _Oeffne()
-		{
-			DbConnection verbindung = StandInFabrik.Instance.CreateConnection();
-			// Not enlisted: after a WCF round on Mono, Transaction.Current of the test thread can be a completed scope.
-			verbindung.ConnectionString = ConfigurationManager.ConnectionStrings["ElvoNex"].ConnectionString + ";AutoEnlist=false";
-			verbindung.Open();
-			return verbindung;
-		}
 	}
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Configuration;
 using System.Data.Common;
 using SqlServerStandIn;
@@ -5,27 +6,52 @@ using SqlServerStandIn;
 namespace ElvoNex.Tests
 {
 	/// <summary>
-	/// Writes the rows a test reads where no service writes them; values as @P0, @P1, ...
+	/// Writes the rows a test reads where no service writes them, and reads what a job wrote;
+	/// @Mandant stands for the test's client.
 	/// </summary>
 	public static class Datenbank
 	{
-		public static void Fuehre(string sql, params object[] werte)
+		public static void FuehreAus(byte mandant, params string[] statements)
 		{
-			using (DbConnection verbindung = StandInFabrik.Instance.CreateConnection())
+			using (DbConnection verbindung = _Oeffne())
 			{
-				verbindung.ConnectionString = ConfigurationManager.ConnectionStrings["ElvoNex"].ConnectionString;
-				verbindung.Open();
-				DbCommand befehl = verbindung.CreateCommand();
-				befehl.CommandText = sql;
-				for (int i = 0; i < werte.Length; i++)
+				foreach (string sql in statements)
 				{
-					DbParameter parameter = befehl.CreateParameter();
-					parameter.ParameterName = "@P" + i;
-					parameter.Value = werte[i];
-					befehl.Parameters.Add(parameter);
+					using (DbCommand befehl = _Befehl(verbindung, mandant, sql))
+					{
+						befehl.ExecuteNonQuery();
+					}
 				}
-				befehl.ExecuteNonQuery();
 			}
+		}
+
+		public static string Lese(byte mandant, string sql)
+		{
+			using (DbConnection verbindung = _Oeffne())
+			using (DbCommand befehl = _Befehl(verbindung, mandant, sql))
+			{
+				object wert = befehl.ExecuteScalar();
+				return wert == null || wert == DBNull.Value ? null : Convert.ToString(wert);
+			}
+		}
+
+		private static DbConnection _Oeffne()
+		{
+			DbConnection verbindung = StandInFabrik.Instance.CreateConnection();
+			verbindung.ConnectionString = ConfigurationManager.ConnectionStrings["ElvoNex"].ConnectionString;
+			verbindung.Open();
+			return verbindung;
+		}
+
+		private static DbCommand _Befehl(DbConnection verbindung, byte mandant, string sql)
+		{
+			DbCommand befehl = verbindung.CreateCommand();
+			befehl.CommandText = sql;
+			DbParameter parameter = befehl.CreateParameter();
+			parameter.ParameterName = "@Mandant";
+			parameter.Value = mandant;
+			befehl.Parameters.Add(parameter);
+			return befehl;
 		}
 	}
 }

@@ -3,6 +3,10 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.ServiceModel;
 using ElvoNex.Host;
+using Xunit;
+
+// Every test class opens the services on the one port of the config file, so they run one by one.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace ElvoNex.Tests
 {

@@ -21,7 +21,7 @@ namespace ElvoNex.Tests
 		public LieferscheinnummerSucheJobTests()
 		{
 			// Note 1321 has two positions with the same delivery-note number.
-			_FuehreAus(
+			Datenbank.FuehreAus(_Mandant, 
 				"DELETE FROM dadp WHERE dadp_mandant = @Mandant AND dadp_key_dadk IN (1321, 1322)",
 				"DELETE FROM dadk WHERE dadk_mandant = @Mandant AND dadk_key_dadk IN (1321, 1322)",
 				"DELETE FROM lief WHERE lief_mandant = @Mandant AND lief_key_lief IN (1321, 1322)",
@@ -62,26 +62,5 @@ namespace ElvoNex.Tests
 			});
 		}
 
-		private static void _FuehreAus(params string[] statements)
-		{
-			// No enlisting: Mono's WCF leaves a completed TransactionScope on the thread that closed a host.
-			using (DbConnection verbindung = StandInFabrik.Instance.CreateConnection())
-			{
-				verbindung.ConnectionString = ConfigurationManager.ConnectionStrings["ElvoNex"].ConnectionString + ";AutoEnlist=false";
-				verbindung.Open();
-				foreach (string sql in statements)
-				{
-					using (DbCommand befehl = verbindung.CreateCommand())
-					{
-						befehl.CommandText = sql;
-						DbParameter mandant = befehl.CreateParameter();
-						mandant.ParameterName = "@Mandant";
-						mandant.Value = _Mandant;
-						befehl.Parameters.Add(mandant);
-						befehl.ExecuteNonQuery();
-					}
-				}
-			}
-		}
 	}
 }

@@ -17,8 +17,8 @@ namespace ElvoNex.Tests
 		[Fact]
 		public void Transferbestand_kommt_fuer_Artikel_und_Filialen_aeltester_zuerst()
 		{
-			Datenbank.Fuehre("DELETE FROM trbe WHERE trbe_mandant = 14");
-			Datenbank.Fuehre(@"INSERT INTO trbe VALUES (14, 501, 2, 3, 4, 7, 5, '2026-03-02', 90),
+			Datenbank.FuehreAus(14, "DELETE FROM trbe WHERE trbe_mandant = 14");
+			Datenbank.FuehreAus(14, @"INSERT INTO trbe VALUES (14, 501, 2, 3, 4, 7, 5, '2026-03-02', 90),
 				(14, 501, 2, 3, 4, 7, 3, '2026-03-01', 91), (14, 501, 2, 3, 9, 7, 8, '2026-03-01', 92)");
 			Dienste.Rufe<ITrbeService>("TrbeImplementation", dienst =>
 			{
@@ -64,16 +64,16 @@ namespace ElvoNex.Tests
 		{
 			foreach (string tabelle in new[] { "bebw", "agru", "grps", "wkop", "wpar", "wpag", "fili" })
 			{
-				Datenbank.Fuehre("DELETE FROM " + tabelle + " WHERE " + tabelle + "_mandant = 14");
+				Datenbank.FuehreAus(14, "DELETE FROM " + tabelle + " WHERE " + tabelle + "_mandant = 14");
 			}
-			Datenbank.Fuehre(@"INSERT INTO bebw (bebw_mandant, bebw_nummer, bebw_key_wkop, bebw_key_wpar, bebw_key_wpag, bebw_key_fili,
+			Datenbank.FuehreAus(14, @"INSERT INTO bebw (bebw_mandant, bebw_nummer, bebw_key_wkop, bebw_key_wpar, bebw_key_wpag, bebw_key_fili,
 				bebw_key_agru, bebw_key_aaus, bebw_pos_ref, bebw_menge) VALUES (14, 1, 20, 1, 300, 8, 501, 2, 7, 6), (14, 2, 20, 1, 300, 9, 501, 2, 7, 4)");
-			Datenbank.Fuehre("INSERT INTO agru (agru_mandant, agru_key_agru, agru_gg, agru_key_lief) VALUES (14, 501, 3, 1)");
-			Datenbank.Fuehre("INSERT INTO grps (grps_mandant, grps_gg, grps_pos_ref, grps_groesse) VALUES (14, 3, 7, 'XL')");
-			Datenbank.Fuehre("INSERT INTO wkop (wkop_mandant, wkop_key_wkop, wkop_lieferschein_lief) VALUES (14, 20, 'LS-77')");
-			Datenbank.Fuehre("INSERT INTO wpar (wpar_mandant, wpar_key_wkop, wpar_key_wpar) VALUES (14, 20, 1)");
-			Datenbank.Fuehre("INSERT INTO wpag (wpag_mandant, wpag_key_wkop, wpag_key_wpar, wpag_key_wpag, wpag_key_vert) VALUES (14, 20, 1, 300, 5)");
-			Datenbank.Fuehre(@"INSERT INTO fili (fili_mandant, fili_key_fili, fili_fili, fili_kommissionslager) VALUES (14, 8, 8, 1), (14, 9, 9, 0)");
+			Datenbank.FuehreAus(14, "INSERT INTO agru (agru_mandant, agru_key_agru, agru_gg, agru_key_lief) VALUES (14, 501, 3, 1)");
+			Datenbank.FuehreAus(14, "INSERT INTO grps (grps_mandant, grps_gg, grps_pos_ref, grps_groesse) VALUES (14, 3, 7, 'XL')");
+			Datenbank.FuehreAus(14, "INSERT INTO wkop (wkop_mandant, wkop_key_wkop, wkop_lieferschein_lief) VALUES (14, 20, 'LS-77')");
+			Datenbank.FuehreAus(14, "INSERT INTO wpar (wpar_mandant, wpar_key_wkop, wpar_key_wpar) VALUES (14, 20, 1)");
+			Datenbank.FuehreAus(14, "INSERT INTO wpag (wpag_mandant, wpag_key_wkop, wpag_key_wpar, wpag_key_wpag, wpag_key_vert) VALUES (14, 20, 1, 300, 5)");
+			Datenbank.FuehreAus(14, @"INSERT INTO fili (fili_mandant, fili_key_fili, fili_fili, fili_kommissionslager) VALUES (14, 8, 8, 1), (14, 9, 9, 0)");
 			Dienste.Rufe<IWabeWePositionService>("WabeWePositionImplementation", dienst =>
 			{
 				WabeWePosition position = dienst.HoleAlle(_Parameter).Single();
