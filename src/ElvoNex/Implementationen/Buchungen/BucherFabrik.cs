@@ -4,6 +4,7 @@ using Implementationen.Buchungen;
 
 namespace ElvoNex.Implementationen.Buchungen
 {
+	using GlobaleDefinitionen = global::GlobaleDefinitionen;
 	/// <summary>
 	/// Maps each booking kind to the handler that books it. Every kind needs an entry both in
 	/// ErzeugeFuer and in the delegate fields below.

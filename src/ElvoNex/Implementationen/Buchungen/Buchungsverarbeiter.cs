@@ -8,6 +8,7 @@ using Implementationen.Buchungen;
 
 namespace ElvoNex.Implementationen.Buchungen
 {
+	using GlobaleDefinitionen = global::GlobaleDefinitionen;
 	public class Buchungsverarbeiter : IBuchungsverarbeiter
 	{
 		public Buchungsverarbeiter(IBucherFabrik bucherFabrik, IDruckjobErzeuger druckjobErzeuger)

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 
 namespace ElvoNex.Implementationen.Buchungen
 {
+    using GlobaleDefinitionen = global::GlobaleDefinitionen;
     /// <summary>
     /// Processes a list of bookings and collects one result per booking in BuchungsergebnisListe.
     /// </summary>

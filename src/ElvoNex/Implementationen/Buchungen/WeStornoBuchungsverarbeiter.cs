@@ -2,6 +2,7 @@ using GlobaleDefinitionen;
 
 namespace ElvoNex.Implementationen.Buchungen
 {
+    using GlobaleDefinitionen = global::GlobaleDefinitionen;
     /// <summary>
     /// Booking processor for goods-receipt cancellations.
     /// </summary>
