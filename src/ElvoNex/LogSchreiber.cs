@@ -8,6 +8,11 @@ namespace ElvoNex
 	/// </summary>
 	public static class LogSchreiber
 	{
+		public static void SchreibeException(Exception ex, string userId)
+		{
+			SchreibeException(ex, userId, null);
+		}
+
 		public static void SchreibeException(Exception ex, string userId, string kontext)
 		{
 			SchreibeLogEintrag(LogLevel.Error, ex.Message, userId, kontext, ex);

@@ -15,6 +15,7 @@ namespace ElvoNex.Implementationen.Buchungen
 		{
 		    _BucherFabrik = bucherFabrik;
 		    _DruckjobErzeuger = druckjobErzeuger;
+		    BuchungsergebnisListe = new List<IBuchungsergebnis>();
 		}
 
 		public Buchungsverarbeiter()
