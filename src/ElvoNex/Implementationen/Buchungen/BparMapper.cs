@@ -218,9 +218,9 @@ namespace ElvoNex.Implementationen.Buchungen
             while (reader.Read())
             {
                 result = _Erzeuge(reader);
-                reader.Close();
                 break;
             }
+            reader.Close();
 
             return result;
         }
