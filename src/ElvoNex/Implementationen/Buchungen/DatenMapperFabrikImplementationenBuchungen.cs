@@ -23,8 +23,7 @@ namespace ElvoNex.Implementationen.Buchungen
     internal static Func<IPrlpMapper> _PrlpMapper = () => new PrlpMapper();
 
     /// <summary>
-    /// Restores the default factories. The open-order-position finder is not reset here, so a
-    /// replacement for it stays in place after Reset.
+    /// Restores the default factories.
     /// </summary>
     public static void Reset()
     {
@@ -37,6 +36,7 @@ namespace ElvoNex.Implementationen.Buchungen
       _BkopMapper = () => new BkopMapper();
       _BpagMapper = () => new BpagMapper();
       _BparMapper = () => new BparMapper();
+      _OffeneArtikelAuftragsPositionErmittler = () => new OffeneArtikelAuftragsPositionErmittler();
       _PrlpMapper = () => new PrlpMapper();
       _PreisPositionMapper = () => new PreisPositionMapper();
     }
