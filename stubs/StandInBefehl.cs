@@ -95,11 +95,7 @@ namespace SqlServerStandIn
                     "BEGIN NOT ATOMIC DECLARE EXIT HANDLER FOR SQLEXCEPTION BEGIN ROLLBACK; SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = $2; END; START TRANSACTION;$1COMMIT; END" },
             new[] { @"\s*\bIF\s+@@ERROR\s*(?:>|<>)\s*0\s+GOTO\s+\w+", ";" },
             // Order lines and open order quantities (J02, J10, J11)
-            // SELECT [DISTINCT] TOP n …: LIMIT n at the end of the statement (BpagMapper, BparMapper).
-            new[] { @"(?s)^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s+(\d+)\s+(.*?)\s*;?\s*$", "${1}${3} LIMIT ${2}" },
-            new[] { @"\bISNULL\s*\(", "IFNULL(" },
             new[] { @"\bDATEADD\s*\(\s*(\w+)\s*,", "TIMESTAMPADD(${1}," },
-            new[] { @"CONVERT\(\s*VARCHAR\s*\(\s*(\d+)\s*\)\s*,\s*([\w.]+)\s*\)", "CAST(${2} AS CHAR(${1}))" },
             // Date style 104 (dd.mm.yyyy): CONVERT(CHAR(10), x, 104) and CONVERT(DATE, x, 104).
             new[] { @"CONVERT\(\s*CHAR\s*\(\s*10\s*\)\s*,\s*(GETDATE\(\)|[\w.]+)\s*,\s*104\s*\)", "DATE_FORMAT(${1}, '%d.%m.%Y')" },
             new[] { @"CONVERT\(\s*DATE\s*,\s*(.+?)\s*,\s*104\s*\)", "STR_TO_DATE(${1}, '%d.%m.%Y')" },

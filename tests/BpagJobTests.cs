@@ -105,7 +105,7 @@ namespace ElvoNex.Tests
 		/// </summary>
 		private static void _Seede()
 		{
-			_FuehreAus(
+			Datenbank.FuehreAus(12, 
 				"DELETE FROM bpag WHERE bpag_mandant = 12",
 				"DELETE FROM bkop WHERE bkop_mandant = 12",
 				"DELETE FROM bpla WHERE bpla_mandant = 12",
@@ -115,22 +115,5 @@ namespace ElvoNex.Tests
 				+ " VALUES (12, 1201, 1, 1, " + _KeyAgru + ", 1, 1, 'L-77')");
 		}
 
-		private static void _FuehreAus(params string[] statements)
-		{
-			using (DbConnection verbindung = StandInFabrik.Instance.CreateConnection())
-			{
-				// Without enlisting: a closed ServiceHost leaves a completed TransactionScope on this thread (Mono).
-				verbindung.ConnectionString = ConfigurationManager.ConnectionStrings["ElvoNex"].ConnectionString + ";AutoEnlist=false";
-				verbindung.Open();
-				foreach (string sql in statements)
-				{
-					using (DbCommand befehl = verbindung.CreateCommand())
-					{
-						befehl.CommandText = sql;
-						befehl.ExecuteNonQuery();
-					}
-				}
-			}
-		}
 	}
 }

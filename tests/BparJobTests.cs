@@ -91,7 +91,7 @@ namespace ElvoNex.Tests
 			const string bpag = "INSERT INTO bpag (bpag_mandant, bpag_bestnr, bpag_lfd_nr, bpag_key_agru, bpag_key_aaus, bpag_key_fili, bpag_pos_ref,"
 				+ " bpag_liefzeit, bpag_menge, bpag_eing_menge, bpag_statusWE, bpag_key_vert, bpag_ek, bpag_ek_brutto, bpag_key_prlp,"
 				+ " bpag_vk_soll_brutto, bpag_vk_soll_netto, bpag_ek_kosten, bpag_Editdat, bpag_ek_lief) VALUES ";
-			_FuehreAus(
+			Datenbank.FuehreAus(12, 
 				"DELETE FROM bpar WHERE bpar_mandant = 12",
 				"DELETE FROM bpag WHERE bpag_mandant = 12",
 				"DELETE FROM bpla WHERE bpla_mandant = 12",
@@ -105,22 +105,5 @@ namespace ElvoNex.Tests
 				+ " VALUES (12, 1211, 1, 2, 12011, 1, 1, 'L-88')");
 		}
 
-		private static void _FuehreAus(params string[] statements)
-		{
-			using (DbConnection verbindung = StandInFabrik.Instance.CreateConnection())
-			{
-				// Without enlisting: a closed ServiceHost leaves a completed TransactionScope on this thread (Mono).
-				verbindung.ConnectionString = ConfigurationManager.ConnectionStrings["ElvoNex"].ConnectionString + ";AutoEnlist=false";
-				verbindung.Open();
-				foreach (string sql in statements)
-				{
-					using (DbCommand befehl = verbindung.CreateCommand())
-					{
-						befehl.CommandText = sql;
-						befehl.ExecuteNonQuery();
-					}
-				}
-			}
-		}
 	}
 }

@@ -62,7 +62,7 @@ namespace ElvoNex.Tests
 		/// </summary>
 		private static void _Seede()
 		{
-			_FuehreAus(
+			Datenbank.FuehreAus(12, 
 				"DELETE FROM bkop WHERE bkop_mandant = 12",
 				"DELETE FROM bpar WHERE bpar_mandant = 12",
 				"DELETE FROM bpag WHERE bpag_mandant = 12",
@@ -79,22 +79,5 @@ namespace ElvoNex.Tests
 				+ " (12, 1222, 1, 12021, 1, 1, 2, CURDATE() + INTERVAL 2 DAY, 8, 0, 0, 5, 6, 0.5, NULL, NULL, 0, 0, 0, NOW(), 0)");
 		}
 
-		private static void _FuehreAus(params string[] statements)
-		{
-			using (DbConnection verbindung = StandInFabrik.Instance.CreateConnection())
-			{
-				// Without enlisting: a closed ServiceHost leaves a completed TransactionScope on this thread (Mono).
-				verbindung.ConnectionString = ConfigurationManager.ConnectionStrings["ElvoNex"].ConnectionString + ";AutoEnlist=false";
-				verbindung.Open();
-				foreach (string sql in statements)
-				{
-					using (DbCommand befehl = verbindung.CreateCommand())
-					{
-						befehl.CommandText = sql;
-						befehl.ExecuteNonQuery();
-					}
-				}
-			}
-		}
 	}
 }
