@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
-using System.Data.Common;
 using System.Linq;
 using System.ServiceModel;
 using ElvoNex.GlobaleDefinitionen.Artikelverwaltung;
 using GlobaleDefinitionen;
-using SqlServerStandIn;
 using Xunit;
 
 namespace ElvoNex.Tests

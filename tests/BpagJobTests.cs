@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
-using System.Data.Common;
 using System.Linq;
 using GlobaleDefinitionen;
-using SqlServerStandIn;
 using Xunit;
 
 namespace ElvoNex.Tests

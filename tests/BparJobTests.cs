@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
-using System.Data.Common;
 using System.Linq;
 using System.ServiceModel;
 using GlobaleDefinitionen;
-using SqlServerStandIn;
 using Xunit;
 
 namespace ElvoNex.Tests

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
-using System.Configuration;
-using System.Data.Common;
 using System.Linq;
 using GlobaleDefinitionen;
-using SqlServerStandIn;
 using Xunit;
 
 namespace ElvoNex.Tests
