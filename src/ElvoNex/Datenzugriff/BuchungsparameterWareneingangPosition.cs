@@ -1,0 +1,38 @@
+namespace ElvoNex.Datenzugriff
+{
+    /// <summary>
+    /// The values of one position of the procedure ipos_buch_wareneingang.
+    /// </summary>
+    public class BuchungsparameterWareneingangPosition : IBuchungsparameterWareneingangPosition
+    {
+        public int KeyFili { get; set; }
+
+        public int PosRef { get; set; }
+
+        public decimal Menge { get; set; }
+
+        public decimal EkNetto { get; set; }
+
+        public decimal EkBrutto { get; set; }
+
+        public decimal VkAkt { get; set; }
+
+        public decimal VkSoll { get; set; }
+
+        public decimal EkKosten { get; set; }
+
+        public int BestNr { get; set; }
+
+        public int KeyFiliBst { get; set; }
+
+        public short LfdNr { get; set; }
+
+        public int KeyDadk { get; set; }
+
+        public int KeyDadp { get; set; }
+
+        public int? KeyVert { get; set; }
+
+        public int KeyAkez { get; set; }
+    }
+}

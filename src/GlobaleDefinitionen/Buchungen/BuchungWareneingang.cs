@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+
+namespace GlobaleDefinitionen.Buchungen
+{
+	public class BuchungWareneingang : GlobaleDefinitionen.Buchung, IBuchungWareneingang
+	{
+		public byte KeyAaus { get; set; }
+
+		public int KeyAgru { get; set; }
+
+		public byte Mandant { get; set; }
+
+		public int Editor { get; set; }
+
+		public DateTime EingangsDatum { get; set; }
+
+		public string LieferscheinNr { get; set; }
+
+		public string RechnungsNr { get; set; }
+
+		public DateTime Rechnungsdatum { get; set; }
+
+		public string Beig { get; set; }
+
+		public int Valuta { get; set; }
+
+		public bool DisposSindAbgeglichen { get; set; }
+
+		public IList<BuchungWareneingangPosition> Positionen { get; set; }
+	}
+}
