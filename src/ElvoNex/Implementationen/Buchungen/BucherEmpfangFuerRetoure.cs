@@ -6,8 +6,8 @@ using GlobaleDefinitionen.Buchungen;
 namespace ElvoNex.Implementationen.Buchungen
 {
     /// <summary>
-    /// Books the receipt for a return. This uses the same flow as the cancellation but never sets
-    /// StornoalsRetouren.
+    /// Books the receipt for a return. This uses the same flow as the cancellation; the booking's
+    /// StornoAlsRetoure goes to StornoalsRetouren, so the procedure books the receipt as a return.
     /// </summary>
     public class BucherEmpfangFuerRetoure :
         BucherTransfereingangStorno
@@ -20,10 +20,6 @@ namespace ElvoNex.Implementationen.Buchungen
                                         IAusfuehrerTransfereingangStorno spAusfuehrer)
             : base(buchung, buchungsparameter, spAusfuehrer) { }
 
-        /// <summary>
-        /// StornoalsRetouren is left as the parameter object holds it, because this booking is not
-        /// a cancellation turned into a return.
-        /// </summary>
         protected override void _ErzeugeBuchungsparameter()
         {
             if (_Buchungsparameter == null)
@@ -34,6 +30,7 @@ namespace ElvoNex.Implementationen.Buchungen
             _Buchungsparameter.PcName = _Buchung.PcName;
             _Buchungsparameter.Lieferschein = _Buchung.DruckeLieferschein ? (byte)1 : (byte)0;
             _Buchungsparameter.NegativerBestandErlaubt = _Buchung.NegativerBestandErlaubt ? (byte)1 : (byte)0;
+            _Buchungsparameter.StornoalsRetouren = _Buchung.StornoAlsRetoure ? (byte)1 : (byte)0;
             _Buchungsparameter.Positionen = new List<BuchungTransfereingangPosition>(_Buchung.Positionen);
         }
     }

@@ -26,7 +26,7 @@ namespace ElvoNex.Implementationen.Buchungen
         {
             // Both executors are created up front, because the choice between them is made only
             // when booking.
-            var fabrik = new SpAusfuehrerFabrik<IBuchungsparameterVerteilung, BuchungsergebnisVerteilung>();
+            var fabrik = new SpAusfuehrerFabrik<IBuchungsparameterFilialverschiebung, BuchungsergebnisFilialverschiebung>();
 
             _SpAusfuehrerTransferausgang = fabrik.ErzeugeSpAusfuehrerFuerFilialverschiebungUeberTransferkonto();
             _SpAusfuehrerFilialverschiebung = fabrik.ErzeugeSpAusfuehrerFuerFilialverschiebungOhneTransferkonto();

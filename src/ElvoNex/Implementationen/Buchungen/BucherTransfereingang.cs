@@ -24,9 +24,9 @@ namespace ElvoNex.Implementationen.Buchungen
 
         public override void InitialisiereBucher(IDbZugriff dbZugriff)
         {
-            // Unlike most handlers, this one initialises the existing executor instead of creating
-            // one. It throws if no executor was supplied, for example when the one-argument
-            // constructor was used.
+            // An executor supplied to the constructor is kept; the one-argument constructor
+            // supplies none, so one is created here.
+            _SpAusfuehrer = _SpAusfuehrer ?? new AusfuehrerTransfereingang();
             _SpAusfuehrer.InitialisiereAusfuehrer(dbZugriff);
         }
 

@@ -28,8 +28,13 @@ namespace ElvoNex.Implementationen.Buchungen
             : base (buchung, buchungsparameter, spAusfuehrer)
         { }
 
+        /// <summary>
+        /// Keeps an executor supplied to the constructor; the one-argument constructor supplies
+        /// none, so one is created here (also for the three Empfang handlers derived from this).
+        /// </summary>
         public override void InitialisiereBucher(IDbZugriff dbZugriff)
         {
+            _SpAusfuehrer = _SpAusfuehrer ?? new AusfuehrerTransfereingangStorno();
             _SpAusfuehrer.InitialisiereAusfuehrer(dbZugriff);
         }
 

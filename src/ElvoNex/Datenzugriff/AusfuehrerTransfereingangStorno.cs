@@ -1,0 +1,30 @@
+namespace ElvoNex.Datenzugriff
+{
+    /// <summary>
+    /// Books with the stored procedure ipos_buch_transfereingangstorno.
+    /// </summary>
+    public class AusfuehrerTransfereingangStorno : SpAusfuehrer<IBuchungsparameterTransfereingangStorno, BuchungsergebnisTranfereingangStorno>, IAusfuehrerTransfereingangStorno
+    {
+        public AusfuehrerTransfereingangStorno()
+        {
+        }
+
+        public AusfuehrerTransfereingangStorno(IDbZugriff dbZugriff)
+            : base(dbZugriff)
+        {
+        }
+
+        /// <summary>
+        /// Nothing in the code tells of closing work beyond what the procedure does itself, so
+        /// there is none here.
+        /// </summary>
+        public void FuehreAbschlussarbeitenAus()
+        {
+        }
+
+        protected override void _SetzeSpAufruf()
+        {
+            _SpAufruf = "ipos_buch_transfereingangstorno";
+        }
+    }
+}
