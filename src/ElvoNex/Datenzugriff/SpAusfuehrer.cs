@@ -67,17 +67,25 @@ namespace ElvoNex.Datenzugriff
         {
         }
 
+        /// <summary>
+        /// The output parameters the procedure fills, new ones for each call; none by default.
+        /// </summary>
+        protected virtual IEnumerable<IDataParameter> _ErzeugeAusgaben()
+        {
+            return Enumerable.Empty<IDataParameter>();
+        }
+
         private IEnumerable<IDataParameter[]> _ErzeugeAufrufe(TParameter parameter)
         {
             List<IDataParameter> kopf = _ErzeugeParameterAus(parameter);
             PropertyInfo positionen = parameter.GetType().GetProperty(_Positionen);
             if (positionen == null)
             {
-                return new[] { kopf.ToArray() };
+                return new[] { kopf.Concat(_ErzeugeAusgaben()).ToArray() };
             }
             return ((IEnumerable)positionen.GetValue(parameter) ?? new object[0]).Cast<object>()
                 .Select(position => kopf.Select(p => _Abfrage.ErzeugeParameter(p.ParameterName, p.Value))
-                    .Concat(_ErzeugeParameterAus(position)).ToArray())
+                    .Concat(_ErzeugeParameterAus(position)).Concat(_ErzeugeAusgaben()).ToArray())
                 .ToList();
         }
 

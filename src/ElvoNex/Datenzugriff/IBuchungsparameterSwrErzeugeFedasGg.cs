@@ -1,0 +1,13 @@
+using System;
+
+namespace ElvoNex.Datenzugriff
+{
+    public interface IBuchungsparameterSwrErzeugeFedasGg
+    {
+        string FedasGg { get; set; }
+
+        string FedasRefGg { get; set; }
+
+        string Herkunft { get; set; }
+    }
+}

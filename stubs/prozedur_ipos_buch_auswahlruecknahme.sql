@@ -1,0 +1,62 @@
+-- SQL Server stand-in: the procedure ipos_buch_auswahlruecknahme writes one journal row a call with the value of each
+-- parameter.
+DROP PROCEDURE IF EXISTS ipos_buch_auswahlruecknahme;
+DELIMITER //
+CREATE PROCEDURE ipos_buch_auswahlruecknahme(
+  IN BonNr INT,
+  IN KeyAgru INT,
+  IN KeyAaus TINYINT UNSIGNED,
+  IN KeyFili INT,
+  IN PosRef TINYINT UNSIGNED,
+  IN Menge DECIMAL(18,4),
+  IN VkAkt DECIMAL(18,4),
+  IN VkIst DECIMAL(18,4),
+  IN Wetter SMALLINT,
+  IN VkDatum DATETIME,
+  IN KeyPers INT,
+  IN KeyKund INT,
+  IN EditDat DATETIME,
+  IN Waehrung VARCHAR(255),
+  IN Referenz VARCHAR(255),
+  IN AwalKeyFili INT,
+  IN AwalKasse INT,
+  IN AwalKeyKast INT,
+  IN AwalBonNr INT,
+  IN AwalBonPos INT,
+  IN IstStorniert BOOLEAN,
+  IN Kasse INT,
+  IN KeyKast INT,
+  IN BonPos INT,
+  IN KeyBlgk INT,
+  IN BelegNummer VARCHAR(255))
+BEGIN
+  INSERT INTO journal (journal_prozedur, journal_parameter)
+  VALUES ('ipos_buch_auswahlruecknahme', CONCAT_WS(';',
+      CONCAT('BonNr=', IFNULL(BonNr, '')),
+      CONCAT('KeyAgru=', IFNULL(KeyAgru, '')),
+      CONCAT('KeyAaus=', IFNULL(KeyAaus, '')),
+      CONCAT('KeyFili=', IFNULL(KeyFili, '')),
+      CONCAT('PosRef=', IFNULL(PosRef, '')),
+      CONCAT('Menge=', IFNULL(Menge, '')),
+      CONCAT('VkAkt=', IFNULL(VkAkt, '')),
+      CONCAT('VkIst=', IFNULL(VkIst, '')),
+      CONCAT('Wetter=', IFNULL(Wetter, '')),
+      CONCAT('VkDatum=', IFNULL(VkDatum, '')),
+      CONCAT('KeyPers=', IFNULL(KeyPers, '')),
+      CONCAT('KeyKund=', IFNULL(KeyKund, '')),
+      CONCAT('EditDat=', IFNULL(EditDat, '')),
+      CONCAT('Waehrung=', IFNULL(Waehrung, '')),
+      CONCAT('Referenz=', IFNULL(Referenz, '')),
+      CONCAT('AwalKeyFili=', IFNULL(AwalKeyFili, '')),
+      CONCAT('AwalKasse=', IFNULL(AwalKasse, '')),
+      CONCAT('AwalKeyKast=', IFNULL(AwalKeyKast, '')),
+      CONCAT('AwalBonNr=', IFNULL(AwalBonNr, '')),
+      CONCAT('AwalBonPos=', IFNULL(AwalBonPos, '')),
+      CONCAT('IstStorniert=', IFNULL(IstStorniert, '')),
+      CONCAT('Kasse=', IFNULL(Kasse, '')),
+      CONCAT('KeyKast=', IFNULL(KeyKast, '')),
+      CONCAT('BonPos=', IFNULL(BonPos, '')),
+      CONCAT('KeyBlgk=', IFNULL(KeyBlgk, '')),
+      CONCAT('BelegNummer=', IFNULL(BelegNummer, ''))));
+END //
+DELIMITER ;
