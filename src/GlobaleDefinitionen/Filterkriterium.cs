@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq.Expressions;
 
 namespace GlobaleDefinitionen
 {
@@ -22,6 +24,15 @@ namespace GlobaleDefinitionen
 		public static Filterkriterium FilterkriteriumFuer(Filtertyp filtertyp, string vergleich, string tabellenfeld, object wert)
 		{
 			return new Filterkriterium { Filtertyp = filtertyp, Operator = vergleich, Tabellenfeld = tabellenfeld, Wert = wert };
+		}
+
+		/// <summary>
+		/// The field is the property of the record the expression reads, e.g. a => a.abes_key_agru.
+		/// </summary>
+		public static Filterkriterium FilterkriteriumFuer<T>(Filtertyp filtertyp, string vergleich, Expression<Func<T, object>> tabellenfeld, object wert)
+		{
+			Expression rumpf = tabellenfeld.Body is UnaryExpression ? ((UnaryExpression)tabellenfeld.Body).Operand : tabellenfeld.Body;
+			return FilterkriteriumFuer(filtertyp, vergleich, ((MemberExpression)rumpf).Member.Name, wert);
 		}
 
 		public static List<Filterkriterium> FilterkriterienFuer(Filtertyp filtertyp, string vergleich, string tabellenfeld, object wert)

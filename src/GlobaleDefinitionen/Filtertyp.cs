@@ -10,6 +10,8 @@ namespace GlobaleDefinitionen
 		Oder,
 		Wert,
 		Where,
-		AndVerknuepfung
+		AndVerknuepfung,
+		UndVerknuepfung,
+		Int
 	}
 }

@@ -6,7 +6,7 @@ namespace GlobaleDefinitionen
 	/// The service of the goods-movement rows.
 	/// </summary>
 	[ServiceContract]
-	public interface IWabeService : IBasisService<Wabe>
+	public interface IWabeService : IBasisService<Wabe>, IImplementation<Wabe>
 	{
 	}
 }

@@ -6,7 +6,7 @@ namespace GlobaleDefinitionen
 	/// The service of the commission-warehouse receipt lines.
 	/// </summary>
 	[ServiceContract]
-	public interface IWabeWePositionService : IBasisService<WabeWePosition>
+	public interface IWabeWePositionService : IBasisService<WabeWePosition>, IImplementation<WabeWePosition>
 	{
 	}
 }

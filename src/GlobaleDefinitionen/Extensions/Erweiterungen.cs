@@ -25,6 +25,25 @@ namespace GlobaleDefinitionen.Extensions
 		}
 
 		/// <summary>
+		/// The first characters of the text, at most the given number.
+		/// </summary>
+		public static string Left(this string text, int laenge)
+		{
+			return text.KuerzeAuf(laenge);
+		}
+
+		/// <summary>
+		/// Appends the elements to the list, in their order.
+		/// </summary>
+		public static void AddRange<T>(this IList<T> liste, IEnumerable<T> elemente)
+		{
+			foreach (T element in elemente)
+			{
+				liste.Add(element);
+			}
+		}
+
+		/// <summary>
 		/// Removes the given ending once, where the text ends with it.
 		/// </summary>
 		public static string EntferneAmEnde(this string text, string ende)
