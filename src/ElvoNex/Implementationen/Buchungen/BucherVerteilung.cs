@@ -53,9 +53,10 @@ namespace ElvoNex.Implementationen.Buchungen
 
         public override void InitialisiereBucher(IDbZugriff dbZugriff)
         {
-            // This relies on _SpAusfuehrer already being set. Neither constructor sets it, so it
-            // is null until _Buche assigns one.
-            _SpAusfuehrer.InitialisiereAusfuehrer(dbZugriff);
+            // _SpAusfuehrer is null until _Buche assigns one of the two executors, so both get
+            // the database access here.
+            _SpAusfuehrerVerteilung.InitialisiereAusfuehrer(dbZugriff);
+            _SpAusfuehrerVerteilungTransfer.InitialisiereAusfuehrer(dbZugriff);
             _WabeFueller.Initialisiere(dbZugriff);
         }
 

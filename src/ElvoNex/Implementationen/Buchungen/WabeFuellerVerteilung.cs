@@ -119,13 +119,14 @@ namespace ElvoNex.Implementationen.Buchungen
         }
 
         /// <summary>
-        /// A position matches only if all three keys are equal: wkop, wpar and wpag.
+        /// A position matches only if all three keys are equal: wkop, wpar and wpag. The group is
+        /// joined to the group before it with Oder.
         /// </summary>
         private Filterkriterium _ErstelleFilterFuerBuchungsposition(IBuchungVerteilungPosition position)
         {
             var filterFuerBugrUndBupaUndName = new Filterkriterium()  
                                                { 
-                                                 Filtertyp = Filtertyp.Und, 
+                                                 Filtertyp = Filtertyp.Oder, 
                                                  FilterListe =  new List<Filterkriterium>() 
                                                                 { 
                                                                   Filterkriterium.FilterkriteriumFuer(Filtertyp.Int, Operator.Gleich, "bebw_key_wkop", position.KeyWkop), 
