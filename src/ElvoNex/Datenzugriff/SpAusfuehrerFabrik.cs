@@ -2,7 +2,8 @@ namespace ElvoNex.Datenzugriff
 {
     /// <summary>
     /// Creates the stored-procedure executors of the bookings that pick their executor only when
-    /// they book.
+    /// they book. The executors are created without a database access: the caller hands it over
+    /// with InitialisiereAusfuehrer.
     /// </summary>
     public class SpAusfuehrerFabrik<TParameter, TErgebnis>
     {
@@ -22,6 +23,26 @@ namespace ElvoNex.Datenzugriff
         public IAusfuehrerFilialverschiebung ErzeugeSpAusfuehrerFuerFilialverschiebungOhneTransferkonto()
         {
             return new AusfuehrerFilialverschiebungOhneTransferkonto();
+        }
+
+        #endregion
+
+        #region Verteilung
+
+        /// <summary>
+        /// Books the distribution's direct movements, branch to branch.
+        /// </summary>
+        public IAusfuehrerVerteilung ErzeugeSpAusfuehrerFuerVerteilungOhneTransferkonto()
+        {
+            return new AusfuehrerVerteilungOhneTransferkonto();
+        }
+
+        /// <summary>
+        /// Books the distribution's movements over the transfer account.
+        /// </summary>
+        public IAusfuehrerVerteilung ErzeugeSpAusfuehrerFuerVerteilungMitTransferkonto()
+        {
+            return new AusfuehrerVerteilungMitTransferkonto();
         }
 
         #endregion
