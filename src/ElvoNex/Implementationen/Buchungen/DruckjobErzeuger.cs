@@ -94,7 +94,7 @@ namespace ElvoNex.Implementationen.Buchungen
         /// <value>
         /// Die Neue Druckjob Erstellen.
         /// </value>
-        public bool NeueDruckJobsErstellen { get; set; }
+        public bool NeueDruckJobsErstellen { get; set; } = true;
 
         #endregion Eigenschaften
 
@@ -129,7 +129,7 @@ namespace ElvoNex.Implementationen.Buchungen
             IDjobMapper djobMapper)
         {
             // Only stores the collaborators. Each one needs Initialisiere with a database access
-            // before Erzeuge or ErzeugeEtikettenDruckJobsFuer is called.
+            // before Erzeuge or ErzeugeEtikettenDruckJobsFuerBestand is called.
             _DruckjobdatenErzeuger = druckjobdatenErzeuger;
             _AusfuehrerDruckjobsEtiketten = ausfuehrerDruckjobsEtiketten;
             _AusfuehrerDruckjobsKarteikarten = ausfuehrerDruckjobsKarteikarten;
@@ -155,7 +155,7 @@ namespace ElvoNex.Implementationen.Buchungen
             _AusfuehrerDruckjobsKarteikarten.InitialisiereAusfuehrer(dbZugriff);
             _AusfuehrerDruckjobsEtikettenBestand.InitialisiereAusfuehrer(dbZugriff);
             _DjobMapper.InitialisiereMapper(dbZugriff);
-            _DruckjobdatenErzeuger.InitialisiereDbZugriiff(dbZugriff);
+            _DruckjobdatenErzeuger.InitialisiereDbZugriff(dbZugriff);
         }
 
         /// <summary>
@@ -215,9 +215,10 @@ namespace ElvoNex.Implementationen.Buchungen
                 return new FehlerObjekt();
             }
 
-            // This overload does not set the print type, label type or max number. It reuses
-            // whatever an earlier call left in those fields, or their defaults of 0 and null.
+            // The print type comes from each label entry; the label type is the default (null).
+            _EtikettenTyp = null;
             _Uebernehme(buchungen);
+            _ErmittleMaxDjobNr();
 
             _DruckjobdatenErzeuger.ErzeugeDatenFuer(_Buchungen);
 

@@ -26,12 +26,34 @@ namespace ElvoNex.Implementationen.Buchungen
     {
     }
 
+    /// <summary>
+    /// Starts both lists anew and fills them from the booking, labels only when it asks for labels,
+    /// index cards only when it asks for index cards; a booking of another type gives none.
+    /// </summary>
+    public void ErzeugeDatenFuer(IBuchung buchung)
+    {
+      _InitialisiereDruckjobdaten();
+      var druckbuchung = buchung as T;
+      if (druckbuchung == null)
+      {
+        return;
+      }
+      if (druckbuchung.DruckeEtikett)
+      {
+        _ErzeugeEtikettendatenAus(druckbuchung);
+      }
+      if (druckbuchung.DruckeKarteiKarte)
+      {
+        _ErzeugeKarteikartendatenAus(druckbuchung);
+      }
+    }
+
     protected abstract void _ErzeugeEtikettendatenAus(T buchung);
 
     protected abstract void _ErzeugeKarteikartendatenAus(T buchung);
 
     /// <summary>
-    /// Not called within this class, so the lists stay null unless a derived type assigns them.
+    /// Called by ErzeugeDatenFuer first, so the derived types can add to both lists.
     /// </summary>
     private void _InitialisiereDruckjobdaten()
     {

@@ -9,8 +9,7 @@ namespace ElvoNex.Implementationen.Buchungen
     private const byte _Buchart = 3;
 
     /// <summary>
-    /// Adds to the existing list without creating it, so the list must already exist or a
-    /// NullReferenceException follows.
+    /// Adds to the list that ErzeugeDatenFuer has created.
     /// </summary>
     protected override void _ErzeugeEtikettendatenAus(BuchungDispoMinus buchung)
     {

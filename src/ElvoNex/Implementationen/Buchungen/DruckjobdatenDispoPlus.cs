@@ -11,7 +11,7 @@ namespace ElvoNex.Implementationen.Buchungen
     private const byte _Buchart = 2;
 
     /// <summary>
-    /// Adds to the existing list without creating it, so the list must already exist.
+    /// Adds to the list that ErzeugeDatenFuer has created.
     /// </summary>
     protected override void _ErzeugeEtikettendatenAus(BuchungDispoPlus buchung)
     {

@@ -15,7 +15,7 @@ namespace ElvoNex.Implementationen.Buchungen
         /// Optional; if it is never called, the print-job data objects are not given database
         /// access.
         /// </summary>
-        public void InitialisiereDbZugriiff(IDbZugriff dbZugriff)
+        public void InitialisiereDbZugriff(IDbZugriff dbZugriff)
         {
             _DbZugriff = dbZugriff;
         }

@@ -37,8 +37,7 @@ namespace ElvoNex.Implementationen.Buchungen
     protected override void _ErzeugeKarteikartendatenAus(BuchungFilialverschiebung buchung)
     {
       Karteikartendaten = new List<IBuchungsparameterDruckjobsKarteikarten>();
-      // Distinct removes duplicate item keys only if the position type defines equality on its
-      // values; with reference equality every position gives its own card.
+      // The position type compares by value, so Distinct gives one card per article variant.
       var karteikartenList = buchung.Positionen
         .Select(x => new BuchungFilialverschiebungPosition {KeyAgru = x.KeyAgru, KeyAaus = x.KeyAaus})
         .Distinct();

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace ElvoNex.Implementationen.Buchungen
 {
     /// <summary>
-    /// Interface für <see cref="BuchungsDruckjobErzeuger"/>
+    /// Interface für <see cref="DruckjobErzeuger"/>
     /// </summary>
     public interface IDruckjobErzeuger
     {

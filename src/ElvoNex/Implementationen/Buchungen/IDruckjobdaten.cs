@@ -7,7 +7,7 @@ using IBuchungsparameterDruckjobsKarteikarten=ElvoNex.Datenzugriff.IBuchungspara
 namespace ElvoNex.Implementationen.Buchungen
 {
     /// <summary>
-    /// Interface für den Handler <see cref="BuchungsDruckjobdaten"/>
+    /// Interface für den Handler <see cref="DruckjobdatenBasis{T}"/>
     /// </summary>
     public interface IDruckjobdaten
     {

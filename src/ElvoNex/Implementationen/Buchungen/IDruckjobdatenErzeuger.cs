@@ -15,7 +15,7 @@ namespace ElvoNex.Implementationen.Buchungen
         /// Has to be called before ErzeugeDatenFuer, since the database access is not passed in the
         /// constructor.
         /// </summary>
-        void InitialisiereDbZugriiff(IDbZugriff dbZugriff);
+        void InitialisiereDbZugriff(IDbZugriff dbZugriff);
             
         /// <summary>
         /// Ermittelte Etikettendaten
