@@ -10,6 +10,7 @@ namespace GlobaleDefinitionen
 		Oder,
 		Wert,
 		Where,
-		AndVerknuepfung
+		AndVerknuepfung,
+		Equal
 	}
 }

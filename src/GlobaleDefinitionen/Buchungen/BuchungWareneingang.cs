@@ -28,5 +28,10 @@ namespace GlobaleDefinitionen.Buchungen
 		public bool DisposSindAbgeglichen { get; set; }
 
 		public IList<BuchungWareneingangPosition> Positionen { get; set; }
+
+		/// <summary>
+		/// The received goods fill customer orders: their labels are printed per customer order.
+		/// </summary>
+		public bool MitKundenbestellung { get; set; }
 	}
 }

@@ -1,0 +1,9 @@
+using ElvoNex.Datenzugriff;
+using GlobaleDefinitionen;
+
+namespace ElvoNex.Implementationen.Buchungen
+{
+    public interface IDikuMapper : IDatenMapper<Diku>
+    {
+    }
+}
