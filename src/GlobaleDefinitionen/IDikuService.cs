@@ -1,5 +1,4 @@
 using System.ServiceModel;
-using ElvoNex.Datenzugriff;
 
 namespace GlobaleDefinitionen
 {
@@ -7,11 +6,7 @@ namespace GlobaleDefinitionen
 	/// The service of the customer orders (dbo.diku), read by the goods receipt's labels.
 	/// </summary>
 	[ServiceContract]
-	public interface IDikuService : IBasisService<Diku>
+	public interface IDikuService : IBasisService<Diku>, IImplementation<Diku>
 	{
-		/// <summary>
-		/// Binds the service to the caller's database access; not an operation of the contract.
-		/// </summary>
-		void InitialisiereImplementation(IDbZugriff dbZugriff);
 	}
 }
