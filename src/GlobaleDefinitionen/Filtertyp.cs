@@ -12,6 +12,7 @@ namespace GlobaleDefinitionen
 		Where,
 		AndVerknuepfung,
 		UndVerknuepfung,
-		Int
+		Int,
+		Equal
 	}
 }
