@@ -7,10 +7,8 @@ namespace GlobaleDefinitionen
 	/// An order increase: more quantity for an order line; LfdNr -1 when the line does not exist
 	/// yet.
 	/// </summary>
-	public interface IBuchungDispoPlus
+	public interface IBuchungDispoPlus : IBuchung
 	{
-		ServerParameter Parameter { get; }
-
 		int KeyAgru { get; }
 
 		byte KeyAaus { get; }
@@ -26,6 +24,10 @@ namespace GlobaleDefinitionen
 		string Katalognummer { get; }
 
 		string FsEan { get; }
+
+		int? KeyVert { get; }
+
+		bool DruckeLieferschein { get; }
 
 		IList<IBuchungDispoPlusPosition> Positionen { get; }
 	}

@@ -139,6 +139,7 @@ namespace ElvoNex.Implementationen.Buchungen
             var position = new Bpar
             {
                 bpar_lfd_nr = buchung.LfdNr,
+                bpar_mandant = buchung.Parameter.Mandant,
                 bpar_key_aaus = buchung.KeyAaus,
                 bpar_key_agru = buchung.KeyAgru,
                 bpar_bestnr = buchung.Bestellnummer,

@@ -132,7 +132,7 @@ namespace ElvoNex.Implementationen.Buchungen
                 FsBez = position.FsBez,
                 FsEan = position.FsEan,
                 Referenz = position.Referenz,
-                KeyFiliLieferung = position.KeyFili,
+                KeyFiliLieferung = position.KeyFiliLieferung,
                 KeyPrak = position.KeyPrak,
                 KeyAkez = position.KeyAkez,
                 Valuta = position.Valuta

@@ -1,0 +1,6 @@
+namespace ElvoNex.Datenzugriff
+{
+    public interface IAusfuehrerDispoPlus : ISpAusfuehrer<IBuchungsparameterDispoPlus, BuchungsergebnisDispoPlus>
+    {
+    }
+}
