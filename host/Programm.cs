@@ -19,7 +19,9 @@ namespace ElvoNex.Host
 		public static readonly Type[] Dienste =
 		{
 			typeof(AbesImplementation),
+			typeof(AbgangFuerKundenretoureImplementation),
 			typeof(AuftragsnummerSucheImplementation),
+			typeof(AuswahlRuecknahmeImplementation),
 			typeof(BkopImplementation),
 			typeof(BpagImplementation),
 			typeof(BparImplementation),
@@ -32,9 +34,12 @@ namespace ElvoNex.Host
 			typeof(RqtsImplementation),
 			typeof(RqvkImplementation),
 			typeof(RqweImplementation),
+			typeof(RuecknahmeImplementation),
 			typeof(TrbeImplementation),
+			typeof(VerkaufImplementation),
 			typeof(WabeImplementation),
-			typeof(WabeWePositionImplementation)
+			typeof(WabeWePositionImplementation),
+			typeof(ZugangFuerRetoureImplementation)
 		};
 
 		public static void Main(string[] args)
