@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Data.Common;
 using SqlServerStandIn;
@@ -33,6 +34,31 @@ namespace ElvoNex.Tests
 				object wert = befehl.ExecuteScalar();
 				return wert == null || wert == DBNull.Value ? null : Convert.ToString(wert);
 			}
+		}
+
+		/// <summary>
+		/// The parameters of the stand-in procedure's calls since the journal was last cleared,
+		/// in the order of the calls.
+		/// </summary>
+		public static IList<string> Journal(string prozedur)
+		{
+			var zeilen = new List<string>();
+			using (DbConnection verbindung = _Oeffne())
+			using (DbCommand befehl = _Befehl(verbindung, 0, "SELECT journal_parameter FROM journal WHERE journal_prozedur = @Prozedur ORDER BY journal_id"))
+			{
+				DbParameter parameter = befehl.CreateParameter();
+				parameter.ParameterName = "@Prozedur";
+				parameter.Value = prozedur;
+				befehl.Parameters.Add(parameter);
+				using (DbDataReader leser = befehl.ExecuteReader())
+				{
+					while (leser.Read())
+					{
+						zeilen.Add(leser.GetString(0));
+					}
+				}
+			}
+			return zeilen;
 		}
 
 		private static DbConnection _Oeffne()
