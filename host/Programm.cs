@@ -37,6 +37,7 @@ namespace ElvoNex.Host
 			typeof(RuecknahmeImplementation),
 			typeof(TrbeImplementation),
 			typeof(VerkaufImplementation),
+			typeof(VerkaufsErfassungImplementation),
 			typeof(WabeImplementation),
 			typeof(WabeWePositionImplementation),
 			typeof(ZugangFuerRetoureImplementation)

@@ -2,7 +2,7 @@ using System;
 
 namespace GlobaleDefinitionen
 {
-	public class BuchungRuecknahme : Buchung, IBuchungRuecknahme
+	public class BuchungRuecknahme : Buchung, IBuchungRuecknahme, IUmsatzBuchung
 	{
 		public int Id { get; set; }
 

@@ -2,7 +2,7 @@ using System;
 
 namespace GlobaleDefinitionen
 {
-	public class BuchungVerkauf : Buchung, IBuchungVerkauf
+	public class BuchungVerkauf : Buchung, IBuchungVerkauf, IUmsatzBuchung
 	{
 		public int Id { get; set; }
 

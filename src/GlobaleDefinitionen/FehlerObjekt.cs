@@ -33,6 +33,12 @@ namespace GlobaleDefinitionen
 			_Fehlermeldungen.Add(new Fehler(fehlermeldung, anzeigetext, nummer));
 		}
 
+		/// <summary>
+		/// The key(s) a save or booking inserted, as text.
+		/// </summary>
+		[DataMember]
+		public string EingefuegterSchluessel { get; set; }
+
 		public IList<Fehler> Fehlermeldungen
 		{
 			get { return _Fehlermeldungen; }

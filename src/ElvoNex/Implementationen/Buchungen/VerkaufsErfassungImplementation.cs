@@ -86,7 +86,7 @@ namespace ElvoNex.Implementationen.Buchungen {
                 }// if
                 // Booking errors are collected into the same fehler object that is returned, not
                 // thrown.
-                _Buchungsverarbeiter.Buche(buchungen, fehler);
+                DbSession.FuehreInTransaktionAus(dbZugriff => { _Buchungsverarbeiter.InitialisiereVerarbeiter(dbZugriff); _Buchungsverarbeiter.Buche(buchungen, fehler); return fehler; });
                 // This runs after Buche because it reads the processor's result list from this
                 // call.
                 _TrageGebuchtePositionenEin(fehler, liste);

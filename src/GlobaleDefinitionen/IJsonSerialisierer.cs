@@ -1,0 +1,9 @@
+namespace GlobaleDefinitionen
+{
+	public interface IJsonSerialisierer
+	{
+		string Serialisiere(object objekt);
+
+		T DeSerialisiere<T>(string json);
+	}
+}
