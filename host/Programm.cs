@@ -39,6 +39,8 @@ namespace ElvoNex.Host
 			typeof(VerkaufImplementation),
 			typeof(WabeImplementation),
 			typeof(WabeWePositionImplementation),
+			typeof(WareneingangStornoImplementation),
+			typeof(ZugangAbgangImplementation),
 			typeof(ZugangFuerRetoureImplementation)
 		};
 

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 
 namespace GlobaleDefinitionen.Buchungen
 {
+	[KnownType(typeof(BuchungsPosition))]
 	public class BuchungWareneingangStorno : GlobaleDefinitionen.Buchung, IBuchungWareneingangStorno
 	{
 		public byte Mandant { get; set; }
