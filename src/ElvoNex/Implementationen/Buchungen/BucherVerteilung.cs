@@ -58,6 +58,7 @@ namespace ElvoNex.Implementationen.Buchungen
             _SpAusfuehrerVerteilung.InitialisiereAusfuehrer(dbZugriff);
             _SpAusfuehrerVerteilungTransfer.InitialisiereAusfuehrer(dbZugriff);
             _WabeFueller.Initialisiere(dbZugriff);
+            _ErstelleDjobsAusWabeListe.Initialisiere(dbZugriff);
         }
 
         protected override void _ErzeugeBuchungsparameter()

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ElvoNex.Datenzugriff;
 using GlobaleDefinitionen;
 using GlobaleDefinitionen.Buchungen;
 
@@ -23,6 +24,14 @@ namespace ElvoNex.Implementationen.Buchungen
 		public ErstelleDjobsAusWabeListe(IDruckjobErzeuger druckjobErzeuger)
 		{
 			_DruckjobErzeuger = druckjobErzeuger;
+		}
+
+		/// <summary>
+		/// The print jobs are written through the booking's database access.
+		/// </summary>
+		public void Initialisiere(IDbZugriff dbZugriff)
+		{
+			_DruckjobErzeuger.Initialisiere(dbZugriff);
 		}
 
 		/// <summary>

@@ -1,3 +1,4 @@
+using ElvoNex.Datenzugriff;
 using GlobaleDefinitionen;
 using System.Collections.Generic;
 
@@ -8,6 +9,8 @@ namespace ElvoNex.Implementationen.Buchungen
     /// </summary>
     public interface IErstelleDjobsAusWabeListe
     {
+        void Initialisiere(IDbZugriff dbZugriff);
+
         FehlerObjekt ErstelleEtikettenJobs(ServerParameter serverParameter, IList<Wabe> liste);
     }
 }

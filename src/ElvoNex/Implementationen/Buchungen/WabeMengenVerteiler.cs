@@ -121,8 +121,8 @@ namespace ElvoNex.Implementationen.Buchungen
 
         private void _FuelleListenNachBuchungsart(IList<Wabe> filialverschiebungen)
         {
-            // The partition uses the central warehouses of the last position distributed, because
-            // _Zentrallager is overwritten for each position.
+            // A movement's target counts as central warehouse by the branch's own flags, whichever
+            // position it came from.
             foreach (Wabe wabe in filialverschiebungen.Where(_ZielfilialeIstZentrallager))
             {
                 // Central-warehouse targets go to the transfer list only if the transfer option
@@ -155,12 +155,12 @@ namespace ElvoNex.Implementationen.Buchungen
 
         private bool _ZielfilialeIstZentrallager(Wabe wabe)
         {
-            return _Zentrallager.Any(x => x.fili_key_fili.Equals(wabe.wabe_an_key_fili));
+            return _Filialen.Any(x => x.fili_key_fili.Equals(wabe.wabe_an_key_fili) && _IstZentrallager(x) && !_IstKommissionslager(x));
         }
 
         private bool _ZielfilialeIstKeinZentrallager(Wabe wabe)
         {
-            return !_Zentrallager.Any(x => x.fili_key_fili.Equals(wabe.wabe_an_key_fili));
+            return !_ZielfilialeIstZentrallager(wabe);
         }
 
         private void _FuelleListeFuer(bool mitTransferkonto, Wabe wabe)
