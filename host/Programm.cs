@@ -40,6 +40,8 @@ namespace ElvoNex.Host
 			typeof(VerkaufsErfassungImplementation),
 			typeof(WabeImplementation),
 			typeof(WabeWePositionImplementation),
+			typeof(WareneingangStornoImplementation),
+			typeof(ZugangAbgangImplementation),
 			typeof(ZugangFuerRetoureImplementation)
 		};
 
