@@ -18,7 +18,7 @@ namespace ElvoNex
 			SchreibeLogEintrag(LogLevel.Error, ex.Message, userId, kontext, ex);
 		}
 
-		public static void SchreibeLogEintrag(LogLevel level, string text, string userId, string kontext, Exception ex)
+		public static void SchreibeLogEintrag(LogLevel level, string text, string userId, string kontext, Exception ex = null)
 		{
 			Trace.WriteLine(string.Format("{0:s} {1} [{2}] {3}: {4}{5}", DateTime.Now, level, kontext, userId, text,
 				ex == null ? string.Empty : Environment.NewLine + ex));

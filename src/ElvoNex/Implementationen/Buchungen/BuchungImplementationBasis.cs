@@ -157,9 +157,12 @@ namespace ElvoNex.Implementationen.Buchungen
         /// <returns>Fehlerobjekt</returns>
         public FehlerObjekt BucheOhneTransaktion(IList<T1> buchungen)
         {
-            // No InitialisiereVerarbeiter call here, so the processor keeps whatever data access
-            // it was last given.
-            return _Buche(buchungen);
+            // Binds the processor to a connection of its own without opening a transaction, so
+            // each procedure call stands alone and nothing is rolled back across bookings.
+            using (var verbindung = DbZugriff.OeffneVerbindung())
+            {
+                return _Buche(buchungen, new DbZugriff(verbindung, null));
+            }
         }
 
         private IList<IBuchung> _WandleBuchungenFuerDenVerarbeiter(IEnumerable<T1> buchungen)

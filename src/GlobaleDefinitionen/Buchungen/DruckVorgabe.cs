@@ -1,0 +1,10 @@
+namespace GlobaleDefinitionen.Buchungen
+{
+	/// <summary>
+	/// What a transfer booking prints.
+	/// </summary>
+	public class DruckVorgabe
+	{
+		public bool Lieferschein { get; set; }
+	}
+}
