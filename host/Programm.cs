@@ -20,6 +20,8 @@ namespace ElvoNex.Host
 		{
 			typeof(AbesImplementation),
 			typeof(AbgangFuerKundenretoureImplementation),
+			typeof(AktionspreisImplementation),
+			typeof(ArtikelpreiseImplementation),
 			typeof(AuftragsnummerSucheImplementation),
 			typeof(AuswahlRuecknahmeImplementation),
 			typeof(BkopImplementation),
@@ -27,6 +29,7 @@ namespace ElvoNex.Host
 			typeof(BparImplementation),
 			typeof(LieferscheinnummerSucheImplementation),
 			typeof(OffeneArtikelAuftragsPositionImplementation),
+			typeof(PrlpImplementation),
 			typeof(RqbkImplementation),
 			typeof(RqfvImplementation),
 			typeof(RqpaImplementation),

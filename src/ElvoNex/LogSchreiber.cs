@@ -18,6 +18,21 @@ namespace ElvoNex
 			SchreibeLogEintrag(LogLevel.Error, ex.Message, userId, kontext, ex);
 		}
 
+		public static void SchreibeLogEintrag(LogLevel level, string text, string userId, string kontext)
+		{
+			SchreibeLogEintrag(level, text, userId, kontext, null);
+		}
+
+		/// <summary>
+		/// Logs the errors of the error object as one error entry of the caller's user and gives
+		/// the error object back.
+		/// </summary>
+		public static global::GlobaleDefinitionen.FehlerObjekt SchreibeLogEintragUndGebeFehlerObjektZurueck(global::GlobaleDefinitionen.ServerParameter parameter, global::GlobaleDefinitionen.FehlerObjekt fehlerObjekt)
+		{
+			SchreibeLogEintrag(LogLevel.Error, fehlerObjekt.Fehlermeldung(), parameter == null ? null : parameter.UserId, null, null);
+			return fehlerObjekt;
+		}
+
 		public static void SchreibeLogEintrag(LogLevel level, string text, string userId, string kontext, Exception ex)
 		{
 			Trace.WriteLine(string.Format("{0:s} {1} [{2}] {3}: {4}{5}", DateTime.Now, level, kontext, userId, text,

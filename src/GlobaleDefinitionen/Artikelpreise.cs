@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
 namespace GlobaleDefinitionen
@@ -5,7 +7,7 @@ namespace GlobaleDefinitionen
 	/// <summary>
 	/// The prices of an article: one PreisPosition a size and branch.
 	/// </summary>
-	public class Artikelpreise
+	public class Artikelpreise : IArtikelpreise
 	{
 		public Artikelpreise()
 		{
@@ -15,5 +17,17 @@ namespace GlobaleDefinitionen
 		public ObservableCollection<PreisPosition> Preise { get; set; }
 
 		public bool GroessengangHatSichGeaendert { get; set; }
+
+		/// <summary>
+		/// The day before the next future price, or null when there is none.
+		/// </summary>
+		public DateTime? BisDatum { get; set; }
+
+		/// <summary>
+		/// The prices are taken from a promotion: future prices are dropped when they are saved.
+		/// </summary>
+		public bool PreisAusAktionNehmen { get; set; }
+
+		public IList<RabattKalkulationPosition> RabattListe { get; set; }
 	}
 }

@@ -33,6 +33,12 @@ namespace GlobaleDefinitionen
 			_Fehlermeldungen.Add(new Fehler(fehlermeldung, anzeigetext, nummer));
 		}
 
+		/// <summary>
+		/// The key of the record the call inserted, as text; null when it inserted none.
+		/// </summary>
+		[DataMember]
+		public string EingefuegterSchluessel { get; set; }
+
 		public IList<Fehler> Fehlermeldungen
 		{
 			get { return _Fehlermeldungen; }

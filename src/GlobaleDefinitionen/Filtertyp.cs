@@ -13,6 +13,9 @@ namespace GlobaleDefinitionen
 		AndVerknuepfung,
 		UndVerknuepfung,
 		Int,
-		Equal
+		Equal,
+		FilterKleiner,
+		ZeitraumAb,
+		Abfrage
 	}
 }

@@ -6,7 +6,7 @@ namespace ElvoNex.Implementationen.Buchungen
   using System.ServiceModel;
   using ElvoNex.Datenzugriff;
   using global::Implementationen;
-  using GlobaleDefinitionen;
+  using global::GlobaleDefinitionen;
   
   /// <summary>
   /// Schnittstelle für das Ermitteln von Artikelpreisen.

@@ -233,9 +233,9 @@ ORDER BY arek_ab DESC, arek_key_agru, arek_key_aaus, arek_pos_ref";
     public override void Speichere(ServerParameter parameter, Artikelpreise element)
     {
       AktuelleFehlermeldungen = new FehlerObjekt();
-      // Returns without saving when no position is unchanged; saving only proceeds if at least one
-      // position still has the unchanged status.
-      if (element.Preise.All(x => x.Ek.Status != ElementStatus.Unveraendert))
+      // Returns without saving when every position is unchanged; saving proceeds if at least one
+      // position is new or changed.
+      if (element.Preise.All(x => x.Ek.Status == ElementStatus.Unveraendert))
       {
         return;
       }

@@ -36,12 +36,11 @@ namespace ElvoNex.Implementationen.Buchungen
         }
 
         /// <summary>
-        /// AbDatum is taken from DateTime.Now inside the factory itself, so the abDatum argument
-        /// has no effect on the booking.
+        /// The booking's AbDatum is the abDatum argument.
         /// </summary>
         public Func<ServerParameter, int, byte, DateTime, IBuchungUpdateBkorAuswertungsdaten> ErzeugeBuchung =
             (serverParameter, keyAgru, keyAaus, abDatum) =>
-            new BuchungVkAuswertKorrektur { Parameter = serverParameter, KeyAgru = keyAgru, KeyAaus = keyAaus, AbDatum = DateTime.Now };
+            new BuchungVkAuswertKorrektur { Parameter = serverParameter, KeyAgru = keyAgru, KeyAaus = keyAaus, AbDatum = abDatum };
 
         public Func<IBuchungUpdateBkorAuswertungsdaten, IBucherVkAuswertKorrektur> ErzeugeBucher =
             (_Buchung) =>

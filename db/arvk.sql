@@ -1,0 +1,23 @@
+CREATE TABLE arvk (
+  arvk_mandant TINYINT UNSIGNED NOT NULL,
+  arvk_key_agru INT NOT NULL,
+  arvk_key_aaus TINYINT UNSIGNED NOT NULL,
+  arvk_key_fili INT NOT NULL,
+  arvk_pos_ref TINYINT UNSIGNED NOT NULL,
+  arvk_ab DATETIME NOT NULL,
+  arvk_redgru VARCHAR(255) NULL,
+  arvk_vk_soll DECIMAL(18,4) NULL,
+  arvk_vk_akt DECIMAL(18,4) NOT NULL,
+  arvk_mond DECIMAL(18,4) NULL,
+  arvk_vk_redu DECIMAL(18,4) NOT NULL,
+  arvk_aufs DECIMAL(18,4) NOT NULL,
+  arvk_memo VARCHAR(255) NULL,
+  arvk_aktiv BOOLEAN NULL,
+  arvk_aktion INT NOT NULL,
+  arvk_editor SMALLINT NOT NULL,
+  arvk_editdat DATETIME NOT NULL,
+  arvk_prlg VARCHAR(255) NULL,
+  arvk_key_prlp TINYINT UNSIGNED NOT NULL,
+  arvk_vk_auswert DECIMAL(18,4) NOT NULL,
+  PRIMARY KEY (arvk_mandant, arvk_key_agru, arvk_key_aaus, arvk_key_fili, arvk_pos_ref, arvk_ab)
+);

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+using GlobaleDefinitionen;
+
+namespace ElvoNex.Datenzugriff
+{
+    public interface IRabfMapper : IDatenMapper<Rabf>
+    {
+    }
+}
