@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
+using ElvoNex.Datenzugriff;
 
 namespace GlobaleDefinitionen
 {
@@ -9,8 +10,13 @@ namespace GlobaleDefinitionen
 	/// and the sales markup of an article; saving prices with their follow-ups.
 	/// </summary>
 	[ServiceContract]
-	public interface IArtikelpreiseService : IBasisService<Artikelpreise>, IImplementation<Artikelpreise>
+	public interface IArtikelpreiseService : IBasisService<Artikelpreise>
 	{
+		/// <summary>
+		/// Binds the service to the caller's database access (not an operation; in-process only).
+		/// </summary>
+		void InitialisiereImplementation(IDbZugriff dbZugriff);
+
 		[OperationContract]
 		IList<DateTime> HoleAlleDatumswerteVonZukuenftigenPreisen(ServerParameter serverparameter, int keyAgru, byte keyAaus);
 
