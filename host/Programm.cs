@@ -20,6 +20,8 @@ namespace ElvoNex.Host
 		{
 			typeof(AbesImplementation),
 			typeof(AbgangFuerKundenretoureImplementation),
+			typeof(AktionspreisImplementation),
+			typeof(ArtikelpreiseImplementation),
 			typeof(AuftragsnummerSucheImplementation),
 			typeof(AuswahlRuecknahmeImplementation),
 			typeof(BkopImplementation),
@@ -28,6 +30,7 @@ namespace ElvoNex.Host
 			typeof(FilialverschiebungImplementation),
 			typeof(LieferscheinnummerSucheImplementation),
 			typeof(OffeneArtikelAuftragsPositionImplementation),
+			typeof(PrlpImplementation),
 			typeof(RqbkImplementation),
 			typeof(RqfvImplementation),
 			typeof(RqpaImplementation),
