@@ -20,6 +20,8 @@ namespace ElvoNex.Host
 		{
 			typeof(AbesImplementation),
 			typeof(AbgangFuerKundenretoureImplementation),
+			typeof(AkekImplementation),
+			typeof(AkezImplementation),
 			typeof(AuftragsnummerSucheImplementation),
 			typeof(AuswahlRuecknahmeImplementation),
 			typeof(BkopImplementation),

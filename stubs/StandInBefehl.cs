@@ -107,6 +107,13 @@ namespace SqlServerStandIn
             new[] { @"\s*WITH\s*\(\s*NOLOCK\s*\)", "" },
             new[] { @"CONVERT\(\s*VARCHAR\s*\(\s*(\d+)\s*\)\s*,\s*([\w.]+)\s*\)", "CAST(${2} AS CHAR(${1}))" },
             // Transfer stock and goods movements (J15-J17)
+            // Purchase conditions (J04, J05)
+            // "Name = expr" in a SELECT's column list (before its first FROM): "expr AS Name";
+            // + around a quoted text joins strings: || (PIPES_AS_CONCAT).
+            new[] { @"(?<=^\s*SELECT\s(?:(?!\bFROM\b)[\s\S])*),\s*(\w+)\s*=\s*([^\r\n]+?)\s*(?=\r?\n)", ", ${2} AS ${1}" },
+            new[] { @"\s*\+\s*('[^']*')\s*\+\s*", " || ${1} || " },
+            // End of the day of x: DATEDIFF(dd, 0, x) + CONVERT(DATETIME,'23:59:59').
+            new[] { @"DATEDIFF\s*\(\s*dd\s*,\s*0\s*,\s*((?:[^()]|\([^()]*\))+)\)\s*\+\s*CONVERT\s*\(\s*DATETIME\s*,\s*'23:59:59'\s*\)", "TIMESTAMP(DATE(${1}), '23:59:59')" },
         };
 
         internal static string Uebersetze(string sql)

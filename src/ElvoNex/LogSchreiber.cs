@@ -18,6 +18,11 @@ namespace ElvoNex
 			SchreibeLogEintrag(LogLevel.Error, ex.Message, userId, kontext, ex);
 		}
 
+		public static void SchreibeLogEintrag(LogLevel level, string text, string userId)
+		{
+			SchreibeLogEintrag(level, text, userId, null, null);
+		}
+
 		public static void SchreibeLogEintrag(LogLevel level, string text, string userId, string kontext, Exception ex)
 		{
 			Trace.WriteLine(string.Format("{0:s} {1} [{2}] {3}: {4}{5}", DateTime.Now, level, kontext, userId, text,

@@ -33,6 +33,12 @@ namespace GlobaleDefinitionen
 			_Fehlermeldungen.Add(new Fehler(fehlermeldung, anzeigetext, nummer));
 		}
 
+		/// <summary>
+		/// The key a save created or found ("0" when there was none), for the caller to read back.
+		/// </summary>
+		[DataMember]
+		public string EingefuegterSchluessel { get; set; }
+
 		public IList<Fehler> Fehlermeldungen
 		{
 			get { return _Fehlermeldungen; }

@@ -13,6 +13,9 @@ namespace GlobaleDefinitionen
 		AndVerknuepfung,
 		UndVerknuepfung,
 		Int,
-		Equal
+		Equal,
+		// J04: second names the purchase conditions use; OrEquals joins by OR like Oder.
+		Equals = Equal,
+		OrEquals = Oder
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ServiceModel;
+using ElvoNex.Datenzugriff;
 
 namespace GlobaleDefinitionen
 {
@@ -11,6 +12,13 @@ namespace GlobaleDefinitionen
 	[ServiceContract]
 	public interface IBkopService : IBasisService<Bkop>
 	{
+		/// <summary>
+		/// Binds the service to the caller's database access (AkekImplementation). Not an operation;
+		/// declared here rather than by extending IImplementation&lt;Bkop&gt;, since Mono's WCF takes
+		/// a second base interface for the contract itself and adds the operation behaviours twice.
+		/// </summary>
+		void InitialisiereImplementation(IDbZugriff dbZugriff);
+
 		[OperationContract]
 		FehlerObjekt SetzeStatusAufBestelltUndDruckDatum(ServerParameter serverParameter, List<int> bestNrListe);
 

@@ -226,9 +226,15 @@ namespace ElvoNex.Datenzugriff
             _FilterWandler = new FilterWandler(serverParameter, filterkriterien);
         }
 
+        /// <summary>
+        /// The condition goes in place of the marker &lt;&lt;PlatzhalterWhere&gt;&gt; where the statement
+        /// has one (AkekMapper, AkezMapper), else at its end.
+        /// </summary>
         protected string _ErgaenzeStatementUmFilter(string sql)
         {
-            return sql + _FilterWandler.Bedingung;
+            return sql.Contains("<<PlatzhalterWhere>>")
+                ? sql.Replace("<<PlatzhalterWhere>>", _FilterWandler.Bedingung)
+                : sql + _FilterWandler.Bedingung;
         }
 
         protected TV _ErmittleWert<TV>(IDataRecord datensatz, string spalte)

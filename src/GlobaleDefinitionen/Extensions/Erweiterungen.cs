@@ -59,5 +59,16 @@ namespace GlobaleDefinitionen.Extensions
 		{
 			return suchtext == null ? null : suchtext.Replace('*', '%').Replace('?', '_');
 		}
+
+		/// <summary>
+		/// Runs the action for each element, in their order.
+		/// </summary>
+		public static void Each<T>(this IEnumerable<T> liste, System.Action<T> aktion)
+		{
+			foreach (T element in liste)
+			{
+				aktion(element);
+			}
+		}
 	}
 }

@@ -409,7 +409,7 @@ namespace ElvoNex.Implementationen.Buchungen
         {
             return keyAgru != 0 && keyAgru.HasValue
                        ? (short) RabattartenEnum.Artikelrabatt
-                       : (short) (bestnr == 0 && bestnr.HasValue || !bestnr.HasValue ? 0 : 1);
+                       : (short) (bestnr == 0 && bestnr.HasValue || !bestnr.HasValue ? 0 : (short) RabattartenEnum.Auftragsrabatt);
         }
 
         private IList<Filterkriterium> _ErstelleFilterFuerVorhandenenRabatt(int keyLief, int? keyAgru, int? bestnr, bool aufrufeVonAnb)

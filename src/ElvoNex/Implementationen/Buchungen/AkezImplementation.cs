@@ -144,7 +144,7 @@ namespace ElvoNex.Implementationen.Buchungen
             return akekListe.Select(item => new Akez()
                 {
                     Status = ElementStatus.Neu,
-                    akez_mandant = item.Mandant,
+                    akez_mandant = item.akek_mandant,
                     akez_key_akek = item.akek_key_akek,
                     akez_key_akez = -1,
                     akez_version = item.akek_version
@@ -161,7 +161,8 @@ namespace ElvoNex.Implementationen.Buchungen
             if (_KeineKonditionenGefunden(konditionen))
             { return 0; }            
             // One AND filter per condition (key and version), joined by OR; the mapper then
-            // requires the group size to equal the condition count.
+            // requires the group size to equal the condition count. A criterion joins the one
+            // before it by its own type, so each group is typed Oder and its leaves Und.
             var filter = _ErstelleFilterZumHolenEinerBestehendenZuordnungAus(konditionen);
             var anzahlKonditionen = konditionen.Count;
             return Mapper.HoleExistierendeZuordnung(serverParameter, filter, anzahlKonditionen);
@@ -188,11 +189,11 @@ namespace ElvoNex.Implementationen.Buchungen
         {
             return new Filterkriterium
             {
-                Filtertyp = Filtertyp.Und,
+                Filtertyp = Filtertyp.Oder,
                 FilterListe = new List<Filterkriterium>
                 {
-                    Filterkriterium.FilterkriteriumFuer<Akez>(Filtertyp.Oder, Operator.Gleich, a => a.akez_key_akek, keyAkek),
-                    Filterkriterium.FilterkriteriumFuer<Akez>(Filtertyp.Oder, Operator.Gleich, a => a.akez_version, version)
+                    Filterkriterium.FilterkriteriumFuer<Akez>(Filtertyp.Und, Operator.Gleich, a => a.akez_key_akek, keyAkek),
+                    Filterkriterium.FilterkriteriumFuer<Akez>(Filtertyp.Und, Operator.Gleich, a => a.akez_version, version)
                 }
             };
         }

@@ -1,0 +1,18 @@
+using System;
+
+namespace GlobaleDefinitionen
+{
+	/// <summary>
+	/// Dates of the services' clock.
+	/// </summary>
+	public static class DatumsHelper
+	{
+		/// <summary>
+		/// Today, without the time of day.
+		/// </summary>
+		public static DateTime JetztOhneUhrzeit()
+		{
+			return DatumsBereitsteller.Jetzt().Date;
+		}
+	}
+}
