@@ -19,6 +19,7 @@ namespace ElvoNex.Tests
 		{
 			Bereite(
 				"INSERT INTO raba (raba_mandant, raba_art, raba_bez) VALUES (31, 1, 'Artikelrabatt'), (31, 2, 'Auftragsrabatt'), (31, 5, 'Skonto')",
+				"INSERT INTO lief (lief_mandant, lief_key_lief, lief_kurz, lief_lief) VALUES (31, 3101, 'Lief31', 'L31')",
 				"INSERT INTO fili (fili_mandant, fili_key_fili, fili_fili, fili_kurz, fili_kommissionslager) VALUES (31, 3101, 7, 'Mitte', 0)",
 				"INSERT INTO bkop (bkop_mandant, bkop_bestnr, bkop_key_lief, bkop_bestart, bkop_bestellt, bkop_ueberm, bkop_statusBEST, bkop_statusWE, bkop_Auftragsnr, bkop_editor, bkop_editdat, bkop_beig, bkop_vk_update, bkop_vorl_auftrag, bkop_filialauftrag, bkop_key_saison) "
 				+ "VALUES (31, 3101, 3101, 0, NOW(), 0, 0, 0, 'J04', 9, NOW(), 'S', 0, 0, 0, 3)");
@@ -62,6 +63,10 @@ namespace ElvoNex.Tests
 				var fuerWe = dienst.HoleKonditionenFuerWe(_Parameter,
 					new KonditionFilterParameter { KeyLief = 3101, KeyAgru = 3101, Warengruppe = "A", Liefertermin = heute.AddHours(12) });
 				Assert.Equal("1:0,5:1,5:2", string.Join(",", fuerWe.Select(k => k.akek_key_raba + ":" + k.akek_lfdnr)));
+
+				// General conditions of the supplier: ending today or open-ended, not the expired one.
+				var allgemein = dienst.HoleEkKonditionenFuerLieferanten(_Parameter, new List<string> { "L31" });
+				Assert.Equal("Lief31:1,Lief31:2", string.Join(",", allgemein.Select(k => k.LiefKurz + ":" + k.akek_lfdnr)));
 			});
 		}
 
@@ -95,7 +100,7 @@ namespace ElvoNex.Tests
 		internal static void Bereite(params string[] statements)
 		{
 			var alle = new List<string>();
-			foreach (string tabelle in new[] { "akek", "akez", "raba", "fili", "bkop" })
+			foreach (string tabelle in new[] { "akek", "akez", "raba", "fili", "bkop", "lief" })
 			{
 				alle.Add("DELETE FROM " + tabelle + " WHERE " + tabelle + "_mandant = 31");
 			}
