@@ -67,6 +67,11 @@ namespace ElvoNex.Tests
 				// General conditions of the supplier: ending today or open-ended, not the expired one.
 				var allgemein = dienst.HoleEkKonditionenFuerLieferanten(_Parameter, new List<string> { "L31" });
 				Assert.Equal("Lief31:1,Lief31:2", string.Join(",", allgemein.Select(k => k.LiefKurz + ":" + k.akek_lfdnr)));
+
+				// Changed in an order, a general condition becomes a booking discount of its own (key 7).
+				Akek kopie = dienst.SpeichereKonditionenVonAuftragsbearbeitung(_Parameter, new List<Akek> { kalkulation.AkekListe[3] }).Single();
+				Assert.Equal(new object[] { 7, true }, new object[] { kopie.akek_key_akek, kopie.akek_buchungsrabatt });
+				Assert.Equal("2:1", Datenbank.Lese(31, "SELECT CONCAT(akek_lfdNr, ':', akek_buchungsrabatt) FROM akek WHERE akek_mandant = 31 AND akek_key_akek = 7"));
 			});
 		}
 
