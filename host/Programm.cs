@@ -20,6 +20,8 @@ namespace ElvoNex.Host
 		{
 			typeof(AbesImplementation),
 			typeof(AbgangFuerKundenretoureImplementation),
+			typeof(AkekImplementation),
+			typeof(AkezImplementation),
 			typeof(AktionspreisImplementation),
 			typeof(ArtikelpreiseImplementation),
 			typeof(AuftragsnummerSucheImplementation),
@@ -71,6 +73,8 @@ namespace ElvoNex.Host
 			foreach (Type dienst in Dienste)
 			{
 				var host = new ServiceHost(dienst, new Uri("http://127.0.0.1:" + port + "/" + dienst.Name));
+				// One instance a call, as BasicHttpBinding has no session; Mono would keep one a client.
+				host.Description.Behaviors.Find<ServiceBehaviorAttribute>().InstanceContextMode = InstanceContextMode.PerCall;
 				host.AddServiceEndpoint(_ErmittleVertrag(dienst), new BasicHttpBinding(), string.Empty);
 				host.Open();
 				hosts.Add(host);

@@ -18,6 +18,11 @@ namespace ElvoNex
 			SchreibeLogEintrag(LogLevel.Error, ex.Message, userId, kontext, ex);
 		}
 
+		public static void SchreibeLogEintrag(LogLevel level, string text, string userId)
+		{
+			SchreibeLogEintrag(level, text, userId, null, null);
+		}
+
 		/// <summary>
 		/// Logs the errors of the error object as one error entry of the caller's user and gives
 		/// the error object back.

@@ -16,6 +16,9 @@ namespace GlobaleDefinitionen
 		Equal,
 		FilterKleiner,
 		ZeitraumAb,
-		Abfrage
+		Abfrage,
+		// J04: second names the purchase conditions use; OrEquals joins by OR like Oder.
+		Equals = Equal,
+		OrEquals = Oder
 	}
 }
