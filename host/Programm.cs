@@ -36,6 +36,7 @@ namespace ElvoNex.Host
 			typeof(RqweImplementation),
 			typeof(RuecknahmeImplementation),
 			typeof(TrbeImplementation),
+			typeof(TsfEinzelbuchungImplementation),
 			typeof(VerkaufImplementation),
 			typeof(WabeImplementation),
 			typeof(WabeWePositionImplementation),

@@ -13,6 +13,8 @@ namespace GlobaleDefinitionen
 		AndVerknuepfung,
 		UndVerknuepfung,
 		Int,
-		Equal
+		Equal,
+		Datenbank,
+		Data
 	}
 }

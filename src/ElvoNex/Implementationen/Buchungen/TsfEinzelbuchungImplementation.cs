@@ -162,8 +162,12 @@ namespace ElvoNex.Implementationen.Buchungen
                     _ErzeugeEmpfangsbuchungen(serverParameter,
                         artikelListe.Where(x => !x.IstVersand))
                 };
-                _Buchungsverarbeiter.Buche(buchungen, fehlerObjekt);
-                return fehlerObjekt;
+                return DbSession.FuehreInTransaktionAus(dbZugriff =>
+                {
+                    _Buchungsverarbeiter.InitialisiereVerarbeiter(dbZugriff);
+                    _Buchungsverarbeiter.Buche(buchungen, fehlerObjekt);
+                    return fehlerObjekt;
+                });
             }
             catch (Exception e)
             {
