@@ -1,0 +1,8 @@
+using GlobaleDefinitionen;
+
+namespace ElvoNex.Datenzugriff.Buchungen
+{
+    public class BuchungsergebnisMengenKorrekturFuerLagerRetoure : Buchungsergebnis
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace GlobaleDefinitionen
+{
+	public class BuchungMengenKorrekturFuerLagerRetoure : IBuchungMengenKorrekturFuerLagerRetoure
+	{
+		public IList<BuchungMengenKorrekturFuerLagerRetourePosition> Positionen { get; set; }
+	}
+}
