@@ -5,7 +5,9 @@ using System.Linq;
 using System.ServiceModel;
 using System.Threading;
 using ElvoNex.Implementationen.Buchungen;
+using ElvoNex.Implementationen.Buchungen.Bucher;
 using ElvoNex.Implementationen.Buchungen.WebService.Implementationen;
+using GlobaleDefinitionen;
 using Implementationen;
 
 namespace ElvoNex.Host
@@ -45,6 +47,11 @@ namespace ElvoNex.Host
 
 		public static void Main(string[] args)
 		{
+			if (args.Length > 0)
+			{
+				_FuehreTaskAus(args[0]);
+				return;
+			}
 			IList<ServiceHost> hosts = OeffneDienste(ConfigurationManager.AppSettings["Port"]);
 			foreach (ServiceHost host in hosts)
 			{
@@ -65,6 +72,18 @@ namespace ElvoNex.Host
 				hosts.Add(host);
 			}
 			return hosts;
+		}
+
+		/// <summary>
+		/// Runs the scheduler's task of that name once and prints whether it succeeded; the task
+		/// logs its own outcome.
+		/// </summary>
+		private static void _FuehreTaskAus(string name)
+		{
+			var task = (Tasks)Enum.Parse(typeof(Tasks), name);
+			var ausfuehrer = new AlteTransfersLoeschenFabrik().Erzeuge<ITaskAusfuehrer>(task);
+			ausfuehrer.FuehreAus(new Task(), new ServerParameter { UserId = "host" });
+			Console.WriteLine(name + ": " + (ausfuehrer.ExportErfolgreich ? "erfolgreich" : "fehlgeschlagen"));
 		}
 
 		/// <summary>

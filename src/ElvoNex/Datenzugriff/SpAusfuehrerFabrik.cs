@@ -1,3 +1,6 @@
+using ElvoNex.Datenzugriff.Buchungen;
+using GlobaleDefinitionen;
+
 namespace ElvoNex.Datenzugriff
 {
     /// <summary>
@@ -43,6 +46,24 @@ namespace ElvoNex.Datenzugriff
         public IAusfuehrerVerteilung ErzeugeSpAusfuehrerFuerVerteilungMitTransferkonto()
         {
             return new AusfuehrerVerteilungMitTransferkonto();
+        }
+
+        #endregion
+
+        #region Executor by result type
+
+        /// <summary>
+        /// The executor for TParameter whose result has the type of the prototype; null when there
+        /// is none.
+        /// </summary>
+        public ISpAusfuehrer<TParameter, TErgebnis> ErzeugeFuer<T>(T ergebnisPrototyp)
+        {
+            if (typeof(TParameter) == typeof(IBuchungsparameterAlteTransfersLoeschen) && ergebnisPrototyp != null
+                && ergebnisPrototyp.GetType() == typeof(Buchungsergebnis))
+            {
+                return new AusfuehrerAlteTransfersLoeschen() as ISpAusfuehrer<TParameter, TErgebnis>;
+            }
+            return null;
         }
 
         #endregion

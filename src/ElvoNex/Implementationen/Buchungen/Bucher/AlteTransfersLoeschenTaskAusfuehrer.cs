@@ -15,13 +15,13 @@ namespace ElvoNex.Implementationen.Buchungen.Bucher
     private string _Meldung;
 
     /// <summary>
-    /// Always reports success, even when the deletion logged an error.
+    /// Reports success only when the last deletion logged no error.
     /// </summary>
     public bool ExportErfolgreich
     {
       get
       {
-        return true;
+        return _Level == LogLevel.Info;
       }
     }
 

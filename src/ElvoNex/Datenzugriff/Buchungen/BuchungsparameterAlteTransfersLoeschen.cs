@@ -1,0 +1,9 @@
+namespace ElvoNex.Datenzugriff.Buchungen
+{
+    /// <summary>
+    /// The values of the procedure ipos_buch_altetransfersloeschen: it takes none.
+    /// </summary>
+    public class BuchungsparameterAlteTransfersLoeschen : IBuchungsparameterAlteTransfersLoeschen
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace ElvoNex.Datenzugriff.Buchungen
+{
+    public interface IBuchungsparameterAlteTransfersLoeschen
+    {
+    }
+}
