@@ -107,6 +107,9 @@ namespace SqlServerStandIn
             new[] { @"\s*WITH\s*\(\s*NOLOCK\s*\)", "" },
             new[] { @"CONVERT\(\s*VARCHAR\s*\(\s*(\d+)\s*\)\s*,\s*([\w.]+)\s*\)", "CAST(${2} AS CHAR(${1}))" },
             // Transfer stock and goods movements (J15-J17)
+            // Return stock as branch transfer (J46): the per-call table's drop-if-exists batch and its bracketed name.
+            new[] { @"(?s)^\s*IF\s+EXISTS\s*\(\s*SELECT\s+\*\s+FROM\s+tempdb\.dbo\.sysobjects\s[^()]*\)\s*DROP\s+TABLE\s+(\S+)\s+", "DROP TABLE IF EXISTS ${1}; " },
+            new[] { @"(?<=\bdbo\.)\[([\w-]+)\]", "`${1}`" },
         };
 
         internal static string Uebersetze(string sql)

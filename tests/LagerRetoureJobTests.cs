@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using ElvoNex.Datenzugriff;
@@ -19,7 +20,9 @@ namespace ElvoNex.Tests
 		public LagerRetoureJobTests()
 		{
 			Datenbank.FuehreAus(_Mandant,
-				"DELETE FROM journal WHERE journal_prozedur = 'ipos_buch_mengenkorrekturfuerlagerretoure' AND journal_parameter LIKE 'Mandant=35;%'");
+				"DELETE FROM journal WHERE journal_prozedur = 'ipos_buch_mengenkorrekturfuerlagerretoure' AND journal_parameter LIKE 'Mandant=35;%'",
+				"DELETE FROM journal WHERE journal_prozedur = 'SWR_Buche_Filialverschiebung_fuer_LagerRetouren' "
+					+ "AND (journal_parameter LIKE 'viMandant=35;%' OR journal_parameter LIKE 'Aufruf=%;Mandant=35;%')");
 		}
 
 		[Fact]
@@ -56,6 +59,56 @@ namespace ElvoNex.Tests
 				Positionen = new List<BuchungMengenKorrekturFuerLagerRetourePosition> { new BuchungMengenKorrekturFuerLagerRetourePosition { Menge = -2 } }
 			}).IstErfolgreich);
 			Assert.Empty(Datenbank.Journal("ipos_buch_mengenkorrekturfuerlagerretoure").Where(z => z.StartsWith("Mandant=35;")));
+		}
+
+		[Fact]
+		public void Lagerretouren_werden_ueber_eine_eigene_Tabelle_als_Filialverschiebung_gebucht()
+		{
+			// No sending branch: every branch with stock or transfer stock of the size sends all of it.
+			Datenbank.FuehreAus(_Mandant, "DELETE FROM abes WHERE abes_mandant = @Mandant",
+				"INSERT INTO abes (abes_mandant, abes_key_agru, abes_key_aaus, abes_key_fili, abes_pos_ref, abes_m_bestand, abes_m_eingang, abes_m_bestellt, abes_m_verkauft, "
+					+ "abes_m_reserviert, abes_m_leihgabe, abes_m_transfer, abes_w_verkauft, abes_m_ruecksend, abes_editdat, abes_m_dispo, abes_m_Korrektur) VALUES "
+					+ "(@Mandant, 3511, 1, 1, 1, 2, 0, 0, 0, 0, 0, 0, 0, 0, NOW(), 0, 0), (@Mandant, 3511, 1, 2, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, NOW(), 0, 0), "
+					+ "(@Mandant, 3511, 1, 4, 2, 4, 0, 0, 0, 0, 0, 1, 0, 0, NOW(), 0, 0), (@Mandant, 3511, 1, 4, 3, 6, 0, 0, 0, 0, 0, 0, 0, 0, NOW(), 0, 0)");
+			var tabelle = new TabellenErstellerLagerRetourenFilialverschiebung();
+			BuchungsergebnisLagerRetourenFilialverschiebung ergebnis = null;
+			new DbSession().FuehreInTransaktionAus(dbZugriff =>
+			{
+				ergebnis = new AusfuehrerLagerRetourenFilialverschiebung(dbZugriff, tabelle).Execute(_Parameter, _Retoure(0));
+				return ergebnis.Buchungsfehler;
+			});
+			Datenbank.FuehreAus(_Mandant, "DROP TABLE IF EXISTS dbo.`" + tabelle.Tabellenname.Trim('[', ']') + "`");
+
+			Assert.False(ergebnis.Buchungsfehler.HatFehler());
+			Assert.Equal(2, ergebnis.SchluesselRetourenpositionen.Count);
+			Assert.Contains("Mandant=35;VonKeyFili=1;AnKeyFili=9;KeyAgru=3511;KeyAaus=1;PosRef=1;Menge=2;",
+				Datenbank.Lese(_Mandant, "SELECT journal_parameter FROM journal WHERE journal_id = " + ergebnis.SchluesselRetourenpositionen[0]));
+			Assert.Contains("Mandant=35;VonKeyFili=4;AnKeyFili=9;KeyAgru=3511;KeyAaus=1;PosRef=2;Menge=5;",
+				Datenbank.Lese(_Mandant, "SELECT journal_parameter FROM journal WHERE journal_id = " + ergebnis.SchluesselRetourenpositionen[1]));
+			string aufruf = Datenbank.Journal("SWR_Buche_Filialverschiebung_fuer_LagerRetouren").Single(z => z.StartsWith("viMandant=35;"));
+			Assert.Contains("viEditor=7;vcTableName=" + tabelle.Tabellenname + ";viKeyLief=3599;", aufruf);
+			Assert.Contains("vlIstRetoure=1", aufruf);
+		}
+
+		[Fact]
+		public void Lagerretouren_ohne_Parameter_werden_abgewiesen()
+		{
+			Assert.Throws<ArgumentNullException>(() => new AusfuehrerLagerRetourenFilialverschiebung().Execute(_Parameter, null));
+		}
+
+		private static BuchungsparameterLagerRetourenFilialverschiebung _Retoure(int vonKeyFili)
+		{
+			return new BuchungsparameterLagerRetourenFilialverschiebung
+			{
+				Mandant = _Mandant, Editor = 7, KeyLief = 3599, Bemerkung = "Retoure", IstRetoure = true, WeDatum = DateTime.Today,
+				Anlagedatum = DateTime.Today, Erledigungsdatum = DateTime.Today, VonKeyFili = vonKeyFili, AnKeyFili = 9, KeyAgru = 3511, KeyAaus = 1,
+				Buchungsdatum = DateTime.Today, Positionen = new List<BuchungsparameterLagerRetourenFilialverschiebungPosition>
+				{
+					new BuchungsparameterLagerRetourenFilialverschiebungPosition { PosRef = 1, Menge = 2 },
+					new BuchungsparameterLagerRetourenFilialverschiebungPosition { PosRef = 2, Menge = 1 },
+					new BuchungsparameterLagerRetourenFilialverschiebungPosition { PosRef = 3, Menge = 0 }
+				}
+			};
 		}
 	}
 }

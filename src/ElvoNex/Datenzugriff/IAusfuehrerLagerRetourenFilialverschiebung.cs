@@ -1,0 +1,6 @@
+namespace ElvoNex.Datenzugriff
+{
+    public interface IAusfuehrerLagerRetourenFilialverschiebung : ISpAusfuehrer<IBuchungsparameterLagerRetourenFilialverschiebung, BuchungsergebnisLagerRetourenFilialverschiebung>
+    {
+    }
+}
