@@ -118,6 +118,9 @@ namespace SqlServerStandIn
             new[] { @"\s*\+\s*('[^']*')\s*\+\s*", " || ${1} || " },
             // End of the day of x: DATEDIFF(dd, 0, x) + CONVERT(DATETIME,'23:59:59').
             new[] { @"DATEDIFF\s*\(\s*dd\s*,\s*0\s*,\s*((?:[^()]|\([^()]*\))+)\)\s*\+\s*CONVERT\s*\(\s*DATETIME\s*,\s*'23:59:59'\s*\)", "TIMESTAMP(DATE(${1}), '23:59:59')" },
+            // Return stock as branch transfer (J46): the per-call table's drop-if-exists batch and its bracketed name.
+            new[] { @"(?s)^\s*IF\s+EXISTS\s*\(\s*SELECT\s+\*\s+FROM\s+tempdb\.dbo\.sysobjects\s[^()]*\)\s*DROP\s+TABLE\s+(\S+)\s+", "DROP TABLE IF EXISTS ${1}; " },
+            new[] { @"(?<=\bdbo\.)\[([\w-]+)\]", "`${1}`" },
         };
 
         internal static string Uebersetze(string sql)

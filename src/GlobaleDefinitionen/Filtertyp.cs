@@ -17,6 +17,8 @@ namespace GlobaleDefinitionen
 		FilterKleiner,
 		ZeitraumAb,
 		Abfrage,
+		Datenbank,
+		Data,
 		// J04: second names the purchase conditions use; OrEquals joins by OR like Oder.
 		Equals = Equal,
 		OrEquals = Oder
