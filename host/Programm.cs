@@ -51,6 +51,7 @@ namespace ElvoNex.Host
 			typeof(VerkaufsErfassungImplementation),
 			typeof(WabeImplementation),
 			typeof(WabeWePositionImplementation),
+			typeof(WareneingangImplementation),
 			typeof(WareneingangStornoImplementation),
 			typeof(ZugangAbgangImplementation),
 			typeof(ZugangFuerRetoureImplementation)

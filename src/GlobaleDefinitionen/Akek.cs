@@ -294,6 +294,15 @@ namespace GlobaleDefinitionen
 		}
 
 		/// <summary>
+		/// How the discount joins the ones before it, from akek_additiv.
+		/// </summary>
+		[IgnoreDataMember]
+		public RabattSummierungsArt SummierungsArt
+		{
+			get { return akek_additiv ? RabattSummierungsArt.Additiv : RabattSummierungsArt.Multiplikativ; }
+		}
+
+		/// <summary>
 		/// The assignment keys (akez) the condition belongs to.
 		/// </summary>
 		public List<Int32> KeyAkez

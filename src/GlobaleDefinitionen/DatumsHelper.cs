@@ -8,6 +8,14 @@ namespace GlobaleDefinitionen
 	public static class DatumsHelper
 	{
 		/// <summary>
+		/// Now, with the time of day.
+		/// </summary>
+		public static DateTime Jetzt()
+		{
+			return DatumsBereitsteller.Jetzt();
+		}
+
+		/// <summary>
 		/// Today, without the time of day.
 		/// </summary>
 		public static DateTime JetztOhneUhrzeit()

@@ -7,7 +7,7 @@ namespace GlobaleDefinitionen
 	/// The service of the option records (dbo.opti).
 	/// </summary>
 	[ServiceContract]
-	public interface IOptiService : IBasisService<Opti>
+	public interface IOptiService : IBasisService<Opti>, IImplementation<Opti>
 	{
 		/// <summary>
 		/// The options of the client whose numbers the comma-separated list names ("5132,5135");
@@ -15,5 +15,12 @@ namespace GlobaleDefinitionen
 		/// </summary>
 		[OperationContract]
 		ObservableCollection<Opti> HoleOptionenMitKeyListeFuer(ServerParameter serverParameter, string optionen);
+
+		/// <summary>
+		/// The value of one option of the client as a number; the default when the option has no
+		/// record or its value is no number.
+		/// </summary>
+		[OperationContract]
+		int HoleIntWertMitDefault(ServerParameter serverParameter, short option, int standardwert);
 	}
 }

@@ -14,6 +14,15 @@ namespace GlobaleDefinitionen
 		public bool ReduziertePreiseKoennenReduziertWerden { get; set; }
 
 		public DateTime? GueltigBis { get; set; }
+
+		/// <summary>
+		/// Gives the purchase and the sales price the same status, so both are saved alike.
+		/// </summary>
+		public void SetzeStatus(ElementStatus status)
+		{
+			if (Ek != null) Ek.Status = status;
+			if (Vk != null) Vk.Status = status;
+		}
 	}
 }
 

@@ -44,5 +44,17 @@ namespace Implementationen
 				.ToList();
 			return Mapper.HoleOptionenFuer(serverParameter, nummern);
 		}
+
+		/// <summary>
+		/// The option's value as a number; no record, an empty value or one that is no number gives
+		/// the default.
+		/// </summary>
+		[OperationBehavior(Impersonation = ImpersonationOption.Allowed)]
+		public int HoleIntWertMitDefault(ServerParameter serverParameter, short option, int standardwert)
+		{
+			Opti opti = Mapper.HoleOptionenFuer(serverParameter, new List<short> { option }).FirstOrDefault();
+			int wert;
+			return opti != null && int.TryParse(opti.opti_wert, out wert) ? wert : standardwert;
+		}
 	}
 }

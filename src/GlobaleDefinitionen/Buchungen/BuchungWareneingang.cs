@@ -27,6 +27,21 @@ namespace GlobaleDefinitionen.Buchungen
 
 		public bool DisposSindAbgeglichen { get; set; }
 
+		/// <summary>
+		/// The recommended retail prices are refreshed from the orders before booking (the first
+		/// booking of a list decides).
+		/// </summary>
+		public bool UvpAktivieren { get; set; }
+
+		/// <summary>
+		/// The received quantity leaves the open orders unreduced: matched lines carry no order.
+		/// </summary>
+		public bool DisposNichtReduzieren { get; set; }
+
+		public bool RestDisposStornieren { get; set; }
+
+		public bool SaisonFortSchreiben { get; set; }
+
 		public IList<BuchungWareneingangPosition> Positionen { get; set; }
 
 		/// <summary>

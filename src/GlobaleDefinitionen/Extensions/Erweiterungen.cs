@@ -70,5 +70,14 @@ namespace GlobaleDefinitionen.Extensions
 				aktion(element);
 			}
 		}
+
+		/// <summary>
+		/// The option with the given number, or null when the list holds none. Options are stored
+		/// per client (dbo.opti has no editor column), so the editor does not narrow the choice.
+		/// </summary>
+		public static Opti ErmittleOptionFuer(this IEnumerable<Opti> optionen, short option, short editor)
+		{
+			return optionen == null ? null : optionen.FirstOrDefault(x => x.opti_option == option);
+		}
 	}
 }

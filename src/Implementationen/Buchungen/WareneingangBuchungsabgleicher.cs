@@ -216,9 +216,10 @@ namespace Implementationen.Buchungen
 				VkSoll = pos.VkSoll,
 				KeyFiliBst = pos.KeyFiliBst,
 				BestNr = offeneDispoVorhanden ? offeneDispo.BestNr : 0,
-				LfdNr = offeneDispoVorhanden ? offeneDispo.LfdNr : 0,
+				LfdNr = offeneDispoVorhanden ? offeneDispo.LfdNr : (short) 0,
 				KeyAkez = offeneDispoVorhanden ? offeneDispo.KeyAkez : pos.KeyAkez
 			});
+			if (offeneDispoVorhanden) _AktualisiereMengefuerOffeneDispo(buchMenge, offeneDispo);
 			menge -= buchMenge;
 			return menge;
 		}
@@ -274,7 +275,7 @@ namespace Implementationen.Buchungen
 				VkSoll = pos.VkSoll,
 				KeyFiliBst = offeneDispo.KeyFili,
 				BestNr = _Buchung.DisposNichtReduzieren ? 0 : offeneDispo.BestNr,
-				LfdNr = _Buchung.DisposNichtReduzieren ? 0 : offeneDispo.LfdNr,
+				LfdNr = _Buchung.DisposNichtReduzieren ? (short) 0 : offeneDispo.LfdNr,
 				KeyVert = _ErmittleVerteilungAus(pos, offeneDispo),
 				KeyAkez = offeneDispo.KeyAkez
 			});

@@ -17,14 +17,14 @@ namespace ElvoNex.Implementationen.Buchungen
       }
 
       /// <summary>
-      /// Discount type 1 is the order discount and type 2 the item discount; only the first of each
-      /// counts and every type above 2 goes to the extra list unchanged.
+      /// Discount type 2 is the order discount and type 1 the item discount (RabattartenEnum, as
+      /// AkekImplementation stores them); only the first of each counts and every type above 2 goes to the extra list unchanged.
       /// </summary>
       private ErweiterteRabattParameter _ErstelleParameterAus(IList<Akek> konditionen, 
                                                               bool aufrufAusAuftragsbearbeitung = false)
       {
-         var auftragsrabatt = konditionen.FirstOrDefault(x => x.RabattArtNr.Equals(1));
-         var artikelrabatt = konditionen.FirstOrDefault(x => x.RabattArtNr.Equals(2));
+         var auftragsrabatt = konditionen.FirstOrDefault(x => x.RabattArtNr.Equals(2));
+         var artikelrabatt = konditionen.FirstOrDefault(x => x.RabattArtNr.Equals(1));
          // A missing order or item discount gives a rate of 0, the summing mode Zuschlagen and no
          // early application.
          return new ErweiterteRabattParameter

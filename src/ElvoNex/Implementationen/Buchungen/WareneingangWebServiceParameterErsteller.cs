@@ -97,7 +97,7 @@ namespace ElvoNex.Implementationen.Buchungen
         {
             _WareneingangParameter.LfdNr = 1;
             // Missing net or gross purchase prices and target sales prices become 0; if no price
-            // row was found, Ek and Vk may be unset on the new PreisPosition.
+            // row was found, Ek and Vk are empty and every price becomes 0.
             _WareneingangParameter.EkNetto = preisPosition.Ek.arek_netto ?? 0;
             _WareneingangParameter.EkBrutto = preisPosition.Ek.arek_brutto ?? 0;
             _WareneingangParameter.VkSoll = preisPosition.Vk.arvk_vk_soll ?? 0;

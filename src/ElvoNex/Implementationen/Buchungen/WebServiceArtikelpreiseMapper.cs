@@ -81,8 +81,8 @@ SELECT TOP 1 *
             ObservableCollection<PreisPosition> dbResult =
                 _FuehreSqlStatementAus(parameter, parameterListe, _SqlSelectAktuellePreise);
 
-            // With no result an empty PreisPosition is returned instead of null.
-            return dbResult != null && dbResult.Any() ? dbResult.FirstOrDefault() : new PreisPosition();
+            // With no result an empty PreisPosition (empty Ek and Vk) is returned instead of null.
+            return dbResult != null && dbResult.Any() ? dbResult.FirstOrDefault() : new PreisPosition { Ek = new Arek(), Vk = new Arvk() };
 
         }
 
