@@ -54,6 +54,7 @@ namespace ElvoNex.Host
 			typeof(VerkaufsErfassungImplementation),
 			typeof(WabeImplementation),
 			typeof(WabeWePositionImplementation),
+			typeof(WareneingangImplementation),
 			typeof(WareneingangStornoImplementation),
 			typeof(ZugangAbgangImplementation),
 			typeof(ZugangFuerRetoureImplementation)
