@@ -21,6 +21,8 @@ namespace GlobaleDefinitionen
 		Data,
 		// J04: second names the purchase conditions use; OrEquals joins by OR like Oder.
 		Equals = Equal,
-		OrEquals = Oder
+		OrEquals = Oder,
+		// The alternatives of one group, e.g. the supplier's or the EDI order number.
+		GruppierungStart = Oder
 	}
 }

@@ -1,0 +1,9 @@
+using ElvoNex.Datenzugriff;
+using global::GlobaleDefinitionen;
+
+namespace ElvoNex.GlobaleDefinitionen.Backend.Basis
+{
+    public interface IPrlaMapper : IDatenMapper<Prla>
+    {
+    }
+}
