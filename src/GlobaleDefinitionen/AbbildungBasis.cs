@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 
 namespace GlobaleDefinitionen
 {
@@ -11,11 +12,26 @@ namespace GlobaleDefinitionen
 	{
 		public ElementStatus Status { get; set; }
 
-		public abstract IComparable Kennzeichen { get; }
+		/// <summary>
+		/// Identification for a display; empty where a record offers none. Not sent over WCF.
+		/// </summary>
+		[IgnoreDataMember]
+		public virtual IComparable Kennzeichen
+		{
+			get { return String.Empty; }
+		}
 
-		public abstract object Schluessel { get; }
+		[IgnoreDataMember]
+		public virtual object Schluessel
+		{
+			get { return String.Empty; }
+		}
 
-		public abstract string Bezeichnung { get; }
+		[IgnoreDataMember]
+		public virtual string Bezeichnung
+		{
+			get { return String.Empty; }
+		}
 
 		protected abstract Dictionary<String, Object> _ErmittleID();
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.Serialization;
 
 namespace GlobaleDefinitionen
 {
@@ -13,24 +12,6 @@ namespace GlobaleDefinitionen
 		private Int32 _adre_key_adre;
 		private Byte _adre_typ;
 		private Byte _adre_ansart;
-
-		[IgnoreDataMember]
-		public override IComparable Kennzeichen
-		{
-			get { return String.Empty; }
-		}
-
-		[IgnoreDataMember]
-		public override object Schluessel
-		{
-			get { return String.Empty; }
-		}
-
-		[IgnoreDataMember]
-		public override string Bezeichnung
-		{
-			get { return String.Empty; }
-		}
 
 		protected override Dictionary<String, Object> _ErmittleID()
 		{

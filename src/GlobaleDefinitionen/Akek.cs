@@ -48,24 +48,6 @@ namespace GlobaleDefinitionen
 		private Boolean _akek_aktiv_original;
 		private List<Int32> _KeyAkez;
 
-		[IgnoreDataMember]
-		public override IComparable Kennzeichen
-		{
-			get { return String.Empty; }
-		}
-
-		[IgnoreDataMember]
-		public override object Schluessel
-		{
-			get { return String.Empty; }
-		}
-
-		[IgnoreDataMember]
-		public override string Bezeichnung
-		{
-			get { return String.Empty; }
-		}
-
 		protected override Dictionary<String, Object> _ErmittleID()
 		{
 			return ErzeugeID(new object[] {"akek_mandant", akek_mandant, "akek_key_akek", akek_key_akek, "akek_key_lief", akek_key_lief});

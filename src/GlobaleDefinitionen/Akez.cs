@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.Serialization;
 
 namespace GlobaleDefinitionen
 {
@@ -13,24 +12,6 @@ namespace GlobaleDefinitionen
 		private Int32 _akez_key_akez;
 		private Int32 _akez_key_akek;
 		private Int32 _akez_version;
-
-		[IgnoreDataMember]
-		public override IComparable Kennzeichen
-		{
-			get { return String.Empty; }
-		}
-
-		[IgnoreDataMember]
-		public override object Schluessel
-		{
-			get { return String.Empty; }
-		}
-
-		[IgnoreDataMember]
-		public override string Bezeichnung
-		{
-			get { return String.Empty; }
-		}
 
 		protected override Dictionary<String, Object> _ErmittleID()
 		{

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.Serialization;
 
 namespace GlobaleDefinitionen
 {
@@ -29,24 +28,6 @@ namespace GlobaleDefinitionen
 		private String _arvk_prlg;
 		private Byte _arvk_key_prlp;
 		private Decimal _arvk_vk_auswert;
-
-		[IgnoreDataMember]
-		public override IComparable Kennzeichen
-		{
-			get { return String.Empty; }
-		}
-
-		[IgnoreDataMember]
-		public override object Schluessel
-		{
-			get { return String.Empty; }
-		}
-
-		[IgnoreDataMember]
-		public override string Bezeichnung
-		{
-			get { return String.Empty; }
-		}
 
 		protected override Dictionary<String, Object> _ErmittleID()
 		{

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.Serialization;
 
 namespace GlobaleDefinitionen
 {
@@ -41,24 +40,6 @@ namespace GlobaleDefinitionen
 		private DateTime? _bpag_geprueft;
 		private Int32? _bpag_key_akez;
 		private Int32 _AnzahlDerFilialenImAuftrag;
-
-		[IgnoreDataMember]
-		public override IComparable Kennzeichen
-		{
-			get { return String.Empty; }
-		}
-
-		[IgnoreDataMember]
-		public override object Schluessel
-		{
-			get { return String.Empty; }
-		}
-
-		[IgnoreDataMember]
-		public override string Bezeichnung
-		{
-			get { return String.Empty; }
-		}
 
 		protected override Dictionary<String, Object> _ErmittleID()
 		{

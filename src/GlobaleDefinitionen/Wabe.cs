@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.Serialization;
 
 namespace GlobaleDefinitionen
 {
@@ -24,24 +23,6 @@ namespace GlobaleDefinitionen
 		private Int32? _wabe_key_pers;
 		private Int32? _wabe_bebw_nummer;
 		private Int32? _wabe_bkor_nummer;
-
-		[IgnoreDataMember]
-		public override IComparable Kennzeichen
-		{
-			get { return String.Empty; }
-		}
-
-		[IgnoreDataMember]
-		public override object Schluessel
-		{
-			get { return String.Empty; }
-		}
-
-		[IgnoreDataMember]
-		public override string Bezeichnung
-		{
-			get { return String.Empty; }
-		}
 
 		protected override Dictionary<String, Object> _ErmittleID()
 		{
