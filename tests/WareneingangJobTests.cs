@@ -12,7 +12,8 @@ namespace ElvoNex.Tests
 	/// <summary>
 	/// J31 through the host (WareneingangImplementation over WCF, option 1317 = 2 fills the
 	/// purchase conditions) and J42 in process (WareneingangWebServiceParameterErsteller builds the
-	/// booking and splits it over the open orders). All rows belong to client 38, articles 38xx.
+	/// booking and splits it over the open orders). All rows belong to client 38, articles 38xx;
+	/// the receipt that refreshes the recommended prices has client 39, articles 39xx.
 	/// </summary>
 	public class WareneingangJobTests
 	{
@@ -109,6 +110,55 @@ namespace ElvoNex.Tests
 
 			BuchungWareneingangPosition position = Assert.Single(buchung.Positionen);
 			Assert.Equal("2:0:0:0:1", $"{position.Menge:0}:{position.EkNetto:0}:{position.VkSoll:0}:{position.BestNr}:{position.LfdNr}");
+		}
+
+		[Fact]
+		public void Wareneingang_mit_Uvp_aktualisiert_die_Verkaufspreise_zweier_Artikel()
+		{
+			// Client 39: article 3901 has one price for all branches up to size 3 (EK 20, VK 50),
+			// 3902 one up to size 1 (EK 30, VK 70). Their orders 3901/1 and 3902/1 (order number =
+			// article) plan VK 60 and 80; each article reads only its own order line.
+			var parameter = new ServerParameter { Mandant = 39, UserId = "j31b", Editor = 9 };
+			Datenbank.FuehreAus(39,
+				"DELETE FROM journal WHERE journal_parameter LIKE '%KeyAgru=39__;%'", "DELETE FROM opti WHERE opti_mandant = @Mandant",
+				"DELETE FROM bpag WHERE bpag_mandant = @Mandant", "DELETE FROM arek WHERE arek_mandant = @Mandant", "DELETE FROM arvk WHERE arvk_mandant = @Mandant",
+				_Preis(3901, 3, 20, 50), _Preis(3902, 1, 30, 70), _Dispo(3901, 4, 2, 60), _Dispo(3901, 5, 2, 60), _Dispo(3902, 4, 1, 80));
+
+			Dienste.Rufe<IWareneingangService>("WareneingangImplementation", dienst =>
+				Assert.False(dienst.Buche(new List<BuchungWareneingang> { _Uvp(parameter, 3901), _Uvp(parameter, 3902), _Uvp(parameter, 3903) }).HatFehler()));
+
+			// Each article takes its own order's VK from today, reduced price cleared, markup VK / EK;
+			// 3901 keeps its size 3. 3903 has no prices and gets none, but is booked like the others.
+			Assert.Equal("3901/0/3:60.0000:60.0000:0.0000:3.0000,3902/0/1:80.0000:80.0000:0.0000:2.6700", Datenbank.Lese(39,
+				"SELECT GROUP_CONCAT(CONCAT(arvk_key_agru, '/', arvk_key_fili, '/', arvk_pos_ref, ':', arvk_vk_soll, ':', arvk_vk_akt, ':', arvk_vk_redu, ':', arvk_aufs)"
+				+ " ORDER BY arvk_key_agru) FROM arvk WHERE arvk_mandant = @Mandant AND arvk_ab = CURDATE()"));
+			Assert.Equal(new[] { "3901", "3902", "3903" }, Datenbank.Journal("ipos_buch_wareneingang").Where(z => z.Contains(";Mandant=39;") && z.Contains("BestNr=390"))
+				.Select(z => z.Substring(z.IndexOf("KeyAgru=") + 8, 4)));
+		}
+
+		private static BuchungWareneingang _Uvp(ServerParameter parameter, int keyAgru)
+		{
+			return new BuchungWareneingang
+			{
+				Parameter = parameter, Mandant = 39, Editor = 9, KeyAgru = keyAgru, KeyAaus = 1, EingangsDatum = DateTime.Today, LieferscheinNr = "LS-" + keyAgru,
+				RechnungsNr = "R-39", Rechnungsdatum = DateTime.Today, UvpAktivieren = true,
+				Positionen = new List<BuchungWareneingangPosition> { new BuchungWareneingangPosition { KeyFili = 4, PosRef = 1, Menge = 2, EkBrutto = 30, BestNr = keyAgru, LfdNr = 1 } }
+			};
+		}
+
+		private static string _Preis(int keyAgru, byte posRef, decimal ek, decimal vk)
+		{
+			return "INSERT INTO arek (arek_mandant, arek_key_agru, arek_key_aaus, arek_pos_ref, arek_ab, arek_brutto, arek_netto, arek_editor, arek_editdat, arek_Kosten, arek_Rabatt)"
+			     + $" VALUES (@Mandant, {keyAgru}, 1, {posRef}, CURDATE() - INTERVAL 10 DAY, {ek}, {ek}, 9, NOW(), 0, 0);"
+			     + " INSERT INTO arvk (arvk_mandant, arvk_key_agru, arvk_key_aaus, arvk_key_fili, arvk_pos_ref, arvk_ab, arvk_vk_soll, arvk_vk_akt, arvk_vk_redu, arvk_aufs, arvk_aktion, arvk_editor, arvk_editdat, arvk_key_prlp, arvk_vk_auswert)"
+			     + $" VALUES (@Mandant, {keyAgru}, 1, 0, {posRef}, CURDATE() - INTERVAL 10 DAY, {vk}, {vk}, 5, 0, 0, 9, NOW(), 0, {vk})";
+		}
+
+		private static string _Dispo(int keyAgru, int keyFili, byte posRef, decimal vk)
+		{
+			return "INSERT INTO bpag (bpag_mandant, bpag_bestnr, bpag_lfd_nr, bpag_key_agru, bpag_key_aaus, bpag_key_fili, bpag_pos_ref, bpag_liefzeit, bpag_menge, bpag_eing_menge,"
+			     + " bpag_statusWE, bpag_ek, bpag_ek_brutto, bpag_ek_kosten, bpag_key_vert, bpag_key_akez, bpag_key_prlp, bpag_vk_soll_brutto, bpag_vk_soll_netto, bpag_Editdat, bpag_ek_lief)"
+			     + $" VALUES (@Mandant, {keyAgru}, 1, {keyAgru}, 1, {keyFili}, {posRef}, CURDATE(), 2, 0, 0, 25, 25, 0, 0, 0, 0, {vk}, {vk}, NOW(), 0)";
 		}
 
 		private static WareneingangParameter _WebParameter(int keyAgru, int bestNr, int menge, decimal ekNetto)

@@ -98,7 +98,7 @@ namespace ElvoNex.Implementationen.Buchungen
         {
             _LadeArtikelpreise(keyAgru);
             // Articles without a price record are skipped, and nothing is saved for them.
-            if (_Artikelpreise == null)
+            if (_Artikelpreise == null || _Artikelpreise.Preise.Count == 0)
             {
                 return;
             }
@@ -175,7 +175,7 @@ namespace ElvoNex.Implementationen.Buchungen
             var filterkriterien = _Filterkriterien(bestellPosition.BestNr, bestellPosition.LfdNr);
             // Each filter matches one order line by its number and line number; the filters in the
             // list are combined to fetch all lines in one query.
-            _BestellungenFilter.Add(new Filterkriterium { FilterListe = filterkriterien, Filtertyp = Filtertyp.Und });
+            _BestellungenFilter.Add(new Filterkriterium { FilterListe = filterkriterien, Filtertyp = Filtertyp.Oder });
         }
 
         private List<Filterkriterium> _Filterkriterien(int bestNr, int lfdNr)
@@ -184,14 +184,14 @@ namespace ElvoNex.Implementationen.Buchungen
             {
                 new Filterkriterium
                 {
-                    Filtertyp = Filtertyp.Oder,
+                    Filtertyp = Filtertyp.Und,
                     Operator = Operator.Gleich,
                     Tabellenfeld = "bpag_bestnr",
                     Wert = bestNr
                 },
                 new Filterkriterium
                 {
-                    Filtertyp = Filtertyp.Oder,
+                    Filtertyp = Filtertyp.Und,
                     Operator = Operator.Gleich,
                     Tabellenfeld = "bpag_lfd_nr",
                     Wert = lfdNr

@@ -105,6 +105,8 @@ namespace ElvoNex.Implementationen.Buchungen
 
         private void _Initialisiere()
         {
+            // The result list holds one call's positions only; an earlier article's stay out.
+            _ArtikelpreisListe.Clear();
             _KalkulationsBerechner = _KalkulationsBerechnerErmittler.ErmittleKalkulationsBerechnerMit(_Parameter);
 
             // Read once per call so that every new position gets the same valid-from date.
