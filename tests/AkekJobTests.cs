@@ -72,6 +72,21 @@ namespace ElvoNex.Tests
 				Akek kopie = dienst.SpeichereKonditionenVonAuftragsbearbeitung(_Parameter, new List<Akek> { kalkulation.AkekListe[3] }).Single();
 				Assert.Equal(new object[] { 7, true }, new object[] { kopie.akek_key_akek, kopie.akek_buchungsrabatt });
 				Assert.Equal("2:1", Datenbank.Lese(31, "SELECT CONCAT(akek_lfdNr, ':', akek_buchungsrabatt) FROM akek WHERE akek_mandant = 31 AND akek_key_akek = 7"));
+
+				// Only new conditions are stored; the empty one (kind 0) takes key 9 but is not stored.
+				List<Akek> neue = dienst.SpeichereNeueKonditionen(_Parameter, new List<Akek> { Kondition(5, 8, 1m, null, null), Kondition(0, 9, 1m, null, null) });
+				Assert.Equal(new[] { 8, 9 }, neue.Select(k => k.akek_key_akek));
+				Assert.Equal("8", Datenbank.Lese(31, "SELECT GROUP_CONCAT(akek_key_akek) FROM akek WHERE akek_mandant = 31 AND akek_key_akek > 7"));
+
+				// Sent back unchanged, a read condition is not written; changed, it is. A new one gets key 10.
+				Akek acht = dienst.HoleAlleFuerFilter(_Parameter, Filterkriterium.FilterkriterienFuer(Filtertyp.Equals, Operator.SelectIn, "akek_key_akek", "8")).Single();
+				Datenbank.FuehreAus(31, "UPDATE akek SET akek_rabatt = 6 WHERE akek_mandant = 31 AND akek_key_akek = 8");
+				Assert.Equal(new[] { 8, 10 }, dienst.SpeichereKonditionen(_Parameter, new List<Akek> { acht, Kondition(5, 10, 2m, null, null) }).Select(k => k.akek_key_akek));
+				string neueZeilen = "SELECT GROUP_CONCAT(CONCAT(akek_key_akek, ':', akek_lfdNr, ':', akek_rabatt) ORDER BY akek_key_akek) FROM akek WHERE akek_mandant = 31 AND akek_key_akek > 7";
+				Assert.Equal("8:8:6.0000,10:10:2.0000", Datenbank.Lese(31, neueZeilen));
+				acht.akek_lfdnr = 11;
+				dienst.SpeichereKonditionen(_Parameter, new List<Akek> { acht });
+				Assert.Equal("8:11:1.0000,10:10:2.0000", Datenbank.Lese(31, neueZeilen));
 			});
 		}
 

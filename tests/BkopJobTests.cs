@@ -23,7 +23,8 @@ namespace ElvoNex.Tests
 				_Auftrag(39, "J09_2", 9100), _Auftrag(40, "41", 9100),
 				"INSERT INTO bpar (bpar_mandant, bpar_bestnr, bpar_lfd_nr, bpar_key_agru, bpar_key_aaus, bpar_liefzeit, bpar_status, bpar_statusBEST, bpar_statusWE, bpar_kurs, bpar_editor, bpar_editdat) VALUES (11, 1, 1, 9101, 0, NOW(), 0, 0, 0, 1, 9, NOW())",
 				"INSERT INTO bkor (bkor_mandant, bkor_bestnr) VALUES (11, 1), (11, 40)",
-				"INSERT INTO bebw (bebw_mandant, bebw_nummer, bebw_key_fili, bebw_key_agru, bebw_key_aaus, bebw_pos_ref, bebw_menge, bebw_bestellnr) VALUES (11, 1, 1, 9101, 0, 1, 3, 2)");
+				"INSERT INTO bebw (bebw_mandant, bebw_nummer, bebw_key_fili, bebw_key_agru, bebw_key_aaus, bebw_pos_ref, bebw_menge, bebw_bestellnr) VALUES (11, 1, 1, 9101, 0, 1, 3, 2)",
+				"UPDATE bkop SET bkop_key_fili_Lieferort = 4, bkop_key_saison = 5, bkop_key_vert = 3, bkop_bestellt = bkop_bestellt - INTERVAL bkop_bestnr - 38 DAY WHERE bkop_mandant = 11 AND bkop_bestnr IN (38, 39)");
 
 			Dienste.Rufe<IBkopService>("BkopImplementation", dienst =>
 			{
@@ -79,6 +80,24 @@ namespace ElvoNex.Tests
 				Assert.Equal(new object[] { "best2.edi", "EDI-1", "Bitte pünktlich", (byte?)2, (byte)3, "L-77", "Hinweis" },
 					new object[] { geaendert.bkop_best_datei, geaendert.bkop_auftrag_edi, geaendert.bkop_memo, geaendert.bkop_art_edi,
 					               geaendert.bkop_statuswe, geaendert.bkop_auftrag_lief, geaendert.bkop_hinweis });
+
+				// The youngest open order for delivery branch, season and distribution key (null asks for
+				// NULL); on an error an empty order.
+				Assert.Equal(38, dienst.HoleJuengsteOffeneAuftragMitSaisonUndLieferort(_Parameter, 9100, "S", 4, 5, 3).bkop_bestnr);
+				Assert.Null(dienst.HoleJuengsteOffeneAuftragMitSaisonUndLieferort(_Parameter, 9100, "S", 4, null, 3));
+				Assert.Equal(0, dienst.HoleJuengsteOffeneAuftragMitSaisonUndLieferort(null, 9100, "S", 4, 5, 3).bkop_bestnr);
+				Assert.False(dienst.AktualisiereLieferant(_Parameter, "J09_1", 9105).HatFehler());
+				Assert.Equal(39, dienst.HoleJuengsteOffeneAuftragMitSaisonUndLieferort(_Parameter, 9100, "S", 4, 5, 3).bkop_bestnr);
+
+				// An order sent back unchanged writes nothing; changed, it is written as sent.
+				Bkop auftrag = dienst.HoleBkopFuerBestellnummer(_Parameter, 39);
+				Datenbank.FuehreAus(11, "UPDATE bkop SET bkop_memo = 'DB' WHERE bkop_mandant = 11 AND bkop_bestnr = 39");
+				Assert.False(dienst.AktualisiereAuftrag(_Parameter, auftrag).HatFehler());
+				Assert.Equal("DB", Datenbank.Lese(11, "SELECT bkop_memo FROM bkop WHERE bkop_mandant = 11 AND bkop_bestnr = 39"));
+				auftrag.bkop_memo = "Neu";
+				Assert.False(dienst.AktualisiereAuftrag(_Parameter, auftrag).HatFehler());
+				Assert.Equal("Neu:9100:5", Datenbank.Lese(11, "SELECT CONCAT(bkop_memo, ':', bkop_key_lief, ':', bkop_key_saison) FROM bkop WHERE bkop_mandant = 11 AND bkop_bestnr = 39"));
+				Assert.Contains("ArgumentException", dienst.AktualisiereAuftrag(_Parameter, new Bkop()).Fehlermeldung());
 			});
 		}
 

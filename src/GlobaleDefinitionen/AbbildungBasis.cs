@@ -13,6 +13,18 @@ namespace GlobaleDefinitionen
 		public ElementStatus Status { get; set; }
 
 		/// <summary>
+		/// Set while WCF reads the record: Status comes first, so the setters of the fields after it
+		/// must not turn the status that was sent into Geaendert.
+		/// </summary>
+		private bool _WirdGelesen;
+
+		[OnDeserializing]
+		private void _BeginneLesen(StreamingContext kontext) { _WirdGelesen = true; }
+
+		[OnDeserialized]
+		private void _BeendeLesen(StreamingContext kontext) { _WirdGelesen = false; }
+
+		/// <summary>
 		/// Identification for a display; empty where a record offers none. Not sent over WCF.
 		/// </summary>
 		[IgnoreDataMember]
@@ -59,7 +71,7 @@ namespace GlobaleDefinitionen
 				return;
 			}
 			feld = neuerWert;
-			if (Status == ElementStatus.Unveraendert)
+			if (Status == ElementStatus.Unveraendert && !_WirdGelesen)
 			{
 				Status = ElementStatus.Geaendert;
 			}

@@ -209,70 +209,73 @@ namespace GlobaleDefinitionen
 			set { CheckPropertyChanged("akek_buchungsrabatt", ref _akek_buchungsrabatt, ref value); }
 		}
 
+		/// <summary>
+		/// Joined or computed values, not columns of akek: filling them leaves a read record unchanged.
+		/// </summary>
 		public String Filiale
 		{
 			get { return _Filiale; }
-			set { CheckPropertyChanged("Filiale", ref _Filiale, ref value); }
+			set { _Filiale = value; }
 		}
 
 		public String RabattArt
 		{
 			get { return _RabattArt; }
-			set { CheckPropertyChanged("RabattArt", ref _RabattArt, ref value); }
+			set { _RabattArt = value; }
 		}
 
 		public Int16 RabattArtNr
 		{
 			get { return _RabattArtNr; }
-			set { CheckPropertyChanged("RabattArtNr", ref _RabattArtNr, ref value); }
+			set { _RabattArtNr = value; }
 		}
 
 		public String Bestelleigenschaft
 		{
 			get { return _Bestelleigenschaft; }
-			set { CheckPropertyChanged("Bestelleigenschaft", ref _Bestelleigenschaft, ref value); }
+			set { _Bestelleigenschaft = value; }
 		}
 
 		public String Auftragssaison
 		{
 			get { return _Auftragssaison; }
-			set { CheckPropertyChanged("Auftragssaison", ref _Auftragssaison, ref value); }
+			set { _Auftragssaison = value; }
 		}
 
 		public String LiefKurz
 		{
 			get { return _LiefKurz; }
-			set { CheckPropertyChanged("LiefKurz", ref _LiefKurz, ref value); }
+			set { _LiefKurz = value; }
 		}
 
 		public Byte Saison
 		{
 			get { return _Saison; }
-			set { CheckPropertyChanged("Saison", ref _Saison, ref value); }
+			set { _Saison = value; }
 		}
 
 		public String beig_bez
 		{
 			get { return _beig_bez; }
-			set { CheckPropertyChanged("beig_bez", ref _beig_bez, ref value); }
+			set { _beig_bez = value; }
 		}
 
 		public Decimal fili_fili
 		{
 			get { return _fili_fili; }
-			set { CheckPropertyChanged("fili_fili", ref _fili_fili, ref value); }
+			set { _fili_fili = value; }
 		}
 
 		public String fili_kurz
 		{
 			get { return _fili_kurz; }
-			set { CheckPropertyChanged("fili_kurz", ref _fili_kurz, ref value); }
+			set { _fili_kurz = value; }
 		}
 
 		public Boolean akek_aktiv_original
 		{
 			get { return _akek_aktiv_original; }
-			set { CheckPropertyChanged("akek_aktiv_original", ref _akek_aktiv_original, ref value); }
+			set { _akek_aktiv_original = value; }
 		}
 
 		/// <summary>
@@ -290,7 +293,7 @@ namespace GlobaleDefinitionen
 		public List<Int32> KeyAkez
 		{
 			get { return _KeyAkez; }
-			set { CheckPropertyChanged("KeyAkez", ref _KeyAkez, ref value); }
+			set { _KeyAkez = value; }
 		}
 	}
 }
