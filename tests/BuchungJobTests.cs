@@ -91,7 +91,7 @@ namespace ElvoNex.Tests
 		public void Der_Buchungsverarbeiter_bucht_Kassenbon_Furnitur_Fedas_und_Korrekturen()
 		{
 			var verarbeiter = new Buchungsverarbeiter();
-			FehlerObjekt fehler = _BucheGebunden(verarbeiter, new List<IBuchung>
+			FehlerObjekt fehler = Dienste.BucheGebunden(verarbeiter, new List<IBuchung>
 			{
 				new BuchungKassenBonPositionen { Parameter = _Parameter, KeyAgru = 2006, Menge = 1, VkAkt = 30m, Gesamt = 29.95m, MwSt = 19 },
 				new BuchungVerkaufFurnituren { Parameter = _Parameter, KeyAgru = 2007, Menge = 3, Buchungsdatum = DateTime.Today },
@@ -116,7 +116,7 @@ namespace ElvoNex.Tests
 		[Fact]
 		public void Eine_fehlschlagende_Buchung_haelt_die_anderen_nicht_auf_und_verhindert_den_Druck()
 		{
-			FehlerObjekt fehler = _BucheGebunden(new Buchungsverarbeiter(), new List<IBuchung>
+			FehlerObjekt fehler = Dienste.BucheGebunden(new Buchungsverarbeiter(), new List<IBuchung>
 			{
 				new BuchungRuecknahme { Parameter = _Parameter, KeyAgru = 2010, KeyAaus = 1, PosRef = 2, Menge = 1, BuchDatum = DateTime.Today, DruckeEtikett = true },
 				new Buchung { Parameter = _Parameter },
@@ -161,22 +161,6 @@ namespace ElvoNex.Tests
 				Parameter = _Parameter, KeyAgru = keyAgru, KeyAaus = keyAaus, DruckeEtikett = true,
 				Positionen = new List<BuchungDruckPosition> { new BuchungDruckPosition { KeyFili = 4, PosRef = 1, Menge = 2 } }
 			};
-		}
-
-		/// <summary>
-		/// As the larger program books: the processor bound to an open transaction, which is
-		/// committed whatever the bookings report, so the journal keeps what was booked.
-		/// </summary>
-		private static FehlerObjekt _BucheGebunden(Buchungsverarbeiter verarbeiter, IList<IBuchung> buchungen)
-		{
-			var fehler = new FehlerObjekt();
-			new DbSession().FuehreInTransaktionAus(dbZugriff =>
-			{
-				verarbeiter.InitialisiereVerarbeiter(dbZugriff);
-				verarbeiter.Buche(buchungen, fehler);
-				return new FehlerObjekt();
-			});
-			return fehler;
 		}
 	}
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Configuration;
 using System.Data.Common;
 using SqlServerStandIn;
@@ -38,9 +40,9 @@ namespace ElvoNex.Tests
 
 		/// <summary>
 		/// The parameters of the stand-in procedure's calls since the journal was last cleared,
-		/// in the order of the calls.
+		/// in the order of the calls; with a pattern, only the calls whose parameters match it.
 		/// </summary>
-		public static IList<string> Journal(string prozedur)
+		public static IList<string> Journal(string prozedur, string muster = null)
 		{
 			var zeilen = new List<string>();
 			using (DbConnection verbindung = _Oeffne())
@@ -58,7 +60,7 @@ namespace ElvoNex.Tests
 					}
 				}
 			}
-			return zeilen;
+			return muster == null ? zeilen : zeilen.Where(z => Regex.IsMatch(z, muster)).ToList();
 		}
 
 		private static DbConnection _Oeffne()

@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.ServiceModel;
+using ElvoNex.Datenzugriff;
 using ElvoNex.Host;
+using ElvoNex.Implementationen.Buchungen;
+using GlobaleDefinitionen;
 using Xunit;
 
 // Every test class opens the services on the one port of the config file, so they run one by one.
@@ -12,7 +15,7 @@ namespace ElvoNex.Tests
 {
 	/// <summary>
 	/// Opens the services as the host does and calls one of them through a WCF client built from
-	/// its contract.
+	/// its contract; books in-process bookings through the processor as the larger program does.
 	/// </summary>
 	public static class Dienste
 	{
@@ -33,6 +36,22 @@ namespace ElvoNex.Tests
 					host.Close();
 				}
 			}
+		}
+
+		/// <summary>
+		/// Books as the larger program does: the processor bound to an open transaction, which is
+		/// committed whatever the bookings report, or rolled back as by a caller that gives up.
+		/// </summary>
+		public static FehlerObjekt BucheGebunden(Buchungsverarbeiter verarbeiter, IList<IBuchung> buchungen, bool zurueckrollen = false)
+		{
+			var fehler = new FehlerObjekt();
+			new DbSession().FuehreInTransaktionAus(dbZugriff =>
+			{
+				verarbeiter.InitialisiereVerarbeiter(dbZugriff);
+				verarbeiter.Buche(buchungen, fehler);
+				return zurueckrollen ? new FehlerObjekt("Abbruch des Aufrufers") : new FehlerObjekt();
+			});
+			return fehler;
 		}
 	}
 }

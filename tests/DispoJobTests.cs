@@ -16,6 +16,8 @@ namespace ElvoNex.Tests
 	/// </summary>
 	public class DispoJobTests
 	{
+		private const string _Eigene = "KeyAgru=330\\d;";
+
 		private const byte _Mandant = 33;
 		private static readonly ServerParameter _Parameter = new ServerParameter { Mandant = _Mandant, UserId = "dispo", Editor = 7 };
 
@@ -39,7 +41,7 @@ namespace ElvoNex.Tests
 					_DispoPlus(3302, 332, 4, false)
 				}).HatFehler()));
 
-			IList<string> aufrufe = _Journal("ipos_buch_dispoplus");
+			IList<string> aufrufe = Datenbank.Journal("ipos_buch_dispoplus", _Eigene);
 			Assert.Equal(2, aufrufe.Count);
 			Assert.Contains("KeyAgru=3301;KeyAaus=3;KeyLief=;Liefertermin=2026-05-04 00:00:00;Bestellnummer=331;LfdNr=3;KeyWgru=;KeyFarbe=;KeyHerst=;KeySaison=;Lieferschein=1;", aufrufe[0]);
 			Assert.Contains("Laptopimport=0;Katalognummer=K-331;KeyVert=;KeyFili=4;PosRef=2;Menge=5.0000;", aufrufe[0]);
@@ -50,7 +52,7 @@ namespace ElvoNex.Tests
 			Assert.Equal("3301|3|EUR|K-331|6", Datenbank.Lese(_Mandant, "SELECT CONCAT_WS('|', bpar_key_agru, bpar_key_aaus, bpar_waer, bpar_katalognr, bpar_key_fili_lieferung) FROM bpar WHERE bpar_mandant = @Mandant AND bpar_bestnr = 331 AND bpar_lfd_nr = 3"));
 			Assert.Equal("0", Datenbank.Lese(_Mandant, "SELECT COUNT(*) FROM bpar WHERE bpar_mandant = @Mandant AND bpar_bestnr = 332"));
 			Assert.Equal("2", Datenbank.Lese(_Mandant, "SELECT COUNT(*) FROM bkop WHERE bkop_mandant = @Mandant AND bkop_editor = 7 AND bkop_editdat > '2020-01-01'"));
-			string etikett = _Journal("ipos_buch_prnj_etiketten_create").Single();
+			string etikett = Datenbank.Journal("ipos_buch_prnj_etiketten_create", _Eigene).Single();
 			Assert.Contains("KeyAgru=3301;KeyAaus=3;KeyFili=4;PosRef=2;Menge=5.0000;BuchArt=2;", etikett);
 		}
 
@@ -62,8 +64,8 @@ namespace ElvoNex.Tests
 			Dienste.Rufe<IDispoPlusService>("DispoPlusImplementation", dienst =>
 				Assert.Equal("Die Buchung kann nicht durchgeführt werden.", dienst.Buche(new List<BuchungDispoPlus> { ohneAusfuehrung }).ToString()));
 
-			Assert.Empty(_Journal("ipos_buch_dispoplus"));
-			Assert.Empty(_Journal("ipos_buch_prnj_etiketten_create"));
+			Assert.Empty(Datenbank.Journal("ipos_buch_dispoplus", _Eigene));
+			Assert.Empty(Datenbank.Journal("ipos_buch_prnj_etiketten_create", _Eigene));
 			Assert.Equal("2", Datenbank.Lese(_Mandant, "SELECT COUNT(*) FROM bpar WHERE bpar_mandant = @Mandant"));
 		}
 
@@ -78,14 +80,14 @@ namespace ElvoNex.Tests
 					_DispoMinus(3305, new BuchungDispoMinusPosition { PosRef = 3, Menge = 4, Bestellnummer = 332, LaufendeNummer = 1, Referenz = "R" })
 				}).HatFehler()));
 
-			IList<string> aufrufe = _Journal("ipos_buch_dispominus");
+			IList<string> aufrufe = Datenbank.Journal("ipos_buch_dispominus", _Eigene);
 			Assert.Equal(3, aufrufe.Count);
 			Assert.Contains("KeyAgru=3304;KeyAaus=1;KeyFili=5;Memo=weniger;Buchungsdatum=2026-05-04 14:30:00;Laptopimport=0;", aufrufe[0]);
 			Assert.Contains("PosRef=2;Menge=1.0000;Bestellnummer=331;LaufendeNummer=2;", aufrufe[1]);
 			Assert.Contains("KeyAgru=3305;", aufrufe[2]);
 			Assert.Contains("Bestellnummer=332;LaufendeNummer=1;Referenz=R", aufrufe[2]);
 			Assert.Equal("2", Datenbank.Lese(_Mandant, "SELECT COUNT(*) FROM bkop WHERE bkop_mandant = @Mandant AND bkop_editor = 7 AND bkop_editdat > '2020-01-01'"));
-			IList<string> etiketten = _Journal("ipos_buch_prnj_etiketten_create");
+			IList<string> etiketten = Datenbank.Journal("ipos_buch_prnj_etiketten_create", _Eigene);
 			Assert.Equal(3, etiketten.Count);
 			Assert.Contains("KeyAgru=3304;KeyAaus=1;KeyFili=5;PosRef=1;Menge=2.0000;BuchArt=3;PreisDatum=2026-05-04 14:30:00;", etiketten[0]);
 		}
@@ -96,7 +98,7 @@ namespace ElvoNex.Tests
 			Dienste.Rufe<IDispoMinusService>("DispoMinusImplementation", dienst =>
 				Assert.Equal("Die Buchung kann nicht durchgeführt werden.", dienst.Buche(new List<BuchungDispoMinus> { _DispoMinus(3304) }).ToString()));
 
-			Assert.Empty(_Journal("ipos_buch_dispominus"));
+			Assert.Empty(Datenbank.Journal("ipos_buch_dispominus", _Eigene));
 			Assert.Equal("0", Datenbank.Lese(_Mandant, "SELECT COUNT(*) FROM bkop WHERE bkop_mandant = @Mandant AND bkop_editor = 7"));
 		}
 
@@ -110,11 +112,11 @@ namespace ElvoNex.Tests
 					_DispoVerteilung(3307, "2:1", false)
 				}).HatFehler()));
 
-			IList<string> aufrufe = _Journal("ipos_buch_dispoverteilung");
+			IList<string> aufrufe = Datenbank.Journal("ipos_buch_dispoverteilung", _Eigene);
 			Assert.Equal(2, aufrufe.Count);
 			Assert.Equal("VonKeyFiliale=4;AnKeyFiliale=6;KeyAgru=3306;KeyAaus=2;Sortiment=1:2;3:1.5;Buchungsdatum=2026-05-04 14:30:00;Lieferschein=1", aufrufe[0]);
 			Assert.EndsWith("KeyAgru=3307;KeyAaus=2;Sortiment=2:1;Buchungsdatum=2026-05-04 14:30:00;Lieferschein=0", aufrufe[1]);
-			IList<string> etiketten = _Journal("ipos_buch_prnj_etiketten_create");
+			IList<string> etiketten = Datenbank.Journal("ipos_buch_prnj_etiketten_create", _Eigene);
 			Assert.Equal(2, etiketten.Count);
 			Assert.Contains("KeyAgru=3306;KeyAaus=2;KeyFili=6;PosRef=3;Menge=1.5000;BuchArt=101;", etiketten[1]);
 		}
@@ -126,8 +128,8 @@ namespace ElvoNex.Tests
 				Assert.Equal("Die Druckjobs konnten nicht erstellt werden.", dienst.Buche(new List<BuchungDispoVerteilung> { _DispoVerteilung(3306, "1-2", true) }).ToString()));
 
 			// The print error rolls the service's transaction back, the booking with it.
-			Assert.Empty(_Journal("ipos_buch_prnj_etiketten_create"));
-			Assert.Empty(_Journal("ipos_buch_dispoverteilung"));
+			Assert.Empty(Datenbank.Journal("ipos_buch_prnj_etiketten_create", _Eigene));
+			Assert.Empty(Datenbank.Journal("ipos_buch_dispoverteilung", _Eigene));
 		}
 
 		[Fact]
@@ -141,7 +143,7 @@ namespace ElvoNex.Tests
 					_DispoEk(3309, 332, new BuchungDispoEkKonditionenPosition { KeyFili = 4, PosRef = 2, EkNetto = 3 })
 				}).HatFehler()));
 
-			IList<string> aufrufe = _Journal("ipos_buch_dispoekkonditionen");
+			IList<string> aufrufe = Datenbank.Journal("ipos_buch_dispoekkonditionen", _Eigene);
 			Assert.Equal(3, aufrufe.Count);
 			Assert.Equal("Mandant=33;BestNr=331;KeyAgru=3308;KeyAaus=1;LfdNr=2;Waehrung=CHF;KeyFili=4;PosRef=1;EkNetto=10.5000;EkBrutto=12.0000;EkLief=0.0000;EkKosten=0.0000;Kurs=1.0000;KeyAkez=71;KeyWpag=", aufrufe[0]);
 			Assert.EndsWith("KeyFili=5;PosRef=1;EkNetto=11.0000;EkBrutto=0.0000;EkLief=0.0000;EkKosten=0.0000;Kurs=1.1000;KeyAkez=;KeyWpag=72", aufrufe[1]);
@@ -161,7 +163,7 @@ namespace ElvoNex.Tests
 
 			// The service's transaction is rolled back, so the valid booking is not kept either.
 			Assert.Equal("Die Buchung kann nicht durchgeführt werden.", fehler.ToString());
-			Assert.Empty(_Journal("ipos_buch_dispoekkonditionen"));
+			Assert.Empty(Datenbank.Journal("ipos_buch_dispoekkonditionen", _Eigene));
 		}
 
 		private static BuchungDispoMinus _DispoMinus(int keyAgru, params BuchungDispoMinusPosition[] positionen)
@@ -205,10 +207,6 @@ namespace ElvoNex.Tests
 			};
 		}
 
-		private static IList<string> _Journal(string prozedur)
-		{
-			return Datenbank.Journal(prozedur).Where(z => System.Text.RegularExpressions.Regex.IsMatch(z, "KeyAgru=330\\d;")).ToList();
-		}
 
 		private static string _Bkop(int bestnr)
 		{

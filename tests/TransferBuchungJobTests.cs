@@ -41,14 +41,14 @@ namespace ElvoNex.Tests
 					_Verschiebung(false, 3403)
 				}).HatFehler()));
 
-			IList<string> ueber = _Journal(_Ueber);
+			IList<string> ueber = Datenbank.Journal(_Ueber, _Eigene);
 			Assert.Equal(2, ueber.Count);
 			Assert.Contains("PcName=34_verschub", ueber[0]);
 			Assert.Contains("VonKeyFiliale=1;AnKeyFiliale=2", ueber[0]);
 			Assert.Contains("KeyAgru=3402", ueber[1]);
 			Assert.Contains("Menge=4", ueber[1]);
-			Assert.Contains("KeyAgru=3403", _Journal(_Ohne).Single());
-			IList<string> etiketten = _Journal(_Etiketten);
+			Assert.Contains("KeyAgru=3403", Datenbank.Journal(_Ohne, _Eigene).Single());
+			IList<string> etiketten = Datenbank.Journal(_Etiketten, _Eigene);
 			Assert.Equal(3, etiketten.Count);
 			Assert.All(etiketten, e => Assert.Contains("KeyFili=2;PosRef=5", e));
 			Assert.All(etiketten, e => Assert.Contains("BuchArt=5", e));
@@ -69,7 +69,7 @@ namespace ElvoNex.Tests
 				Assert.False(dienst.BucheTransfereingangFuer(_Parameter,
 					new List<Lsbp> { _Lsbp(3411, 5, 3), _Lsbp(3412, 2, 2), _Lsbp(3413, 4, 0) }, _Einstellungen(0)).HatFehler()));
 
-			IList<string> eingang = _Journal(_Eingang);
+			IList<string> eingang = Datenbank.Journal(_Eingang, _Eigene);
 			Assert.Equal(2, eingang.Count);
 			Assert.Matches("^PcName=34_[0-9a-f]{7};Lieferschein=1;KeyAgru=3411;", eingang[0]);
 			Assert.Contains("ArtikelLieferscheinnummer=LS3411", eingang[0]);
@@ -82,7 +82,7 @@ namespace ElvoNex.Tests
 		{
 			Dienste.Rufe<ITransfereingangService>("TransfereingangImplementation", dienst =>
 				Assert.False(dienst.BucheTransfereingangFuer(_Parameter, new List<Lsbp> { _Lsbp(3414, 5, 0) }, _Einstellungen(0)).HatFehler()));
-			Assert.Empty(_Journal(_Eingang));
+			Assert.Empty(Datenbank.Journal(_Eingang, _Eigene));
 		}
 
 		[Fact]
@@ -96,7 +96,7 @@ namespace ElvoNex.Tests
 					new TrfsBuchnungsEinstellungen { Menge = 1, DifferenzenEinstellung = 2, DruckVorgabe = new DruckVorgabe() }).HatFehler());
 			});
 
-			IList<string> storno = _Journal(_Storno);
+			IList<string> storno = Datenbank.Journal(_Storno, _Eigene);
 			Assert.Equal(2, storno.Count);
 			Assert.Contains("StornoalsRetouren=0;IstEmpfangStornoOhneTransferkonto=0;KeyAgru=3421", storno[0]);
 			Assert.Contains("Menge=1;", storno[0]);
@@ -113,7 +113,7 @@ namespace ElvoNex.Tests
 					dienst.StorniereVersandAlsBestand(_Parameter, new List<Lsbp> { _Lsbp(3423, 5, 4) }, null));
 				Assert.Equal(typeof(ArgumentNullException).FullName, fehler.Detail.Type);
 			});
-			Assert.Empty(_Journal(_Storno));
+			Assert.Empty(Datenbank.Journal(_Storno, _Eigene));
 		}
 
 		[Fact]
@@ -123,7 +123,7 @@ namespace ElvoNex.Tests
 				Assert.False(dienst.Storniere(_Parameter,
 					new List<Lsbp> { _Lsbp(3431, 6, 0), _Lsbp(3432, 2, 0), _Lsbp(3433, 2, 1) }, _Einstellungen(0)).HatFehler()));
 
-			IList<string> storno = _Journal(_Storno);
+			IList<string> storno = Datenbank.Journal(_Storno, _Eigene);
 			Assert.Equal(2, storno.Count);
 			Assert.Matches("^PcName=34_[0-9a-f]{7};Lieferschein=1;", storno[0]);
 			Assert.Contains("IstEmpfangStornoOhneTransferkonto=1;KeyAgru=3431", storno[0]);
@@ -136,7 +136,7 @@ namespace ElvoNex.Tests
 		{
 			Dienste.Rufe<ITransfereingangFilialverschiebungService>("TransfereingangFilialverschiebungImplementation", dienst =>
 				Assert.False(dienst.Storniere(_Parameter, new List<Lsbp> { _Lsbp(3434, 2, 1) }, _Einstellungen(0)).HatFehler()));
-			Assert.Empty(_Journal(_Storno));
+			Assert.Empty(Datenbank.Journal(_Storno, _Eigene));
 		}
 
 		[Fact]
@@ -145,7 +145,7 @@ namespace ElvoNex.Tests
 			Dienste.Rufe<ITransfereingangEmpfangStornoUebertransferService>("TransfereingangEmpfangStornoUeberTransferImplementation", dienst =>
 				Assert.False(dienst.Storniere(_Parameter, new List<Lsbp> { _Lsbp(3441, 3, 0), _Lsbp(3442, 1, 0) }, _Einstellungen(0)).HatFehler()));
 
-			IList<string> storno = _Journal(_Storno);
+			IList<string> storno = Datenbank.Journal(_Storno, _Eigene);
 			Assert.Equal(2, storno.Count);
 			Assert.Contains("StornoalsRetouren=0;IstEmpfangStornoOhneTransferkonto=0;KeyAgru=3441", storno[0]);
 			Assert.Contains("Menge=1;", storno[1]);
@@ -160,7 +160,7 @@ namespace ElvoNex.Tests
 					dienst.Storniere(null, new List<Lsbp> { _Lsbp(3443, 3, 0) }, _Einstellungen(0)));
 				Assert.Equal(typeof(ArgumentNullException).FullName, fehler.Detail.Type);
 			});
-			Assert.Empty(_Journal(_Storno));
+			Assert.Empty(Datenbank.Journal(_Storno, _Eigene));
 		}
 
 		[Fact]
@@ -169,7 +169,7 @@ namespace ElvoNex.Tests
 			Dienste.Rufe<ITransferEmpfangFuerRetoureService>("TransferEmpfangFuerRetoureImplementation", dienst =>
 				Assert.False(dienst.Buche(_Parameter, new List<Lsbp> { _Lsbp(3451, 4, 0), _Lsbp(3452, 2, 0) }, _Einstellungen(3)).HatFehler()));
 
-			IList<string> storno = _Journal(_Storno);
+			IList<string> storno = Datenbank.Journal(_Storno, _Eigene);
 			Assert.Equal(2, storno.Count);
 			Assert.Contains("StornoalsRetouren=1;IstEmpfangStornoOhneTransferkonto=0;KeyAgru=3451", storno[0]);
 			Assert.Contains("Menge=3;", storno[0]);
@@ -181,13 +181,9 @@ namespace ElvoNex.Tests
 		{
 			Dienste.Rufe<ITransferEmpfangFuerRetoureService>("TransferEmpfangFuerRetoureImplementation", dienst =>
 				Assert.Contains("System.ArgumentNullException", dienst.Buche(_Parameter, new List<Lsbp> { _Lsbp(3453, 4, 0) }, null).ToString()));
-			Assert.Empty(_Journal(_Storno));
+			Assert.Empty(Datenbank.Journal(_Storno, _Eigene));
 		}
 
-		private static IList<string> _Journal(string prozedur)
-		{
-			return Datenbank.Journal(prozedur).Where(z => Regex.IsMatch(z, _Eigene)).ToList();
-		}
 
 		private static BuchungFilialverschiebung _Verschiebung(bool ueberTransferkonto, params int[] keyAgrus)
 		{

@@ -84,7 +84,7 @@ namespace ElvoNex.Tests
 				Assert.False(fehler.HatFehler(), fehler.ToString());
 				Assert.Equal("11,12", fehler.EingefuegterSchluessel);
 			});
-			IList<string> aufrufe = _Journal();
+			IList<string> aufrufe = Datenbank.Journal("ipos_buch_verkauf", ";KeyAgru=3601;");
 			Assert.Equal(2, aufrufe.Count);
 			Assert.Contains("PosRef=1;Menge=2.0000", aufrufe[0]);
 			Assert.Contains("PosRef=2;Menge=1.0000", aufrufe[1]);
@@ -107,7 +107,7 @@ namespace ElvoNex.Tests
 				Assert.StartsWith("Negativbestand", fehler.ToString());
 				Assert.Null(fehler.EingefuegterSchluessel);
 			});
-			Assert.Empty(_Journal());
+			Assert.Empty(Datenbank.Journal("ipos_buch_verkauf", ";KeyAgru=3601;"));
 		}
 
 		private static VerkaufsErfassung _Verkauf(int id, byte posRef, decimal menge)
@@ -117,11 +117,6 @@ namespace ElvoNex.Tests
 				Id = id, KeyAgru = 3601, KeyAaus = 1, KeyFili = 1, PosRef = posRef, Menge = menge, VkAkt = 20, VkIst = 18,
 				KeyPers = 7, BuchungsDatum = DateTime.Today, IstVerkauf = true
 			};
-		}
-
-		private static IList<string> _Journal()
-		{
-			return Datenbank.Journal("ipos_buch_verkauf").Where(a => a.Contains(";KeyAgru=3601;")).ToList();
 		}
 	}
 }

@@ -44,7 +44,7 @@ namespace ElvoNex.Tests
 		[Fact]
 		public void Die_Verteilung_gibt_jeder_Filiale_die_Mindestmenge_reihum_und_den_Rest_ueber_Transfer_ans_Zentrallager()
 		{
-			FehlerObjekt fehler = _BucheGebunden(_Verteilung("PC37"));
+			FehlerObjekt fehler = Dienste.BucheGebunden(new Buchungsverarbeiter(), new List<IBuchung> { _Verteilung("PC37") });
 
 			Assert.False(fehler.HatFehler(), fehler.ToString());
 			IList<string> direkt = Datenbank.Journal("ipos_buch_verteilung_ohne_transferkonto").Where(z => z.StartsWith("PcName=PC37;")).ToList();
@@ -68,7 +68,7 @@ namespace ElvoNex.Tests
 		{
 			Datenbank.FuehreAus(37, "UPDATE vert SET vert_filialkeys = '3791;3792' WHERE vert_mandant = @Mandant AND vert_key_vert = 3781");
 
-			FehlerObjekt fehler = _BucheGebunden(_Verteilung("PC37F"));
+			FehlerObjekt fehler = Dienste.BucheGebunden(new Buchungsverarbeiter(), new List<IBuchung> { _Verteilung("PC37F") });
 
 			Assert.StartsWith("Die Buchung kann nicht durchgeführt werden., System.FormatException", fehler.ToString());
 			Assert.DoesNotContain(Datenbank.Journal("ipos_buch_verteilung_ohne_transferkonto"), z => z.StartsWith("PcName=PC37F;"));
@@ -77,7 +77,7 @@ namespace ElvoNex.Tests
 		[Fact]
 		public void Eine_zurueckgerollte_Verteilung_hinterlaesst_auch_keine_Etiketten()
 		{
-			Assert.False(_BucheGebunden(_Verteilung("PC37R"), zurueckrollen: true).HatFehler());
+			Assert.False(Dienste.BucheGebunden(new Buchungsverarbeiter(), new List<IBuchung> { _Verteilung("PC37R") }, zurueckrollen: true).HatFehler());
 
 			Assert.DoesNotContain(Datenbank.Journal("ipos_buch_verteilung_ohne_transferkonto"), z => z.StartsWith("PcName=PC37R;"));
 			Assert.DoesNotContain(Datenbank.Journal("ipos_buch_prnj_etiketten_create"), z => z.Contains("KeyAgru=372"));
@@ -105,23 +105,6 @@ namespace ElvoNex.Tests
 				.Select(z => z.Split(';').ToDictionary(t => t.Split('=')[0], t => t.Split('=')[1]))
 				.Select(w => w["KeyAgru"] + ":" + w["KeyFiliAn"] + ":" + decimal.Parse(w["Menge"], System.Globalization.CultureInfo.InvariantCulture).ToString("0"))
 				.OrderBy(s => s).ToList();
-		}
-
-		/// <summary>
-		/// As tests/BuchungJobTests.cs: committed whatever the booking reports, unless the caller
-		/// rolls its transaction back for a reason of its own.
-		/// </summary>
-		private static FehlerObjekt _BucheGebunden(BuchungVerteilung buchung, bool zurueckrollen = false)
-		{
-			var fehler = new FehlerObjekt();
-			new DbSession().FuehreInTransaktionAus(dbZugriff =>
-			{
-				var verarbeiter = new Buchungsverarbeiter();
-				verarbeiter.InitialisiereVerarbeiter(dbZugriff);
-				verarbeiter.Buche(new List<IBuchung> { buchung }, fehler);
-				return zurueckrollen ? new FehlerObjekt("Abbruch des Aufrufers") : new FehlerObjekt();
-			});
-			return fehler;
 		}
 	}
 }

@@ -14,6 +14,8 @@ namespace ElvoNex.Tests
 	/// </summary>
 	public class ZugangAbgangJobTests
 	{
+		private const string _Eigene = "KeyAgru=37[0-9]{2};";
+
 		private static readonly ServerParameter _Parameter = new ServerParameter { Mandant = 37, UserId = "lager", Editor = 3 };
 
 		public ZugangAbgangJobTests()
@@ -31,13 +33,13 @@ namespace ElvoNex.Tests
 					_ZugangAbgang(3702, 8, new BuchungsPosition { PosRef = 2, Menge = -1 })
 				}).HatFehler()));
 
-			IList<string> buchungen = _Journal("ipos_buch_zugangabgang");
+			IList<string> buchungen = Datenbank.Journal("ipos_buch_zugangabgang", _Eigene);
 			Assert.Equal(2, buchungen.Count);
 			Assert.Contains("KeyAgru=3701;", buchungen[0]);
 			Assert.Contains("Buchart=7;Sortiment=1:2;3:1.5;", buchungen[0]);
 			Assert.Contains("Buchgrund=12", buchungen[0]);
 			Assert.Contains("Buchart=8;Sortiment=2:-1;", buchungen[1]);
-			IList<string> etiketten = _Journal("ipos_buch_prnj_etiketten_create");
+			IList<string> etiketten = Datenbank.Journal("ipos_buch_prnj_etiketten_create", _Eigene);
 			Assert.Equal(3, etiketten.Count);
 			Assert.Contains("PosRef=3;Menge=1.5000;BuchArt=7;", etiketten[1]);
 			Assert.Contains("KeyAgru=3702;", etiketten[2]);
@@ -55,8 +57,8 @@ namespace ElvoNex.Tests
 				}).ToString()));
 
 			// The failure rolls the whole transaction back and prints nothing.
-			Assert.Empty(_Journal("ipos_buch_zugangabgang"));
-			Assert.Empty(_Journal("ipos_buch_prnj_etiketten_create"));
+			Assert.Empty(Datenbank.Journal("ipos_buch_zugangabgang", _Eigene));
+			Assert.Empty(Datenbank.Journal("ipos_buch_prnj_etiketten_create", _Eigene));
 		}
 
 		[Fact]
@@ -69,7 +71,7 @@ namespace ElvoNex.Tests
 					_Storno(3712, "WE-37-2", new BuchungsPosition { PosRef = 1, Menge = 0.25m })
 				}).HatFehler()));
 
-			IList<string> stornos = _Journal("ipos_buch_wareneingangstorno");
+			IList<string> stornos = Datenbank.Journal("ipos_buch_wareneingangstorno", _Eigene);
 			Assert.Equal(2, stornos.Count);
 			Assert.Equal("Mandant=37;Editor=3;KeyAgru=3711;KeyAaus=2;KeyFili=6;Sortiment=4:3;5:1;DjLieferschein=1;BkorReferenz=WE-37-1;KeyPers=99", stornos[0]);
 			Assert.Contains("Sortiment=1:0.25;", stornos[1]);
@@ -87,7 +89,7 @@ namespace ElvoNex.Tests
 				});
 				Assert.Equal(FehlerNummer.fnBuchungWurdeAbgelehnt.ToString(), fehler.ToString());
 			});
-			Assert.Empty(_Journal("ipos_buch_wareneingangstorno"));
+			Assert.Empty(Datenbank.Journal("ipos_buch_wareneingangstorno", _Eigene));
 		}
 
 		private static BuchungZugangAbgang _ZugangAbgang(int keyAgru, byte buchart, params BuchungsPosition[] positionen)
@@ -106,11 +108,6 @@ namespace ElvoNex.Tests
 				Parameter = _Parameter, Mandant = 37, Editor = 3, KeyAgru = keyAgru, KeyAaus = 2, KeyFili = 6, BkorReferenz = referenz,
 				KeyPers = 99, DruckeLieferschein = true, Positionen = positionen.Cast<IBuchungsPosition>().ToList()
 			};
-		}
-
-		private static IList<string> _Journal(string prozedur)
-		{
-			return Datenbank.Journal(prozedur).Where(zeile => System.Text.RegularExpressions.Regex.IsMatch(zeile, "KeyAgru=37[0-9]{2};")).ToList();
 		}
 	}
 }
