@@ -106,7 +106,6 @@ namespace SqlServerStandIn
             new[] { @"(?s)^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s*\(?\s*(\d+)\s*\)?\s+(.*?)\s*;?\s*$", "${1}${3} LIMIT ${2}" },
             new[] { @"\s*WITH\s*\(\s*NOLOCK\s*\)", "" },
             new[] { @"CONVERT\(\s*VARCHAR\s*\(\s*(\d+)\s*\)\s*,\s*([\w.]+)\s*\)", "CAST(${2} AS CHAR(${1}))" },
-            // Transfer stock and goods movements (J15-J17)
             // Article prices (J07, J08): DATEDIFF(DAY, a, b) as TIMESTAMPDIFF; the two DELETEs of
             // LoescheZukuenftigePreise, which T-SQL runs as one batch without a separator.
             new[] { @"\bDATEDIFF\s*\(\s*DAY\s*,", "TIMESTAMPDIFF(DAY," },

@@ -13,11 +13,8 @@ namespace ElvoNex.Datenzugriff
     /// </summary>
     public class OptiMapper : DatenMapper<Opti>, IOptiMapper
     {
-        private const string _SqlSelectFuerOptionen = "SELECT * FROM dbo.opti WHERE opti_mandant = @Mandant AND opti_option IN ({0})";
-
         /// <summary>
-        /// The options of the client with the given numbers, one parameter a number; no number
-        /// gives no option.
+        /// The options of the client with the given numbers; no number gives no option.
         /// </summary>
         public ObservableCollection<Opti> HoleOptionenFuer(ServerParameter serverParameter, IList<short> optionen)
         {
@@ -25,10 +22,9 @@ namespace ElvoNex.Datenzugriff
             if (optionen == null || !optionen.Any())
                 return new ObservableCollection<Opti>();
 
-            var parameter = new List<IDataParameter> { Abfragen.ErzeugeParameter("@Mandant", serverParameter.Mandant) };
-            parameter.AddRange(optionen.Select((option, index) => Abfragen.ErzeugeParameter("@Option" + index, option)));
-            string platzhalter = string.Join(", ", optionen.Select((option, index) => "@Option" + index));
-            return _FuehreSqlStatementAus(serverParameter, parameter.ToArray(), string.Format(_SqlSelectFuerOptionen, platzhalter));
+            return _HoleAlleFuerFilter(serverParameter,
+                Filterkriterium.FilterkriterienFuer(Filtertyp.Und, Operator.SelectIn, "opti_option", string.Join(",", optionen)),
+                _SqlSelectAlle);
         }
 
         protected override void _DefiniereGenerierteSqlStatements()
