@@ -8,7 +8,7 @@ namespace ElvoNex.Tests
 {
 	/// <summary>
 	/// J05 through the start: AkezImplementation as the host opens it, called by a WCF client built
-	/// from IAkezService, against the SQL Server stand-in. All rows belong to client 31.
+	/// from IAkezService, against the SQL Server stand-in. The rows written belong to client 31.
 	/// </summary>
 	public class AkezJobTests
 	{
@@ -17,7 +17,9 @@ namespace ElvoNex.Tests
 		[Fact]
 		public void Eine_Zuordnung_wird_angelegt_und_wiedergefunden()
 		{
-			AkekJobTests.Bereite();
+			// Another client keeps a group of four rows under the same key number 1.
+			AkekJobTests.Bereite("DELETE FROM akez WHERE akez_mandant = 45",
+				"INSERT INTO akez (akez_mandant, akez_key_akez, akez_key_akek, akez_version) VALUES (45, 1, 4501, 0), (45, 1, 4502, 0), (45, 1, 4503, 0), (45, 1, 4504, 0)");
 			var konditionen = new List<Akek> { _Kondition(3101, 0), _Kondition(3102, 0) };
 
 			Dienste.Rufe<IAkezService>("AkezImplementation", dienst =>

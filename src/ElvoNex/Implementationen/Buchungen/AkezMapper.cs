@@ -16,9 +16,9 @@ namespace ElvoNex.Implementationen.Buchungen
         {
             _SqlSelectKurzliste = @"SELECT akez_mandant FROM dbo.akez WHERE akez_mandant = @Mandant";
             // The WHERE filter keeps only rows that match one of the conditions. HAVING checks
-            // that all N of them match, and the subquery checks that the group has exactly N rows
-            // in total. Example: with 2 conditions, a group of 3 rows where 2 match is rejected.
-            _SqlHoleExistierendeZuordnung = "\r\nSELECT akez_key_akez, COUNT(*) AS anzahl\r\n  FROM dbo.akez \r\n WHERE akez_mandant = @Mandant\r\n  <<PlatzhalterWhere>>\r\n   AND (SELECT COUNT(*) FROM dbo.akez a WHERE a.akez_key_akez = akez.akez_key_akez) = <<AnzahlKonditionen>>\r\nGROUP by akez_key_akez HAVING COUNT(*) = <<AnzahlKonditionen>>\r\nORDER BY akez_key_akez DESC";
+            // that all N of them match, and the subquery checks that the client's group has exactly
+            // N rows in total. Example: with 2 conditions, a group of 3 rows where 2 match is rejected.
+            _SqlHoleExistierendeZuordnung = "\r\nSELECT akez_key_akez, COUNT(*) AS anzahl\r\n  FROM dbo.akez \r\n WHERE akez_mandant = @Mandant\r\n  <<PlatzhalterWhere>>\r\n   AND (SELECT COUNT(*) FROM dbo.akez a WHERE a.akez_mandant = akez.akez_mandant AND a.akez_key_akez = akez.akez_key_akez) = <<AnzahlKonditionen>>\r\nGROUP by akez_key_akez HAVING COUNT(*) = <<AnzahlKonditionen>>\r\nORDER BY akez_key_akez DESC";
         }
 
         public int HoleExistierendeZuordnung(ServerParameter parameter, IList<Filterkriterium> filter, int anzahlKonditionen)
