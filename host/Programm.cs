@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 using System.Threading;
 using ElvoNex.Implementationen.Buchungen;
 using ElvoNex.Implementationen.Buchungen.Bucher;
@@ -14,7 +15,8 @@ namespace ElvoNex.Host
 {
 	/// <summary>
 	/// The start: opens one WCF ServiceHost with BasicHttpBinding for each service class at
-	/// http://127.0.0.1:Port/ClassName, prints each address and runs until it is stopped.
+	/// http://127.0.0.1:Port/ClassName, prints each address and runs until it is stopped. A service
+	/// whose instance keeps what a client reads in a later call has a session instead.
 	/// </summary>
 	public static class Programm
 	{
@@ -64,6 +66,13 @@ namespace ElvoNex.Host
 			typeof(ZugangFuerRetoureImplementation)
 		};
 
+		/// <summary>
+		/// The services whose contract reads a result later from the instance that booked it
+		/// (HoleGebuchteRetourenKeys after Buche): one instance a client channel. BasicHttpBinding
+		/// carries no session, so these listen with NetTcpBinding on net.tcp://127.0.0.1:SitzungsPort/ClassName.
+		/// </summary>
+		public static readonly Type[] DiensteMitSitzung = { typeof(ZugangFuerRetoureImplementation) };
+
 		public static void Main(string[] args)
 		{
 			if (args.Length > 0)
@@ -85,14 +94,28 @@ namespace ElvoNex.Host
 			var hosts = new List<ServiceHost>();
 			foreach (Type dienst in Dienste)
 			{
-				var host = new ServiceHost(dienst, new Uri("http://127.0.0.1:" + port + "/" + dienst.Name));
-				// One instance a call, as BasicHttpBinding has no session; Mono would keep one a client.
-				host.Description.Behaviors.Find<ServiceBehaviorAttribute>().InstanceContextMode = InstanceContextMode.PerCall;
-				host.AddServiceEndpoint(_ErmittleVertrag(dienst), new BasicHttpBinding(), string.Empty);
+				var host = new ServiceHost(dienst, new Uri(Adresse(dienst, port)));
+				// One instance a call, as BasicHttpBinding has no session (Mono would keep one for all
+				// clients); one a client channel where the service has a session.
+				host.Description.Behaviors.Find<ServiceBehaviorAttribute>().InstanceContextMode =
+					DiensteMitSitzung.Contains(dienst) ? InstanceContextMode.PerSession : InstanceContextMode.PerCall;
+				host.AddServiceEndpoint(_ErmittleVertrag(dienst), Bindung(dienst), string.Empty);
 				host.Open();
 				hosts.Add(host);
 			}
 			return hosts;
+		}
+
+		public static string Adresse(Type dienst, string port)
+		{
+			return DiensteMitSitzung.Contains(dienst)
+				? "net.tcp://127.0.0.1:" + ConfigurationManager.AppSettings["SitzungsPort"] + "/" + dienst.Name
+				: "http://127.0.0.1:" + port + "/" + dienst.Name;
+		}
+
+		public static Binding Bindung(Type dienst)
+		{
+			return DiensteMitSitzung.Contains(dienst) ? new NetTcpBinding(SecurityMode.None) : (Binding)new BasicHttpBinding();
 		}
 
 		/// <summary>

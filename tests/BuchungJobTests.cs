@@ -76,12 +76,15 @@ namespace ElvoNex.Tests
 		[Fact]
 		public void Zugang_fuer_Retouren_gibt_die_Schluessel_der_gebuchten_Retouren()
 		{
-			var dienst = new ZugangFuerRetoureImplementation();
-			Assert.False(dienst.Buche(new List<BuchungZugangFuerRetoure>
+			IList<int> schluessel = null;
+			Dienste.Rufe<IZugangFuerRetoureService>("ZugangFuerRetoureImplementation", dienst =>
 			{
-				new BuchungZugangFuerRetoure { Parameter = _Parameter, KeyFiliBestand = 4, BuchDatum = DateTime.Today, RetourenKeys = new List<int> { 501, 502 } }
-			}).HatFehler());
-			IList<int> schluessel = dienst.HoleGebuchteRetourenKeys();
+				Assert.False(dienst.Buche(new List<BuchungZugangFuerRetoure>
+				{
+					new BuchungZugangFuerRetoure { Parameter = _Parameter, KeyFiliBestand = 4, BuchDatum = DateTime.Today, RetourenKeys = new List<int> { 501, 502 } }
+				}).HatFehler());
+				schluessel = dienst.HoleGebuchteRetourenKeys();
+			});
 			Assert.Equal(2, schluessel.Count);
 			Assert.Equal(schluessel[0], int.Parse(Datenbank.Lese(20, "SELECT MIN(journal_id) FROM journal WHERE journal_prozedur = 'ipos_buch_zugangfuerretoure'")));
 			Assert.Contains("KeyRetoure=502", Datenbank.Journal("ipos_buch_zugangfuerretoure")[1]);

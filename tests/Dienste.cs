@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Linq;
 using System.ServiceModel;
 using ElvoNex.Datenzugriff;
 using ElvoNex.Host;
@@ -23,7 +24,8 @@ namespace ElvoNex.Tests
 		{
 			string port = ConfigurationManager.AppSettings["Port"];
 			IList<ServiceHost> hosts = Programm.OeffneDienste(port);
-			var fabrik = new ChannelFactory<TVertrag>(new BasicHttpBinding(), "http://127.0.0.1:" + port + "/" + klasse);
+			Type dienst = Programm.Dienste.Single(d => d.Name == klasse);
+			var fabrik = new ChannelFactory<TVertrag>(Programm.Bindung(dienst), Programm.Adresse(dienst, port));
 			try
 			{
 				test(fabrik.CreateChannel());
