@@ -59,6 +59,13 @@ namespace ElvoNex.Tests
 					new object[] { kalkulation.Zusatzrabatte.Auftragsrabatt, kalkulation.Zusatzrabatte.Artikelrabatt,
 					               kalkulation.Zusatzrabatte.SummierungsArtArtikel, kalkulation.AkekListe[2].Filiale, kalkulation.AkekListe[2].RabattArt });
 
+				// A condition that starts only after the delivery date (today) is left out; the order and
+				// article discounts follow the rest.
+				Datenbank.FuehreAus(31, "UPDATE akek SET akek_datum_von = CURDATE() + INTERVAL 1 DAY WHERE akek_mandant = 31 AND akek_key_akek = 3");
+				Assert.Equal("2:2,1:3,5:1", string.Join(",", dienst.HoleRabattkalkulationFuer(_Parameter,
+					new KonditionFilterParameter { KeyLief = 3101, KeyAgru = 3101, BestellNr = 3101 }).AkekListe.Select(k => k.akek_key_raba + ":" + k.akek_lfdnr)));
+				Datenbank.FuehreAus(31, "UPDATE akek SET akek_datum_von = CURDATE() - INTERVAL 10 DAY WHERE akek_mandant = 31 AND akek_key_akek = 3");
+
 				// Goods receipt at noon: a condition ending today still holds, order discounts do not.
 				var fuerWe = dienst.HoleKonditionenFuerWe(_Parameter,
 					new KonditionFilterParameter { KeyLief = 3101, KeyAgru = 3101, Warengruppe = "A", Liefertermin = heute.AddHours(12) });
@@ -99,7 +106,8 @@ namespace ElvoNex.Tests
 			{
 				Assert.Equal(-1, dienst.HoleLaufendeNummer(null, 3101));
 				Assert.Empty(dienst.HoleRabattkalkulationFuer(_Parameter, null).AkekListe);
-				Assert.False(dienst.SpeichereListe(_Parameter, null).HatFehler());
+				// A list that cannot be saved is reported as an error, not as success.
+				Assert.True(dienst.SpeichereListe(_Parameter, null).HatFehler());
 			});
 		}
 

@@ -24,8 +24,8 @@ namespace ElvoNex.Tests
 				_Preis(3201, 1, 0, 10, 12m, 34.95m),
 				"INSERT INTO akvk (akvk_mandant, akvk_key_lief, akvk_warengrp, akvk_bis_ek, akvk_kalkulation, akvk_multiplikator, akvk_zugabe) VALUES "
 					+ "(@Mandant, 3201, 'J07', 20, 2.8, NULL, NULL), (@Mandant, 3201, 'J07', 100, 2.4, 1, 0.5)",
-				"INSERT INTO lief (lief_mandant, lief_key_lief, lief_aufs) VALUES (@Mandant, 3202, NULL)",
-				"INSERT INTO wgru (wgru_mandant, wgru_warengrp, wgru_aufs) VALUES (@Mandant, 'J07', 2.5)",
+				"INSERT INTO lief (lief_mandant, lief_key_lief, lief_aufs) VALUES (@Mandant, 3202, NULL), (@Mandant, 3203, 3)",
+				"INSERT INTO wgru (wgru_mandant, wgru_warengrp, wgru_aufs) VALUES (@Mandant, 'J07', 2.5), (@Mandant, 'J08', 2.7)",
 				"INSERT INTO mans (mans_mandant, mans_aufs) VALUES (@Mandant, 2.2)");
 
 			Dienste.Rufe<IArtikelpreiseService>("ArtikelpreiseImplementation", dienst =>
@@ -44,13 +44,18 @@ namespace ElvoNex.Tests
 				Assert.Equal(29.95m, dienst.HoleAktuelleVerkaufsPreiseFuer(_Parameter, 3201, 1, 6, 1, DateTime.Now).arvk_vk_akt);
 
 				// Markup: the supplier's article rules, else supplier, product group, client (supplier
-				// 3202 has none, its group 2.5). The fallback is kept for the instance's life.
+				// 3202 has none, its group 2.5).
 				Assert.Equal(new[] { "20:2.8", "100:2.4" }, dienst.ErmittleKalkulationFuer(_Parameter, _Agru(3201, "J07")).Select(_Text));
 				Assert.Equal(new[] { "2.5" }, dienst.ErmittleKalkulationFuer(_Parameter, _Agru(3202, "J07")).Select(k => _Zahl(k.Kalkulation)));
 
 				// Keys are checked before the database is asked.
 				Assert.Throws<FaultException>(() => dienst.LadeArtikelpreise(_Parameter, 0, 1));
 			});
+
+			// One instance asked in turn gives each supplier and product group its own markup.
+			var implementation = new ElvoNex.Implementationen.Buchungen.ArtikelpreiseImplementation();
+			Assert.Equal(new[] { "2.5", "3", "2.7" }, new[] { _Agru(3202, "J07"), _Agru(3203, "J07"), _Agru(3202, "J08") }
+				.Select(agru => _Zahl(implementation.ErmittleKalkulationFuer(_Parameter, agru)[0].Kalkulation)));
 		}
 
 		[Fact]
@@ -90,6 +95,12 @@ namespace ElvoNex.Tests
 				// The evaluation price (10 → 25) and the target price changed: both corrections are booked.
 				Assert.Equal(new[] { "KeyAgru=3202;KeyAaus=1" }, Datenbank.Journal("ipos_buch_vkauswertkorrektur").Where(z => z.StartsWith("KeyAgru=3202;")).Select(z => z.Substring(0, z.IndexOf(";AbDatum"))));
 				Assert.Single(Datenbank.Journal("ipos_buch_preislagenkorrektur").Where(z => z.Contains("KeyAgru=3202;")));
+
+				// Saved again with only the target price changed (30 → 35): the price tiers are corrected again.
+				neu.RabattListe = null;
+				neu.Preise[0].Vk.arvk_vk_soll = 35;
+				Assert.False(dienst.Speichere(_Parameter, neu).HatFehler());
+				Assert.Equal(2, Datenbank.Journal("ipos_buch_preislagenkorrektur").Count(z => z.Contains("KeyAgru=3202;")));
 
 				Assert.Throws<FaultException>(() => dienst.Speichere(_Parameter, null));
 			});

@@ -41,22 +41,27 @@ namespace ElvoNex.Tests
 						new BuchungMengenKorrekturFuerLagerRetourePosition { Menge = 0 }
 					}
 				});
+				// A booking that only lowers quantities is booked as well.
+				Assert.True(bucher.Buche(_Parameter, new BuchungMengenKorrekturFuerLagerRetoure
+				{
+					Positionen = new List<BuchungMengenKorrekturFuerLagerRetourePosition> { new BuchungMengenKorrekturFuerLagerRetourePosition { Menge = -2 } }
+				}).IstErfolgreich);
 				return ergebnis.Fehler;
 			});
 
 			Assert.True(ergebnis.IstErfolgreich);
-			Assert.Equal(new[] { "Mandant=35;Editor=7;Menge=3", "Mandant=35;Editor=7;Menge=0" },
+			Assert.Equal(new[] { "Mandant=35;Editor=7;Menge=3", "Mandant=35;Editor=7;Menge=0", "Mandant=35;Editor=7;Menge=-2" },
 				Datenbank.Journal("ipos_buch_mengenkorrekturfuerlagerretoure").Where(z => z.StartsWith("Mandant=35;")));
 		}
 
 		[Fact]
-		public void Mengenkorrektur_ohne_Position_mit_Menge_ist_Erfolg_ohne_Buchung()
+		public void Mengenkorrektur_ohne_Position_ist_Erfolg_ohne_Buchung()
 		{
 			var bucher = new BucherMengenKorrekturFuerLagerRetoure();
 			Assert.True(bucher.Buche(_Parameter, null).IstErfolgreich);
 			Assert.True(bucher.Buche(_Parameter, new BuchungMengenKorrekturFuerLagerRetoure
 			{
-				Positionen = new List<BuchungMengenKorrekturFuerLagerRetourePosition> { new BuchungMengenKorrekturFuerLagerRetourePosition { Menge = -2 } }
+				Positionen = new List<BuchungMengenKorrekturFuerLagerRetourePosition>()
 			}).IstErfolgreich);
 			Assert.Empty(Datenbank.Journal("ipos_buch_mengenkorrekturfuerlagerretoure").Where(z => z.StartsWith("Mandant=35;")));
 		}

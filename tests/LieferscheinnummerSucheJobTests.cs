@@ -50,12 +50,13 @@ namespace ElvoNex.Tests
 		}
 
 		[Fact]
-		public void Fehlender_oder_leerer_Suchtext_gibt_eine_leere_Liste()
+		public void Fehlender_Suchtext_oder_Serverparameter_gibt_eine_leere_Liste()
 		{
 			Dienste.Rufe<ILieferscheinnummerSucheService>("LieferscheinnummerSucheImplementation", dienst =>
 			{
 				Assert.Empty(dienst.ErmittleLieferscheinnummern(_Parameter, null, null, 10));
 				Assert.Empty(dienst.ErmittleLieferscheinnummern(_Parameter, string.Empty, 1321, 10));
+				Assert.Empty(dienst.ErmittleLieferscheinnummern(null, "LS-J13-*", null, 10));
 			});
 		}
 

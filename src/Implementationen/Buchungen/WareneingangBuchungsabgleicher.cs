@@ -215,8 +215,8 @@ namespace Implementationen.Buchungen
 				EkKosten = offeneDispoVorhanden ? offeneDispo.EkKosten : pos.EkKosten,
 				VkSoll = pos.VkSoll,
 				KeyFiliBst = pos.KeyFiliBst,
-				BestNr = offeneDispoVorhanden ? offeneDispo.BestNr : 0,
-				LfdNr = offeneDispoVorhanden ? offeneDispo.LfdNr : (short) 0,
+				BestNr = offeneDispoVorhanden && !_Buchung.DisposNichtReduzieren ? offeneDispo.BestNr : 0,
+				LfdNr = offeneDispoVorhanden && !_Buchung.DisposNichtReduzieren ? offeneDispo.LfdNr : (short) 0,
 				KeyAkez = offeneDispoVorhanden ? offeneDispo.KeyAkez : pos.KeyAkez
 			});
 			if (offeneDispoVorhanden) _AktualisiereMengefuerOffeneDispo(buchMenge, offeneDispo);

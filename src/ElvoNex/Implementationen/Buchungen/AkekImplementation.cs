@@ -82,10 +82,9 @@ namespace ElvoNex.Implementationen.Buchungen
             }
             catch (Exception ex)
             {
-                // Errors are logged and not passed to the caller. The caller receives an empty
-                // error object, the same result as on success.
+                // Errors are logged and passed to the caller with the exception's message.
                 LogSchreiber.SchreibeException(ex, parameter == null ? String.Empty : parameter.UserId);
-                return new FehlerObjekt();
+                return new FehlerObjekt(ex.Message);
             }
         }
 

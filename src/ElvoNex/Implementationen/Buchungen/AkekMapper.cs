@@ -258,9 +258,9 @@ ORDER BY akek_lfdNr";
 
         /// <summary>
         /// Builds the filter that finds all active, undeleted, non-booking conditions of one
-        /// supplier. Each optional criterion (order number, season, end date, goods group, order
-        /// property) also accepts rows where the column is empty, so general conditions are always
-        /// loaded along with the specific ones.
+        /// supplier. Each optional criterion (order number, season, start and end date, goods group,
+        /// order property) also accepts rows where the column is empty, so general conditions are
+        /// always loaded along with the specific ones.
         /// </summary>
         private IList<Filterkriterium> _ErstelleFilterFuerRabattKonditionen(int keyLief, int bestNr,
                     int saison, string warengrp, DateTime suchDatum, string beig, int keyAgru)
@@ -309,6 +309,19 @@ ORDER BY akek_lfdNr";
                                    "akek_datum_bis", suchDatum),
                                Filterkriterium.FilterkriteriumFuer(Filtertyp.Oder, Operator.IstNull,
                                    "akek_datum_bis", null)
+                           }
+                       },
+
+                       new Filterkriterium()
+                       {
+                           Filtertyp = Filtertyp.And,
+                           FilterListe = new List<Filterkriterium>()
+                           {
+                               Filterkriterium.FilterkriteriumFuer(Filtertyp.Oder,
+                                   Operator.KleinerGleich,
+                                   "akek_datum_von", suchDatum),
+                               Filterkriterium.FilterkriteriumFuer(Filtertyp.Oder, Operator.IstNull,
+                                   "akek_datum_von", null)
                            }
                        },
 

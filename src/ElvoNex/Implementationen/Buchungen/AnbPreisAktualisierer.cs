@@ -11,10 +11,9 @@ namespace ElvoNex.Implementationen.Buchungen
     public class AnbPreisAktualisierer: IAnbPreisAktualisierer
     {
         /// <summary>
-        /// Static, so every instance shares the factory last passed to a constructor; a later
-        /// instance changes the sessions opened by earlier ones.
+        /// The session factory of this instance.
         /// </summary>
-        private static IDbSessionFactory _DbSessionFactory;
+        private readonly IDbSessionFactory _DbSessionFactory;
         private readonly IArtikelpreiseService _ArtikelpreiseService;
         private readonly IAnbPreisaktualisierungDurchfuehrer _AnbPreisaktualisierungDurchfuehrer;
         private readonly IBpagService _BpagService;
@@ -39,7 +38,7 @@ namespace ElvoNex.Implementationen.Buchungen
                             new AnbPreisaktualisierungDurchfuehrer())
         { }
 
-        private readonly System.Func<IDbSession> _DbSession = () => _DbSessionFactory.CreateSession();
+        private readonly System.Func<IDbSession> _DbSession;
 
         public AnbPreisAktualisierer(IDbSessionFactory factory,
                                      IArtikelpreiseService artikelpreiseService,
@@ -47,6 +46,7 @@ namespace ElvoNex.Implementationen.Buchungen
                                      IAnbPreisaktualisierungDurchfuehrer anbPreisaktualisierungDurchfuehrer)
         {
             _DbSessionFactory = factory;
+            _DbSession = () => _DbSessionFactory.CreateSession();
             _ArtikelpreiseService = artikelpreiseService;
             _BpagService = bpagService;
             _AnbPreisaktualisierungDurchfuehrer = anbPreisaktualisierungDurchfuehrer;
@@ -55,8 +55,8 @@ namespace ElvoNex.Implementationen.Buchungen
         public FehlerObjekt Aktualisiere(IList<BuchungWareneingang> weBuchungen)
         {
             _Initialisiere(weBuchungen);
-            // _KeyAgruListe stays null only when no booking is passed, and then nothing is saved.
-            // A later call with an empty list keeps the state of the previous run.
+            // _KeyAgruListe stays null when no booking is passed, and then nothing is saved, also
+            // after an earlier run on the same instance.
             if (_KeyAgruListe == null)
             {
                 return new FehlerObjekt();
@@ -67,6 +67,7 @@ namespace ElvoNex.Implementationen.Buchungen
 
         private void _Initialisiere(IList<BuchungWareneingang> weBuchungen)
         {
+            _KeyAgruListe = null;
             if (weBuchungen == null || weBuchungen.Count == 0)
             {
                 return;

@@ -230,7 +230,11 @@ namespace ElvoNex.Implementationen.Buchungen
       // Price bands and the discount key are set on the positions before the base save so they are
       // written with them.
       _AktualisiereDiePreislagenIn(neuePreise);
-      _SpeichereArtikelrabatte(neuePreise);
+      var fehlerObjektDerRabatte = _SpeichereArtikelrabatte(neuePreise);
+      if (_EsSindFehlerAufgetreten(fehlerObjektDerRabatte))
+      {
+        return fehlerObjektDerRabatte;
+      }
 
       // On save errors the reporting prices are left untouched.
       var fehlerObjektDerBasisKlasse = base.Speichere(parameter, neuePreise);
@@ -267,7 +271,7 @@ namespace ElvoNex.Implementationen.Buchungen
       return fehlerliste;
     }
 
-    private void _SpeichereArtikelrabatte(Artikelpreise neuePreise)
+    private FehlerObjekt _SpeichereArtikelrabatte(Artikelpreise neuePreise)
     {
       var key = neuePreise.Preise[0].Ek.arek_key_agru;
       // Uses the server parameters stored by the save validation, so this must run after it.
@@ -275,13 +279,13 @@ namespace ElvoNex.Implementationen.Buchungen
 
       if (fehlerObjekt.HatFehler())
       {
-        return;
+        return fehlerObjekt;
       }
 
       // No inserted key means no new discount row; the positions keep their existing discount key.
       if (fehlerObjekt.EingefuegterSchluessel == null)
       {
-        return;
+        return fehlerObjekt;
       }
 
       // The key is returned as text and assumed to be numeric; every position gets the same
@@ -291,6 +295,8 @@ namespace ElvoNex.Implementationen.Buchungen
       {
         preisposition.Ek.arek_key_prak = keyPrak;
       }
+
+      return fehlerObjekt;
     }
 
     private static bool _EsWurdenAltePreiseErmittelt(Artikelpreise preiseAusDb)

@@ -75,15 +75,15 @@ namespace ElvoNex.Implementationen.Buchungen
 
         private bool _VkWerteGeaendert(Arvk neuerPreis, Arvk alterPreis)
         {
-            // The target sales price and the evaluation sales price are checked separately; each
-            // mode ignores the other value.
+            // The target-price mode checks the target sales price only; the general check takes
+            // the evaluation sales price and the target sales price.
             if (_NurVkSollPruefen)
             {
                 return alterPreis.arvk_vk_soll != neuerPreis.arvk_vk_soll;
             }
             else
             {
-                return alterPreis.arvk_vk_auswert != neuerPreis.arvk_vk_auswert;
+                return alterPreis.arvk_vk_auswert != neuerPreis.arvk_vk_auswert || alterPreis.arvk_vk_soll != neuerPreis.arvk_vk_soll;
             }
         }
     }

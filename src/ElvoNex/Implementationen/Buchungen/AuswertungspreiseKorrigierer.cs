@@ -56,8 +56,8 @@ namespace ElvoNex.Implementationen.Buchungen
             _SpeichereParameterInProperties(serverParameter, preiseAusDb, neuePreise);
             var korrekturErgebnis = new FehlerObjekt();
 
-            // Compares the evaluation sales prices and the position counts; when neither differs,
-            // no booking runs at all.
+            // Compares the evaluation and target sales prices and the position counts; when none
+            // differs, no booking runs at all.
             if (_SindDiePreiseUnveraendert())
                 return korrekturErgebnis;
 

@@ -19,14 +19,14 @@ namespace ElvoNex.Implementationen.Buchungen
         private const string _RabattTyp = "A";
 
         /// <summary>
-        /// Static, so every construction replaces the session factory shared by all instances.
+        /// The session factory of this instance.
         /// </summary>
-        private static IDbSessionFactory _DbSessionFactory;
+        private readonly IDbSessionFactory _DbSessionFactory;
         private readonly IRabkService _RabkService;
         private readonly IRabfService _RabfService;
         private readonly IRabattWandler _RabattWandler;
         private readonly IRabattPositionsService _RabattPositionsService;
-        private readonly Func<IDbSession> _DbSession = () => _DbSessionFactory.CreateSession();
+        private readonly Func<IDbSession> _DbSession;
 
         public AvwRabattSpeicherer()
             : this(new DbSessionFactory(), new RabkImplementation(), new RabfImplementation(), new RabattPositionsImplementation()) { }
@@ -34,6 +34,7 @@ namespace ElvoNex.Implementationen.Buchungen
         public AvwRabattSpeicherer(IDbSessionFactory factory, IRabkService rabkService, IRabfService rabfService, IRabattPositionsService rabattPositionsService)
         {
             _DbSessionFactory = factory;
+            _DbSession = () => _DbSessionFactory.CreateSession();
             _RabkService = rabkService;
             _RabfService = rabfService;
             _RabattPositionsService = rabattPositionsService;

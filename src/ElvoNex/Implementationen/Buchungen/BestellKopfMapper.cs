@@ -89,7 +89,7 @@ SELECT *
     ON adre_mandant = bkop_mandant
    AND adre_key_adre = lief_key_lief
    AND adre_typ = 1
-   AND adre_ansart = (CASE WHEN EXISTS (SELECT x.adre_mandant FROM adre x WHERE x.adre_typ = 1 AND x.adre_key_adre = bkop_key_lief AND adre_ansart = 1) THEN 1 ELSE 2 END) 
+   AND adre_ansart = (CASE WHEN EXISTS (SELECT x.adre_mandant FROM adre x WHERE x.adre_mandant = bkop_mandant AND x.adre_typ = 1 AND x.adre_key_adre = bkop_key_lief AND adre_ansart = 1) THEN 1 ELSE 2 END) 
  LEFT OUTER JOIN dbo.vere 
     ON bkop_mandant = vere_mandant
    AND vere_key_lief = bkop_key_lief

@@ -45,6 +45,8 @@ namespace ElvoNex.Implementationen.Buchungen
         public BkopImplementation(IBkopMapper mapper, IDbSessionFactory sessionFactory)
             : base(mapper, sessionFactory)
         {
+            _SaisImplementation       = new SaisImplementation();
+            _SchluesselGeneratorBasis = DatenMapperFabrikBackendBasis.Erzeuge<ISchluesselGeneratorBasis>();
         }
 
         /// <summary>
@@ -56,9 +58,9 @@ namespace ElvoNex.Implementationen.Buchungen
         public BkopImplementation(IBkopMapper mapper, ISaisImplementation saisImplementation, ISchluesselGeneratorBasis schluesselGeneratorBasis)
             : base(mapper)
         {
-            // Only this constructor sets the season and key-generator dependencies.
-            // InitialisiereImplementation, ErstelleNeuenAuftrag and Speichere dereference them, so
-            // instances from the other constructors cannot use these methods.
+            // The season and key-generator dependencies are dereferenced by
+            // InitialisiereImplementation, ErstelleNeuenAuftrag and Speichere; the constructor with
+            // a session factory builds the default ones.
             _SaisImplementation       = saisImplementation;
             _SchluesselGeneratorBasis = schluesselGeneratorBasis;
         }

@@ -215,13 +215,19 @@ namespace ElvoNex.Implementationen.Buchungen
 
             var result = new KennzahlenWerteBpar();
             // Only the first row is used. It is the future-first, earliest-date group chosen by
-            // the query's ordering.
-            while (reader.Read())
+            // the query's ordering. The reader is closed even when reading a row fails.
+            try
             {
-                result = _Erzeuge(reader);
-                break;
+                while (reader.Read())
+                {
+                    result = _Erzeuge(reader);
+                    break;
+                }
             }
-            reader.Close();
+            finally
+            {
+                reader.Close();
+            }
 
             return result;
         }

@@ -44,15 +44,15 @@ namespace ElvoNex.Implementationen.Buchungen
         }
 
         /// <summary>
-        /// This returns true for null input, and also when no position has a quantity of zero or
-        /// more.
+        /// This returns true for null input, and also when the booking has no positions; a
+        /// negative quantity is a correction like any other.
         /// </summary>
         private bool _KeineBuchungspositionenEnthalten(IBuchungMengenKorrekturFuerLagerRetoure position)
         {
             if (position != null &&
                 position.Positionen != null)
             {
-                return !position.Positionen.Any(x => x.Menge >= 0);
+                return !position.Positionen.Any();
             }
             return true;
         }

@@ -21,7 +21,7 @@ namespace ElvoNex.Implementationen.Buchungen
         /// <summary>
         /// Factory method for creating a <see cref="IDbSession"/>.
         /// </summary>
-        private static IDbSessionFactory _DbSessionFactory;
+        private readonly IDbSessionFactory _DbSessionFactory;
 
         /// <summary>
         /// Buchungsverarbeiter fuer Buchungsimplementation
@@ -36,7 +36,7 @@ namespace ElvoNex.Implementationen.Buchungen
         /// <summary>
         /// Factory method for creating a <see cref="IDbSession"/>.
         /// </summary>
-        private readonly Func<IDbSession> _DbSession = () => _DbSessionFactory.CreateSession();
+        private readonly Func<IDbSession> _DbSession;
 
         #endregion
 
@@ -56,9 +56,8 @@ namespace ElvoNex.Implementationen.Buchungen
         /// <param name="buchungsverarbeiter">Buchungsverarbeiter fuer Buchungsimplementation</param>
         public BuchungImplementationBasis(IDbSessionFactory factory, IBuchungsverarbeiter buchungsverarbeiter)
         {
-            // The factory field is static, so every constructor call replaces the session factory
-            // for all instances of this closed generic type.
             _DbSessionFactory = factory;
+            _DbSession = () => _DbSessionFactory.CreateSession();
             _Buchungsverarbeiter = buchungsverarbeiter;
         }
 

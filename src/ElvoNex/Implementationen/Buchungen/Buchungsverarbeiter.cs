@@ -152,13 +152,13 @@ namespace ElvoNex.Implementationen.Buchungen
 	        {
 	            bucher.Buche();
 	        }
-	        catch (Exception ex)
+	        catch (Exception)
 	        {
 	            // The result is recorded even when booking fails, then the exception is rethrown
 	            // so _Verarbeite can log it and report the error.
 	            _TrageBuchungsergebnisEin(bucher);
 
-	            throw ex;
+	            throw;
 	        }
 
 	        _TrageBuchungsergebnisEin(bucher);

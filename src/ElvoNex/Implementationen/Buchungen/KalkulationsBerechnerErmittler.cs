@@ -35,10 +35,10 @@ namespace ElvoNex.Implementationen.Buchungen
         /// </value>
         public IKalkulationsBerechnerFabrik KalkulationsBerechnerFabrik
         {
-            // When the field is null, each access builds a new factory from the current
-            // _ServerParameter. Because of this, InitialisiereKalkulationsBerechnerErmittler and
-            // ErmittleKalkulationsBerechnerMit can each work on a different instance.
-            get { return _KalkulationsBerechnerFabrik ?? _ErzeugeKalkulationsBerechnerFabrik(); }
+            // When the field is null, the first access builds the factory from the current
+            // _ServerParameter and keeps it, so InitialisiereKalkulationsBerechnerErmittler and
+            // ErmittleKalkulationsBerechnerMit work on the same instance.
+            get { return _KalkulationsBerechnerFabrik ?? (_KalkulationsBerechnerFabrik = _ErzeugeKalkulationsBerechnerFabrik()); }
         }
 
         #region Lazy properties
@@ -46,7 +46,7 @@ namespace ElvoNex.Implementationen.Buchungen
         /// <summary>
         /// Der Kalkulationsberechner Faktory.
         /// </summary>
-        private readonly IKalkulationsBerechnerFabrik _KalkulationsBerechnerFabrik;
+        private IKalkulationsBerechnerFabrik _KalkulationsBerechnerFabrik;
 
         #endregion
 
@@ -135,7 +135,7 @@ namespace ElvoNex.Implementationen.Buchungen
             _PruefeUndSetzeParameter(serverParameter);
 
             _OptiService.InitialisiereImplementation(dbZugriff);
-            // With no injected factory, the instance initialized here is a freshly built one.
+            // With no injected factory, the instance initialized here is built now and kept.
             KalkulationsBerechnerFabrik.InitialisiereKalkulationsBerechnerFabrik(dbZugriff);
         }
 

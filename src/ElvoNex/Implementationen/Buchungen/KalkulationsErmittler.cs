@@ -22,13 +22,14 @@ namespace ElvoNex.Implementationen.Buchungen {
     private string _WarenGruppe;
 
     /// <summary>
-    /// These caches are filled on first use and are never reset, even when a later call sets
-    /// another supplier or product group. A reused instance therefore returns the markup of the
-    /// first lookup.
+    /// These caches are filled on first use; the supplier and product group caches hold only for
+    /// the supplier and product group they were read for.
     /// </summary>
     private List<VkKalkulation> _KalkulationFuerMans;
     private IList<VkKalkulation> _KalkulationFuerLieferant;
     private IList<VkKalkulation> _KalkulationFuerWarengruppe;
+    private int _KeyLiefDerKalkulation;
+    private string _WarenGruppeDerKalkulation;
     #endregion
     #region Konstruktoren
     public KalkulationsErmittler(): this(
@@ -116,9 +117,10 @@ namespace ElvoNex.Implementationen.Buchungen {
     #endregion
     #region _ErmittleKalkulationFuerLieferant+
     private IList<VkKalkulation> _ErmittleKalkulationFuerLieferant() {
-      if (_KalkulationFuerLieferant != null) {
+      if (_KalkulationFuerLieferant != null && _KeyLiefDerKalkulation == _KeyLief) {
         return _KalkulationFuerLieferant;
       }
+      _KeyLiefDerKalkulation = _KeyLief;
       var filterFuerLief = _ErstelleFilterFuerLieferant();
       Lief lief = _LiefService.HoleAlleFuerFilter(_ServerParameter, filterFuerLief).FirstOrDefault();
       // The single fallback entry has BisEk set to decimal.MaxValue, so it covers every purchase
@@ -153,9 +155,10 @@ namespace ElvoNex.Implementationen.Buchungen {
     #endregion
     #region _ErmittleKalkulationFuerWarengruppe+
     private IList<VkKalkulation> _ErmittleKalkulationFuerWarengruppe() {
-      if (_KalkulationFuerWarengruppe != null) {
+      if (_KalkulationFuerWarengruppe != null && _WarenGruppeDerKalkulation == _WarenGruppe) {
         return _KalkulationFuerWarengruppe;
       }
+      _WarenGruppeDerKalkulation = _WarenGruppe;
       var filterFuerWgru = _ErstelleFilterFuerWarengruppe();
       Wgru wgru = _WgruService.HoleAlleFuerFilter(_ServerParameter, filterFuerWgru).FirstOrDefault();
       _KalkulationFuerWarengruppe = new List<VkKalkulation> { new VkKalkulation {

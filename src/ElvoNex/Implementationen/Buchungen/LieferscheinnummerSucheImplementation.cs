@@ -52,7 +52,7 @@ namespace ElvoNex.Implementationen.Buchungen
                 // Every failure, whether a validation error or a database error, is logged with
                 // the user id and turned into an empty list. The caller cannot tell "no hits" from
                 // "error".
-                LogSchreiber.SchreibeLogEintrag(LogLevel.Error, "Fehler beim Suchen der Lieferscheinnummern", serverParameter.UserId, "LieferscheinnummerSucheService", ex);
+                LogSchreiber.SchreibeLogEintrag(LogLevel.Error, "Fehler beim Suchen der Lieferscheinnummern", serverParameter == null ? String.Empty : serverParameter.UserId, "LieferscheinnummerSucheService", ex);
                 return new List<global::GlobaleDefinitionen.Lieferscheinnummer>();
             }
         }

@@ -100,7 +100,7 @@ namespace ElvoNex.Implementationen.Buchungen
                                 {
                                     new Filterkriterium
                                         {
-                                            Filtertyp = Filtertyp.ZeitraumAb,
+                                            Filtertyp = Filtertyp.Equal,
                                             Operator = "=",
                                             Tabellenfeld = "prlp_prlg",
                                             Wert = _Preislage

@@ -106,7 +106,7 @@ INSERT dbo.{1} (Mandant, VonKeyFili, AnKeyFili, KeyAgru, KeyAaus, PosRef, Menge,
          // every call.
          if (_AbfragenAusfuehrer == null)
          {
-            _AbfragenAusfuehrer = _ErzeugeAbfragenAusfuehrer(_DbZugriff);
+            _AbfragenAusfuehrer = _AbfragenAusfuehrerErzeuger(_DbZugriff);
          }
          else
          {

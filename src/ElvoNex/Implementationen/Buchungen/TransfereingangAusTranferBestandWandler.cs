@@ -49,7 +49,8 @@ namespace ElvoNex.Implementationen.Buchungen
          int keyPers)
       {
          var positionen = new List<BuchungTransfereingangPosition>();
-         var gewuenschteMenge = buchungsEinstellungen.Menge;
+         // A quantity of zero or less books all of the stock.
+         var gewuenschteMenge = buchungsEinstellungen.Menge > 0 ? buchungsEinstellungen.Menge : (int)bestaende.Sum(b => b.trbe_menge);
 
          // The oldest transfer stock is booked first.
          var sortierteBestaende = bestaende.OrderBy(b => b.trbe_buchdatum).ToList();
