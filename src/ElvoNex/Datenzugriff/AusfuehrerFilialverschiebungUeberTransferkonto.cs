@@ -16,8 +16,7 @@ namespace ElvoNex.Datenzugriff
         }
 
         /// <summary>
-        /// Nothing in the code tells of closing work beyond what the procedure does itself, so
-        /// there is none here.
+        /// The procedure does its own closing work, so there is none here.
         /// </summary>
         public void FuehreAbschlussarbeitenAus()
         {

@@ -20,7 +20,7 @@ namespace ElvoNex.Datenzugriff {
     /// return them.
     /// </summary>
     public override OffeneArtikelAuftragsPosition ErzeugeDatenObjektAus(IDataRecord datensatz) {
-      var element = new OffeneArtikelAuftragsPosition {
+      return new OffeneArtikelAuftragsPosition {
         BestNr = _ErmittleWert<Int32>(datensatz, "BPAR_BESTNR"),
         LfdNr = _ErmittleWert<Int16>(datensatz, "BPAR_LFD_NR"),
         KeyFili = _ErmittleWert<Int32>(datensatz, "BPAG_KEY_FILI"),
@@ -35,7 +35,6 @@ namespace ElvoNex.Datenzugriff {
         KeyVert = _ErmittleWert<int>(datensatz, "KEYVERT"),
         KeyAkez = _ErmittleWert<int>(datensatz, "KEYAKEZ")
       };
-      return element;
     }
     #endregion
     #region abstrakte Methoden

@@ -97,7 +97,7 @@ namespace ElvoNex.Datenzugriff
         /// </summary>
         public override Rqwe ErzeugeDatenObjektAus(IDataRecord datensatz)
         {
-            Rqwe result = new Rqwe
+            return new Rqwe
             {
                 rqwe_mandant = _ErmittleWert<byte>(datensatz, "rqwe_mandant"),
                 rqwe_key_rqwe = _ErmittleWert<int>(datensatz, "rqwe_key_rqwe"),
@@ -120,7 +120,6 @@ namespace ElvoNex.Datenzugriff
                 rqwe_editdat = _ErmittleWert<DateTime>(datensatz, "rqwe_editdat"),
                 Status = ElementStatus.Unveraendert
             };
-            return result;
         }
 
         /// <summary>
@@ -129,7 +128,7 @@ namespace ElvoNex.Datenzugriff
         /// </summary>
         protected override IDataParameter[] _ErstelleParameterListeFuerSpeicherung(Rqwe element)
         {
-            IDataParameter[] result =
+            return new IDataParameter[]
             {
                 Abfragen.ErzeugeParameter("@RqweMandant", element.rqwe_mandant),
                 Abfragen.ErzeugeParameter("@RqweKeyRqwe", element.rqwe_key_rqwe),
@@ -151,7 +150,6 @@ namespace ElvoNex.Datenzugriff
                 Abfragen.ErzeugeParameter("@RqweError", element.rqwe_error),
                 Abfragen.ErzeugeParameter("@RqweEditdat", element.rqwe_editdat)
             };
-            return result;
         }
 
         /// <summary>
@@ -159,11 +157,10 @@ namespace ElvoNex.Datenzugriff
         /// </summary>
         protected override IDataParameter[] _ErstelleParameterListeFuerLoeschung(Rqwe element)
         {
-            IDataParameter[] result = { 
+            return new IDataParameter[] { 
                 Abfragen.ErzeugeParameter("@RqweMandant", element.rqwe_mandant),
                 Abfragen.ErzeugeParameter("@RqweKeyRqwe", element.rqwe_key_rqwe)
             };
-            return result;
         }
 
         protected override void _SetzeAktuelleFehlermeldungenFuer(Rqwe element)
