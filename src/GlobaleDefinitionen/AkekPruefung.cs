@@ -8,7 +8,7 @@ namespace GlobaleDefinitionen
 	{
 		public	override	FehlerObjekt	FuehrePruefungenDurch	(Akek	element, string propertyName)
 		{
-			FehlerObjekt	f	=	new FehlerObjekt();
+			FehlerObjekt	fehler	=	new FehlerObjekt();
 			switch  (propertyName)
 			{
 				case "FeldName":
@@ -19,7 +19,7 @@ namespace GlobaleDefinitionen
 				}
 				break;
 			}
-			return	f;
+			return	fehler;
 		}
 	}
 }

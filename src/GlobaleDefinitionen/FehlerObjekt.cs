@@ -49,9 +49,6 @@ namespace GlobaleDefinitionen
 			_Fehlermeldungen.Add(new Fehler(fehlermeldung));
 		}
 
-		/// <summary>
-		/// Takes over the messages of another error object; null adds nothing.
-		/// </summary>
 		public void Add(string fehlermeldung, string anzeigetext)
 		{
 			_Fehlermeldungen.Add(new Fehler(fehlermeldung, anzeigetext, FehlerNummer.Unbekannt));
@@ -67,6 +64,9 @@ namespace GlobaleDefinitionen
 			_Fehlermeldungen.AddRange(fehlermeldungen);
 		}
 
+		/// <summary>
+		/// Takes over the messages of another error object; null adds nothing.
+		/// </summary>
 		public void AddRange(FehlerObjekt andere)
 		{
 			if (andere != null)
