@@ -14,7 +14,7 @@ using Implementationen;
 namespace ElvoNex.Host
 {
 	/// <summary>
-	/// The start: opens one WCF ServiceHost with BasicHttpBinding for each service class at
+	/// Opens one WCF ServiceHost with BasicHttpBinding for each service class at
 	/// http://127.0.0.1:Port/ClassName, prints each address and runs until it is stopped. A service
 	/// whose instance keeps what a client reads in a later call has a session instead.
 	/// </summary>

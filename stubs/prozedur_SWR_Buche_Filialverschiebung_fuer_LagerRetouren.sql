@@ -1,4 +1,4 @@
--- SQL Server stand-in: the procedure SWR_Buche_Filialverschiebung_fuer_LagerRetouren (J46) writes one journal row a call with the value of
+-- SQL Server stand-in: the procedure SWR_Buche_Filialverschiebung_fuer_LagerRetouren writes one journal row a call with the value of
 -- each parameter, then one journal row a position of the table named by @vcTableName (its columns,
 -- after "Aufruf=<journal id of the call>"), and answers with one row a position: KeyRvwp, the id of
 -- the position's journal row.

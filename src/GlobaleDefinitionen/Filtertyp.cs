@@ -19,7 +19,7 @@ namespace GlobaleDefinitionen
 		Abfrage,
 		Datenbank,
 		Data,
-		// J04: second names the purchase conditions use; OrEquals joins by OR like Oder.
+		// Second names the purchase conditions use; OrEquals joins by OR like Oder.
 		Equals = Equal,
 		OrEquals = Oder,
 		// The alternatives of one group, e.g. the supplier's or the EDI order number.
