@@ -115,7 +115,7 @@ namespace ElvoNex.Host
 
 		public static Binding Bindung(Type dienst)
 		{
-			return DiensteMitSitzung.Contains(dienst) ? new NetTcpBinding(SecurityMode.None) : (Binding)new BasicHttpBinding();
+			return DiensteMitSitzung.Contains(dienst) ? new NetTcpBinding(SecurityMode.None) : new BasicHttpBinding();
 		}
 
 		/// <summary>

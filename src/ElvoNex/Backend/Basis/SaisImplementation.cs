@@ -24,7 +24,7 @@ namespace ElvoNex.Backend.Basis
         {
             object saison = _Abfragen.ErmittleWertAusStatement(parameter, _SqlNeuesteSaison,
                 new[] { _Abfragen.ErzeugeParameter("@Mandant", parameter.Mandant) }, CommandType.Text);
-            return new Sais { sais_key_saison = saison == null || saison == DBNull.Value ? (short?)null : Convert.ToInt16(saison) };
+            return new Sais { sais_key_saison = saison == null || saison == DBNull.Value ? null : Convert.ToInt16(saison) };
         }
     }
 }
