@@ -170,10 +170,10 @@ namespace ElvoNex.Implementationen.Buchungen
             // Min 3 and Max 7. If every value is above 100, MinIndex stays 100.
             var result = new MinMaxIndex { MaxIndex = 0, MinIndex = 100 };
             // Convert.ToByte throws an OverflowException for values outside 0 to 255.
-            foreach (byte maxIndex in abesData.Select(abes => Convert.ToByte(abes.abes_pos_ref)))
+            foreach (byte posRef in abesData.Select(abes => Convert.ToByte(abes.abes_pos_ref)))
             {
-                result.MaxIndex = Math.Max(maxIndex, result.MaxIndex.Value);
-                result.MinIndex = Math.Min(maxIndex, result.MinIndex.Value);
+                result.MaxIndex = Math.Max(posRef, result.MaxIndex.Value);
+                result.MinIndex = Math.Min(posRef, result.MinIndex.Value);
             }
 
             return result;

@@ -100,9 +100,9 @@ namespace ElvoNex.Implementationen.Buchungen
             // One key is drawn for the whole list and stamped on every row, replacing the -1
             // placeholder set when the rows were built.
             var neueZuordnung = _SchluesselGeneratorBasis.HoleSchluesselFuer(serverParameter, "AKEZ");
-            foreach (var szklasse in _Zuordnungliste)
+            foreach (var zuordnung in _Zuordnungliste)
             {
-                szklasse.akez_key_akez = neueZuordnung;
+                zuordnung.akez_key_akez = neueZuordnung;
             }
             var fehlerObjekt = SpeichereListe(serverParameter, _Zuordnungliste);
             if (fehlerObjekt.HatFehler())

@@ -201,9 +201,9 @@ namespace ElvoNex.Implementationen.Buchungen
             return _Dispopreise.ErmittleArtikelpreisFuer(preisPosition.Vk.arvk_key_fili, preisPosition.Vk.arvk_pos_ref);
         }
 
-        private static bool _IstDiePosRefGroesserAlsDieGroesstePosRefInDispo(PreisPosition preisPosition, byte maxPreis)
+        private static bool _IstDiePosRefGroesserAlsDieGroesstePosRefInDispo(PreisPosition preisPosition, byte maxPosRef)
         {
-            return preisPosition.Vk.arvk_pos_ref > maxPreis;
+            return preisPosition.Vk.arvk_pos_ref > maxPosRef;
         }
 
         private void _UebernehmeDispopreise(PreisPosition dispoPreisPosition)

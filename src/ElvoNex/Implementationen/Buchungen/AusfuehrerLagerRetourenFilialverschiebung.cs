@@ -56,8 +56,7 @@ namespace ElvoNex.Implementationen.Buchungen
             _BereiteBuchungVor(serverParameter, parameter);
             // Parameters are built after the preparation step, so the table name handed over is
             // the one the creator just filled.
-            var parameterameter = _ErzeugeParameter(serverParameter, parameter);
-            return _FuehreAufrufDurch(serverParameter, parameterameter);
+            return _FuehreAufrufDurch(serverParameter, _ErzeugeParameter(serverParameter, parameter));
         }
 
         protected override IDataParameter[] _ErzeugeParameter(ServerParameter serverParameter, IBuchungsparameterLagerRetourenFilialverschiebung buchungsparameter)

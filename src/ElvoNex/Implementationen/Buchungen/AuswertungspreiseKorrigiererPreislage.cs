@@ -44,8 +44,8 @@ namespace ElvoNex.Implementationen.Buchungen
             new BuchungPreislagenKorrektur { Parameter = serverParameter, KeyAgru = keyAgru, KeyAaus = keyAaus };
 
         public Func<IBuchungSwrPreislagenAktualisieren, IBucherPreislagenKorrektur> ErzeugeBucher =
-            (_Buchung) =>
-            new BucherPreislagenKorrektur(_Buchung);
+            (buchung) =>
+            new BucherPreislagenKorrektur(buchung);
 
     }
 }

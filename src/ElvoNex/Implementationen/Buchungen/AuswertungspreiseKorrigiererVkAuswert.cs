@@ -43,8 +43,8 @@ namespace ElvoNex.Implementationen.Buchungen
             new BuchungVkAuswertKorrektur { Parameter = serverParameter, KeyAgru = keyAgru, KeyAaus = keyAaus, AbDatum = abDatum };
 
         public Func<IBuchungUpdateBkorAuswertungsdaten, IBucherVkAuswertKorrektur> ErzeugeBucher =
-            (_Buchung) =>
-            new BucherVkAuswertKorrektur(_Buchung);
+            (buchung) =>
+            new BucherVkAuswertKorrektur(buchung);
 
     }
 }

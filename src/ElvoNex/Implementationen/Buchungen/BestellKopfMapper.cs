@@ -65,14 +65,13 @@ namespace ElvoNex.Implementationen.Buchungen
         /// </summary>
         protected virtual BestellKopf _WandleDaten(IDataRecord datensatz)
         {
-            var BestellKopfDeserialized = new BestellKopf
+            return new BestellKopf
             {
                 Bkop = _ErzeugeBkopObjektAus(datensatz),
                 Lief = _ErzeugeLiefObjektAus(datensatz),
                 Adre = _ErzeugeAdreObjektAus(datensatz),
                 Vere = _ErzeugeVereObjektAus(datensatz)
             };
-            return BestellKopfDeserialized;
         }
 
         protected override void _DefiniereGenerierteSqlStatements()

@@ -260,15 +260,14 @@ namespace ElvoNex.Implementationen.Buchungen
         /// <summary>
         /// Shared by the next-date and the figures query, which take the same three parameters.
         /// </summary>
-        private IDataParameter[] _ErzeugeParameterFuerNaechsterLiefertermin(ServerParameter parameter, int keyAgru, byte BparKeyAaus)
+        private IDataParameter[] _ErzeugeParameterFuerNaechsterLiefertermin(ServerParameter parameter, int keyAgru, byte keyAaus)
         {
-            var kriterien = new[]
+            return new[]
             {
                 Abfragen.ErzeugeParameter("@BparMandant", parameter.Mandant),
                 Abfragen.ErzeugeParameter("@BparKeyAgru", keyAgru),
-                Abfragen.ErzeugeParameter("@BparKeyAaus", BparKeyAaus)
+                Abfragen.ErzeugeParameter("@BparKeyAaus", keyAaus)
             };
-            return kriterien;
         }
 
         protected override void _DefiniereZusaetzlicheSqlStatements()

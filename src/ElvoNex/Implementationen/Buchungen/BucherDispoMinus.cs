@@ -60,9 +60,9 @@ namespace ElvoNex.Implementationen.Buchungen
             ServerParameter serverParameter = _Buchung.Parameter;
             // Groups positions by order number so each header is updated once. For example,
             // positions on orders 7, 7 and 9 give two updates.
-            var bestellnummernInBuchung = from bestellnr in _Buchung.Positionen
-                                          group bestellnr by bestellnr.Bestellnummer into bestellnrliste
-                                          select bestellnrliste;
+            var bestellnummernInBuchung = from position in _Buchung.Positionen
+                                          group position by position.Bestellnummer into positionenJeBestellnummer
+                                          select positionenJeBestellnummer;
 
             foreach (var gruppenelement in bestellnummernInBuchung)
             {

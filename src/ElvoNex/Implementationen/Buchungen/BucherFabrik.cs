@@ -33,7 +33,7 @@ namespace ElvoNex.Implementationen.Buchungen
 		    }
 		    if (buchung.GetType() == typeof(GlobaleDefinitionen.BuchungZugangFuerRetoure))
 		    {
-		        return _BucherRetoure(buchung);
+		        return _BucherZugangFuerRetoure(buchung);
 		    }
 		    if (buchung.GetType() == typeof(GlobaleDefinitionen.BuchungDispoPlus))
 		    {
@@ -100,19 +100,18 @@ namespace ElvoNex.Implementationen.Buchungen
 		        return _BucherTransfereingangStorno(buchung);
 		    }
 		    // Three receipt-cancellation kinds share one booking interface but each gets its own
-		    // handler. The delegate names do not match the handler class they build, so check the
-		    // delegate body before changing a mapping.
+		    // handler.
 		    if (buchung.GetType() == typeof(GlobaleDefinitionen.Buchungen.BuchungEmpfangStornoOhneTransferkonto))
 		    {
-		        return _BucherTransfereingangFilialverschiebung(buchung);
+		        return _BucherEmpfangStornoOhneTransferkonto(buchung);
 		    }
 		    if (buchung.GetType() == typeof(GlobaleDefinitionen.Buchungen.BuchungEmpfangStornoMitTransferkonto))
 		    {
-		        return _BucherTransfereingangEmpfangStornoUeberTransfer(buchung);
+		        return _BucherEmpfangStornoMitTransferkonto(buchung);
 		    }
 		    if (buchung.GetType() == typeof(GlobaleDefinitionen.Buchungen.BuchungEmpfangFuerRetoure))
 		    {
-		        return _BucherTransferAbgangAlsRetouren(buchung);
+		        return _BucherEmpfangFuerRetoure(buchung);
 		    }
 		        // DispoEkKonditionen is checked last. Since matching is exact, moving this check
 		        // would not change which handler is chosen.
@@ -136,7 +135,7 @@ namespace ElvoNex.Implementationen.Buchungen
             buchung => new BucherRuecknahme(buchung as GlobaleDefinitionen.IBuchungRuecknahme);
         internal static Func<GlobaleDefinitionen.IBuchung, IBucher> _BucherAbgangFuerKundenretoure = 
             buchung => new BucherAbgangFuerKundenretoure(buchung as GlobaleDefinitionen.IBuchungAbgangFuerKundenretoure);
-        internal static Func<GlobaleDefinitionen.IBuchung, IBucher> _BucherRetoure =
+        internal static Func<GlobaleDefinitionen.IBuchung, IBucher> _BucherZugangFuerRetoure =
             buchung => new BucherZugangFuerRetoure(buchung as GlobaleDefinitionen.IBuchungZugangFuerRetoure);
         internal static Func<GlobaleDefinitionen.IBuchung, IBucher> _BucherDispoPlus = 
             buchung => new BucherDispoPlus(buchung as GlobaleDefinitionen.IBuchungDispoPlus);
@@ -171,21 +170,20 @@ namespace ElvoNex.Implementationen.Buchungen
         internal static Func<GlobaleDefinitionen.IBuchung, IBucher> _BucherTransfereingangStorno =
             buchung => new BucherTransfereingangStorno(buchung as GlobaleDefinitionen.Buchungen.IBuchungTransfereingangStorno);
         /// <summary>
-        /// Builds the handler for BuchungEmpfangStornoOhneTransferkonto, even though the field is
-        /// named after Filialverschiebung.
+        /// Builds the handler for BuchungEmpfangStornoOhneTransferkonto.
         /// </summary>
-        internal static Func<GlobaleDefinitionen.IBuchung, IBucher> _BucherTransfereingangFilialverschiebung = 
+        internal static Func<GlobaleDefinitionen.IBuchung, IBucher> _BucherEmpfangStornoOhneTransferkonto = 
             buchung => new BucherEmpfangStornoOhneTransferkonto(buchung as GlobaleDefinitionen.Buchungen.IBuchungTransfereingangStorno);
         /// <summary>
         /// Builds the handler for BuchungEmpfangStornoMitTransferkonto.
         /// </summary>
-        internal static Func<GlobaleDefinitionen.IBuchung, IBucher> _BucherTransfereingangEmpfangStornoUeberTransfer = 
+        internal static Func<GlobaleDefinitionen.IBuchung, IBucher> _BucherEmpfangStornoMitTransferkonto = 
             buchung => new BucherEmpfangStornoMitTransferkonto(buchung as GlobaleDefinitionen.Buchungen.IBuchungTransfereingangStorno);
         /// <summary>
         /// Builds the handler for BuchungEmpfangFuerRetoure. It casts to the
         /// Transfereingang-cancellation interface like the two entries above.
         /// </summary>
-        internal static Func<GlobaleDefinitionen.IBuchung, IBucher> _BucherTransferAbgangAlsRetouren =
+        internal static Func<GlobaleDefinitionen.IBuchung, IBucher> _BucherEmpfangFuerRetoure =
             buchung => new BucherEmpfangFuerRetoure(buchung as GlobaleDefinitionen.Buchungen.IBuchungTransfereingangStorno);
         internal static Func<GlobaleDefinitionen.IBuchung, IBucher> _BucherDispoEkKonditionen =
             buchung => new BucherDispoEkKonditionen(buchung as GlobaleDefinitionen.Buchungen.IBuchungDispoEkKonditionen);

@@ -104,9 +104,7 @@ namespace ElvoNex.Implementationen.Buchungen
 
         protected override void _FuehreAbschlussarbeitenAus()
         {
-            IAusfuehrerFilialverschiebung staender = _SpAusfuehrer as IAusfuehrerFilialverschiebung;
-
-            staender?.FuehreAbschlussarbeitenAus();
+            _SpAusfuehrer?.FuehreAbschlussarbeitenAus();
         }
     }
 }

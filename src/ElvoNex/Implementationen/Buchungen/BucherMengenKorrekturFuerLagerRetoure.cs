@@ -31,11 +31,11 @@ namespace ElvoNex.Implementationen.Buchungen
         /// <summary>
         /// A booking with nothing to book counts as a success and never reaches the database.
         /// </summary>
-        public Ergebnis Buche(ServerParameter serverParameter, IBuchungMengenKorrekturFuerLagerRetoure position)
+        public Ergebnis Buche(ServerParameter serverParameter, IBuchungMengenKorrekturFuerLagerRetoure buchung)
         {
-            if (!_KeineBuchungspositionenEnthalten(position))
+            if (!_KeineBuchungspositionenEnthalten(buchung))
             {
-                return _Buche(serverParameter, position);
+                return _Buche(serverParameter, buchung);
             }
             else
             {
@@ -47,20 +47,20 @@ namespace ElvoNex.Implementationen.Buchungen
         /// This returns true for null input, and also when the booking has no positions; a
         /// negative quantity is a correction like any other.
         /// </summary>
-        private bool _KeineBuchungspositionenEnthalten(IBuchungMengenKorrekturFuerLagerRetoure position)
+        private bool _KeineBuchungspositionenEnthalten(IBuchungMengenKorrekturFuerLagerRetoure buchung)
         {
-            if (position != null &&
-                position.Positionen != null)
+            if (buchung != null &&
+                buchung.Positionen != null)
             {
-                return !position.Positionen.Any();
+                return !buchung.Positionen.Any();
             }
             return true;
         }
 
-        private Ergebnis _Buche(ServerParameter serverParameter, IBuchungMengenKorrekturFuerLagerRetoure retourePosition)
+        private Ergebnis _Buche(ServerParameter serverParameter, IBuchungMengenKorrekturFuerLagerRetoure buchung)
         {
-            var buchungsParamater = _ErstelleBuchungsparameterAus(serverParameter, retourePosition);
-            var buchungsergebnis = _SpAusfuehrer.Execute(serverParameter, buchungsParamater);
+            var buchungsparameter = _ErstelleBuchungsparameterAus(serverParameter, buchung);
+            var buchungsergebnis = _SpAusfuehrer.Execute(serverParameter, buchungsparameter);
 
             // Any booking error becomes a failure result, which carries the booking errors back to
             // the caller.
@@ -71,7 +71,7 @@ namespace ElvoNex.Implementationen.Buchungen
             return Ergebnis.Fehlschlag(buchungsergebnis.Buchungsfehler);
         }
 
-        private IBuchungsparameterMengenKorrekturFuerLagerRetoure _ErstelleBuchungsparameterAus(ServerParameter serverParameter, IBuchungMengenKorrekturFuerLagerRetoure retourePosition)
+        private IBuchungsparameterMengenKorrekturFuerLagerRetoure _ErstelleBuchungsparameterAus(ServerParameter serverParameter, IBuchungMengenKorrekturFuerLagerRetoure buchung)
         {
             // The client number is cast to int for the parameter. The positions are handed over as
             // the same list, not as a copy.
@@ -79,7 +79,7 @@ namespace ElvoNex.Implementationen.Buchungen
             {
                 Mandant = (int)serverParameter.Mandant,
                 Editor = serverParameter.Editor,
-                Positionen = retourePosition.Positionen
+                Positionen = buchung.Positionen
             };
         }
     }

@@ -74,16 +74,11 @@ namespace ElvoNex.Implementationen.Buchungen
         }
 
         /// <summary>
-        /// Does nothing if the current executor does not implement IAusfuehrerTransfereingang.
+        /// Does nothing when no executor is set.
         /// </summary>
         protected override void _FuehreAbschlussarbeitenAus()
         {
-            var spAusfuehrer = _SpAusfuehrer as IAusfuehrerTransfereingang;
-            
-            if (spAusfuehrer != null)
-            {
-                spAusfuehrer.FuehreAbschlussarbeitenAus();
-            }
+            _SpAusfuehrer?.FuehreAbschlussarbeitenAus();
         }
     }
 }

@@ -88,9 +88,7 @@ namespace ElvoNex.Implementationen.Buchungen
         protected override void _FuehreAbschlussarbeitenAus()
         {
             // When no executor is set, the closing work is skipped.
-            IAusfuehrerTransfereingangStorno staender = _SpAusfuehrer as IAusfuehrerTransfereingangStorno;
-
-            staender?.FuehreAbschlussarbeitenAus();
+            _SpAusfuehrer?.FuehreAbschlussarbeitenAus();
         }
     }
 }

@@ -93,20 +93,20 @@ namespace ElvoNex.Implementationen.Buchungen
 	        // A Buchungsfehler with no entries of its own falls back to the generic message.
 	        if (_FehlerObjektIstEingetragen(buchungsfehler))
 	        {
-	            string text = StaticsResourcen.Resourcen["Die_Buchung_kann_nicht_durchgefuehrt_werden"];
+	            string fehlertext = StaticsResourcen.Resourcen["Die_Buchung_kann_nicht_durchgefuehrt_werden"];
 
 	            string anzeigetext = buchungsfehler.Fehler.Anzeigetext();
 
 	            if (anzeigetext != null)
 	            {
-	                anzeigetext = text + " " + anzeigetext;
+	                anzeigetext = fehlertext + " " + anzeigetext;
 	            }
 
 	            // The logged text carries the technical message, while anzeigetext carries the
 	            // user-facing detail. Example: base text "B" and Fehlermeldung "M" give "B, M".
-	            text = $"{text}, {buchungsfehler.Fehler.Fehlermeldung()}";
+	            fehlertext = $"{fehlertext}, {buchungsfehler.Fehler.Fehlermeldung()}";
 
-	            fehler.Add(text, anzeigetext);
+	            fehler.Add(fehlertext, anzeigetext);
 	        }
 	        else
 	        {

@@ -110,11 +110,11 @@ namespace ElvoNex.Implementationen.Buchungen
             List<BuchungTransfereingangPosition> buchungspositionen = new List<BuchungTransfereingangPosition>();
             // Distinct on the anonymous type compares by value, so each pair of delivery-note
             // number and position reference is handled once.
-            var verteiler = _GueltigeLieferscheine.Select(p => new { p.lsbp_ls_artikel, p.lsbp_pos_ref }).ToList().Distinct();
+            var keys = _GueltigeLieferscheine.Select(p => new { p.lsbp_ls_artikel, p.lsbp_pos_ref }).ToList().Distinct();
 
-            foreach (var teileLsbp in verteiler)
+            foreach (var key in keys)
             {
-                _ErstelleBuchungspositionen(teileLsbp.lsbp_ls_artikel, teileLsbp.lsbp_pos_ref, buchungspositionen);
+                _ErstelleBuchungspositionen(key.lsbp_ls_artikel, key.lsbp_pos_ref, buchungspositionen);
             }
 
             return buchungspositionen;
@@ -123,10 +123,10 @@ namespace ElvoNex.Implementationen.Buchungen
         private void _ErstelleBuchungspositionen(string lieferscheinNr, byte posRef, IList<BuchungTransfereingangPosition> buchungspositionen
             )
         {
-            var liste = _ErmittleLieferscheineFuer(lieferscheinNr, posRef);
-            int gesamtsMenge = _BerechneGesamtsmengeDerEmpfangspositionen(liste);
+            var lieferscheine = _ErmittleLieferscheineFuer(lieferscheinNr, posRef);
+            int gesamtsMenge = _BerechneGesamtsmengeDerEmpfangspositionen(lieferscheine);
             var menge = _ErmittleVerteilbareBuchmenge(gesamtsMenge);
-            _VerteileBuchungsmenge(liste, buchungspositionen, menge);
+            _VerteileBuchungsmenge(lieferscheine, buchungspositionen, menge);
         }
 
         private IList<Lsbp> _ErmittleLieferscheineFuer(string lieferscheinNr, byte posRef)
@@ -160,17 +160,17 @@ namespace ElvoNex.Implementationen.Buchungen
         /// </summary>
         private void _VerteileBuchungsmenge(IEnumerable<Lsbp> lieferscheine, IList<BuchungTransfereingangPosition> buchungspositionen, int menge)
         {
-            int verteilbaeBuchmenge = menge;
+            int verteilbareBuchmenge = menge;
             foreach (var pos in lieferscheine)
             {
-                if (verteilbaeBuchmenge <= 0)
+                if (verteilbareBuchmenge <= 0)
                 {
                     break;
                 }
-                int anteilBuchmenge = verteilbaeBuchmenge >= pos.lsbp_menge ? pos.lsbp_menge : verteilbaeBuchmenge;
+                int anteilBuchmenge = verteilbareBuchmenge >= pos.lsbp_menge ? pos.lsbp_menge : verteilbareBuchmenge;
                 buchungspositionen.Add(_ErstelleBuchungspositionFuer(pos, _ServerParameter.Editor, anteilBuchmenge));
                 pos.lsbp_menge -= anteilBuchmenge;
-                verteilbaeBuchmenge -= anteilBuchmenge;
+                verteilbareBuchmenge -= anteilBuchmenge;
             }
         }
 

@@ -115,11 +115,11 @@ namespace ElvoNex.Implementationen.Buchungen
             List<BuchungTransfereingangPosition> buchungspositionen = new List<BuchungTransfereingangPosition>();
             // Distinct on the anonymous type compares by value, so each pair of delivery-note
             // number and position reference is handled once.
-            var verteiler = _GueltigeLieferscheine.Select(p => new { p.lsbp_ls_artikel, p.lsbp_pos_ref }).ToList().Distinct();
+            var keys = _GueltigeLieferscheine.Select(p => new { p.lsbp_ls_artikel, p.lsbp_pos_ref }).ToList().Distinct();
 
-            foreach (var teileLsbp in verteiler)
+            foreach (var key in keys)
             {
-                _ErstelleBuchungspositionen(teileLsbp.lsbp_ls_artikel, teileLsbp.lsbp_pos_ref, buchungspositionen);
+                _ErstelleBuchungspositionen(key.lsbp_ls_artikel, key.lsbp_pos_ref, buchungspositionen);
             }
 
             return buchungspositionen;
@@ -128,10 +128,10 @@ namespace ElvoNex.Implementationen.Buchungen
         private void _ErstelleBuchungspositionen(string lieferscheinNr, byte posRef, IList<BuchungTransfereingangPosition> buchungspositionen
             )
         {
-            var list = _ErmittleLieferscheineFuer(lieferscheinNr, posRef);
-            int offeneMenge = _BerechneSummeDerOffenenMengenFuer(list);
+            var lieferscheine = _ErmittleLieferscheineFuer(lieferscheinNr, posRef);
+            int offeneMenge = _BerechneSummeDerOffenenMengenFuer(lieferscheine);
             int menge = _ErmittleVerteilbareBuchmenge(offeneMenge);
-            _VerteileBuchungsmenge(list, buchungspositionen, menge);
+            _VerteileBuchungsmenge(lieferscheine, buchungspositionen, menge);
         }
 
         private IList<Lsbp> _ErmittleLieferscheineFuer(string lieferscheinNr, byte posRef)

@@ -20,6 +20,6 @@ namespace ElvoNex.Implementationen.Buchungen
         /// Wenn sein Oberobjekt das Schreiben der änderung trotz bestandener Prüfung 
         /// aufgrund geänderter Daten verweigert
         /// </exception>
-        Ergebnis Buche(ServerParameter serverParameter, IBuchungMengenKorrekturFuerLagerRetoure position);
+        Ergebnis Buche(ServerParameter serverParameter, IBuchungMengenKorrekturFuerLagerRetoure buchung);
     }
 }

@@ -54,9 +54,7 @@ SELECT DISTINCT TOP {0} dadp_lieferscheinnummer, lief_kurz, dadk_key_lief, dadk_
         private IDataParameter[] _ErstelleDataParameter(string lieferscheinnummer, int? keyLief)
         {
             // With a supplier key, the two-argument overload also adds @KeyLief.
-            IDataParameter[] parameter = keyLief == null ? _ErstelleDataParameterOhneLieferant(lieferscheinnummer) : _ErstelleDataParameterOhneLieferant(lieferscheinnummer, keyLief.Value);
-
-            return parameter;
+            return keyLief == null ? _ErstelleDataParameterOhneLieferant(lieferscheinnummer) : _ErstelleDataParameterMitLieferant(lieferscheinnummer, keyLief.Value);
         }
 
         private IDataParameter[] _ErstelleDataParameterOhneLieferant(string lieferscheinnummer)
@@ -68,7 +66,7 @@ SELECT DISTINCT TOP {0} dadp_lieferscheinnummer, lief_kurz, dadk_key_lief, dadk_
                 };
         }
 
-        private IDataParameter[] _ErstelleDataParameterOhneLieferant(string lieferscheinnummer, int keyLief)
+        private IDataParameter[] _ErstelleDataParameterMitLieferant(string lieferscheinnummer, int keyLief)
         {
             return new IDataParameter[]
                 {

@@ -169,11 +169,11 @@ INSERT dbo.{1} (Mandant, VonKeyFili, AnKeyFili, KeyAgru, KeyAaus, PosRef, Menge,
          BuchungsparameterLagerRetourenFilialverschiebungPosition position)
       {
          var parameterListe = _ErstelleParameterListeFuerBuchungsPositionen(serverParameter, position);
-         foreach (var paramterN in parameterListe)
+         foreach (var parameterSatz in parameterListe)
          {
             // One insert runs per parameter set, so a position without branch may add several
             // rows, one per stock branch.
-            _AbfragenAusfuehrer.FuehreStatementAus(serverParameter, sqlInsert, paramterN, CommandType.Text);
+            _AbfragenAusfuehrer.FuehreStatementAus(serverParameter, sqlInsert, parameterSatz, CommandType.Text);
          }
       }
 

@@ -22,7 +22,7 @@ namespace ElvoNex.Implementationen.Buchungen
         private readonly ITrbeService _TrbeService;
         protected IGuidErzeuger _GuidErzeuger;
         private TsfArtikel _Artikel;
-        private int _MangeErfasst;
+        private int _MengeErfasst;
         private ServerParameter _ServerParameter;
         TsfBestandsabfrageErgebnis _TsfBestandsabfrageErgebnis;
 
@@ -57,15 +57,15 @@ namespace ElvoNex.Implementationen.Buchungen
         {
             _ServerParameter = serverParameter;
             _Artikel = artikel;
-            _MangeErfasst = mengeErfasst;
+            _MengeErfasst = mengeErfasst;
             _TsfBestandsabfrageErgebnis= new TsfBestandsabfrageErgebnis();
             try
             {
                 if (artikel.IstVersand)
                 {
-                    return _IstAbesDiefferenzGroesserGleichNull(serverParameter);
+                    return _IstAbesDifferenzGroesserGleichNull(serverParameter);
                 }
-                return _IstTrbeDiefferenzGroesserGleichNull(serverParameter);
+                return _IstTrbeDifferenzGroesserGleichNull(serverParameter);
             }
             catch (Exception ex)
             {
@@ -75,7 +75,7 @@ namespace ElvoNex.Implementationen.Buchungen
             return new TsfBestandsabfrageErgebnis();
         }
 
-        private TsfBestandsabfrageErgebnis _IstAbesDiefferenzGroesserGleichNull(ServerParameter serverParameter)
+        private TsfBestandsabfrageErgebnis _IstAbesDifferenzGroesserGleichNull(ServerParameter serverParameter)
         {
             var abes = _AbesService.HoleAlleFuerFilter(serverParameter, _ErzeugeFilterkriterienFuerAbes());
             if (abes == null || !abes.Any())
@@ -83,8 +83,8 @@ namespace ElvoNex.Implementationen.Buchungen
                 return _TsfBestandsabfrageErgebnis;
             }
             // Only the first matching stock row counts; further matches are ignored.
-            Abes abesForFeatureKeys = abes.FirstOrDefault();
-            _TsfBestandsabfrageErgebnis.IstBestandGroesserGleichNull=_IstDifferenzVonAbesBestandUndGebuchteMengeGroesserGleichNull(abesForFeatureKeys);
+            Abes ersterBestand = abes.FirstOrDefault();
+            _TsfBestandsabfrageErgebnis.IstBestandGroesserGleichNull=_IstDifferenzVonAbesBestandUndGebuchteMengeGroesserGleichNull(ersterBestand);
             return _TsfBestandsabfrageErgebnis;
 
         }
@@ -114,32 +114,32 @@ namespace ElvoNex.Implementationen.Buchungen
         private bool _IstDifferenzVonAbesBestandUndGebuchteMengeGroesserGleichNull(Abes abes)
         {
             return abes != null && abes.abes_m_bestand
-                   - _Artikel.Menge - _MangeErfasst >= 0;
+                   - _Artikel.Menge - _MengeErfasst >= 0;
         }
 
-        private TsfBestandsabfrageErgebnis _IstTrbeDiefferenzGroesserGleichNull(ServerParameter serverParameter)
+        private TsfBestandsabfrageErgebnis _IstTrbeDifferenzGroesserGleichNull(ServerParameter serverParameter)
         {
             var trbeBestand = _TrbeService.HoleTransferbestandFuer(serverParameter, _Artikel);
             if (trbeBestand == null || !trbeBestand.Any())
             {
                 return _TsfBestandsabfrageErgebnis;
             }
-            Trbe trbeForNumber = trbeBestand.FirstOrDefault();
-            if (trbeForNumber == null)
+            Trbe ersterTransferbestand = trbeBestand.FirstOrDefault();
+            if (ersterTransferbestand == null)
             {
                 return _TsfBestandsabfrageErgebnis;
             }
             // The BkorNr is set even when the stock check then fails, so the caller gets it either
             // way.
-            _TsfBestandsabfrageErgebnis.BkorNr = trbeForNumber.trbe_t_bkor_nummer;
-            _TsfBestandsabfrageErgebnis.IstBestandGroesserGleichNull = _IstDifferenzVonTrbeBestandUndGebuchteMengeGroesserGleichNull(trbeForNumber.trbe_menge);
+            _TsfBestandsabfrageErgebnis.BkorNr = ersterTransferbestand.trbe_t_bkor_nummer;
+            _TsfBestandsabfrageErgebnis.IstBestandGroesserGleichNull = _IstDifferenzVonTrbeBestandUndGebuchteMengeGroesserGleichNull(ersterTransferbestand.trbe_menge);
             return _TsfBestandsabfrageErgebnis;
 
         }
 
         private bool _IstDifferenzVonTrbeBestandUndGebuchteMengeGroesserGleichNull(decimal trbeMenge)
         {
-            return trbeMenge - _Artikel.Menge - _MangeErfasst >= 0;
+            return trbeMenge - _Artikel.Menge - _MengeErfasst >= 0;
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace ElvoNex.Implementationen.Buchungen {
         private readonly IJsonSerialisierer _JsonSerialisierer;
         private readonly IMakroService _MakroService;
         private readonly IOptiService _OptiService;
-        private VerkaufArtikeldaten _VerkaufsErfassung;
+        private VerkaufArtikeldaten _VerkaufArtikeldaten;
         internal ObservableCollection<Opti> _Optionen;
         internal bool _NegativbestandBeiVerkaufMoeglich;
         internal bool _NegativUmsatzBeiRuecknahmeMoeglich;
@@ -339,14 +339,14 @@ namespace ElvoNex.Implementationen.Buchungen {
                 return new VerkaufArtikeldaten();
             }// if
             _UebernehmeArtikeldatenAus(liste.First().VerkaufArtikeldaten);
-            _UebernehmeMengenAus(liste, _VerkaufsErfassung);
-            // The result is held in the instance field _VerkaufsErfassung and replaced on every
+            _UebernehmeMengenAus(liste, _VerkaufArtikeldaten);
+            // The result is held in the instance field _VerkaufArtikeldaten and replaced on every
             // call.
-            return _VerkaufsErfassung;
+            return _VerkaufArtikeldaten;
         }// _Gruppiere
 
         private void _UebernehmeArtikeldatenAus(VerkaufArtikeldaten verkaufArtikeldaten) {
-            _VerkaufsErfassung = new VerkaufArtikeldaten {
+            _VerkaufArtikeldaten = new VerkaufArtikeldaten {
                 Identnr = verkaufArtikeldaten.Identnr,
                 Modell = verkaufArtikeldaten.Modell,
                 LetzterWe = verkaufArtikeldaten.LetzterWe,
@@ -358,7 +358,7 @@ namespace ElvoNex.Implementationen.Buchungen {
                 KeyAgru = verkaufArtikeldaten.KeyAgru,
                 KeyAaus = verkaufArtikeldaten.KeyAaus,
                 AttrOhneBestand = verkaufArtikeldaten.AttrOhneBestand
-            };// _VerkaufsErfassung
+            };// _VerkaufArtikeldaten
         }// _UebernehmeArtikeldatenAus
 
         private void _UebernehmeMengenAus(IEnumerable<VerkaufsErfassung> liste, VerkaufArtikeldaten artikeldaten) {

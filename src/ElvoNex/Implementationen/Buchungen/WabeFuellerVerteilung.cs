@@ -124,7 +124,7 @@ namespace ElvoNex.Implementationen.Buchungen
         /// </summary>
         private Filterkriterium _ErstelleFilterFuerBuchungsposition(IBuchungVerteilungPosition position)
         {
-            var filterFuerBugrUndBupaUndName = new Filterkriterium()  
+            var filterFuerWkopUndWparUndWpag = new Filterkriterium()  
                                                { 
                                                  Filtertyp = Filtertyp.Oder, 
                                                  FilterListe =  new List<Filterkriterium>() 
@@ -134,7 +134,7 @@ namespace ElvoNex.Implementationen.Buchungen
                                                                   Filterkriterium.FilterkriteriumFuer(Filtertyp.Int, Operator.Gleich, "bebw_key_wpag", position.KeyWpag) 
                                                                 } 
                                                };
-            return filterFuerBugrUndBupaUndName;
+            return filterFuerWkopUndWparUndWpag;
         }
     }
 }

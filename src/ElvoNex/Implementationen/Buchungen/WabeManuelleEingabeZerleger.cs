@@ -59,9 +59,9 @@ namespace ElvoNex.Implementationen.Buchungen
             foreach (var einzelneManuelleEingabe in gruppengetrennteEinzeleingaben)
             {
                 if (string.IsNullOrEmpty(einzelneManuelleEingabe)) continue;
-                var eingabeMaster = einzelneManuelleEingabe.Split(new[] { ':' });
-                var groesse = eingabeMaster[0];
-                var zielfilialen = eingabeMaster[1];
+                var teile = einzelneManuelleEingabe.Split(new[] { ':' });
+                var groesse = teile[0];
+                var zielfilialen = teile[1];
                 _FuegeGroesseMitZielfilialenEin(groessenMitZielfilialen, groesse, zielfilialen);
             }
             return groessenMitZielfilialen;
@@ -84,8 +84,8 @@ namespace ElvoNex.Implementationen.Buchungen
         private IList<int> _ErmittleZielfilialenFuer(string zielfilialen)
         {
             if (string.IsNullOrEmpty(zielfilialen)) return new List<int>();
-            var filialzerleger = zielfilialen.Split(new[] { ',' });
-            return _ErstelleFiliallisteFuer(filialzerleger);
+            var filialnummern = zielfilialen.Split(new[] { ',' });
+            return _ErstelleFiliallisteFuer(filialnummern);
         }
 
         private IList<int> _ErstelleFiliallisteFuer(IEnumerable<string> filialnummern)

@@ -315,12 +315,12 @@ namespace ElvoNex.Implementationen.Buchungen
 
         private bool _ErstverteilungsmengeErreicht(Fili anFiliale, WabeWePosition position, IEnumerable<WabeWePosition> verteiltePositionen)
         {
-            var vert = _ErmittlePositionFuerFiliale(anFiliale, verteiltePositionen);
+            var verteiltePosition = _ErmittlePositionFuerFiliale(anFiliale, verteiltePositionen);
 
             // Counts the current stock plus transfers on the way, together with what this run has
             // already given the branch. Stock therefore reduces how much a branch receives in the
             // first allocation.
-            int menge = vert == null ? 0 : vert.Menge;
+            int menge = verteiltePosition == null ? 0 : verteiltePosition.Menge;
             menge += _ErmittleBestandFuer(anFiliale, position);
 
             return menge >= _Erstverteilungsmenge;
@@ -390,12 +390,12 @@ namespace ElvoNex.Implementationen.Buchungen
 
         private void _VerteileMengeAuf(Fili anFiliale, IList<WabeWePosition> verteiltePositionen, WabeWePosition position, int menge = 1)
         {
-            var vert = _ErmittlePositionFuerFiliale(anFiliale, verteiltePositionen);
-            if (vert != null)
+            var verteiltePosition = _ErmittlePositionFuerFiliale(anFiliale, verteiltePositionen);
+            if (verteiltePosition != null)
             {
                 // Accumulates per branch, so each branch ends up with exactly one split position
                 // per incoming position, however many units it gets.
-                vert.Menge += menge;
+                verteiltePosition.Menge += menge;
             }
             else
             {

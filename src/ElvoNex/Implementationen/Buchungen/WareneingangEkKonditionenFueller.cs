@@ -131,8 +131,8 @@ namespace ElvoNex.Implementationen.Buchungen
 		{
 			// A new link is stored only if at least one position lacks an order line and at least
 			// one lacks a link.
-			return !_AlleBuchungenHabenEineEingetrageneDispo(buchung) &&
-			       !_AlleBuchungenHabenZuordnung(buchung);
+			return !_AllePositionenHabenEineEingetrageneDispo(buchung) &&
+			       !_AllePositionenHabenZuordnung(buchung);
 		}
 
 		private IList<Akek> _ErmittleEkKonditionenFuer(IBuchungWareneingang buchung)
@@ -164,12 +164,12 @@ namespace ElvoNex.Implementationen.Buchungen
 			};
 		}
 
-		private bool _AlleBuchungenHabenEineEingetrageneDispo(IBuchungWareneingang buchung)
+		private bool _AllePositionenHabenEineEingetrageneDispo(IBuchungWareneingang buchung)
 		{
 			return buchung.Positionen.All(_DispoIstEingetragen);
 		}
 
-		private bool _AlleBuchungenHabenZuordnung(IBuchungWareneingang buchung)
+		private bool _AllePositionenHabenZuordnung(IBuchungWareneingang buchung)
 		{
 			return buchung.Positionen.All(p => p.KeyAkez > 0);
 		}
