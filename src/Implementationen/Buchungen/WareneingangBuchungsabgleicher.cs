@@ -8,7 +8,7 @@ namespace Implementationen.Buchungen
 {
 	public class WareneingangBuchungsabgleicher : IWareneingangBuchungsabgleicher
 	{
-		private const short _WareneingangAufStandadFilialVerrechnen = 88;
+		private const short _WareneingangAufStandardFilialVerrechnen = 88;
 		private const short _WareneingangAufAndereFilialenVerrechnen = 89;
 		private const short _ErstverteilungAktiviert = 5120;
 		private readonly IOptiService _OptiService;
@@ -38,7 +38,7 @@ namespace Implementationen.Buchungen
 		public void GleicheAb(BuchungWareneingang buchung)
 		{
 			if (! _IstDieBuchungGueltig(buchung)) return;
-			_UebernehmerParameter(buchung);
+			_UebernehmeParameter(buchung);
 			_HoleOffeneDispos();
 			// With no open orders the booking keeps its original lines untouched.
 			if (_OffeneDispos == null || _OffeneDispos.Count == 0) return;
@@ -81,7 +81,7 @@ namespace Implementationen.Buchungen
 			}
 		}
 
-		private void _UebernehmerParameter(BuchungWareneingang buchung)
+		private void _UebernehmeParameter(BuchungWareneingang buchung)
 		{
 			_Buchung = buchung;
 		}
@@ -109,7 +109,7 @@ namespace Implementationen.Buchungen
 
 		private void _HoleOption()
 		{
-			_Optionen = _OptiService.HoleOptionenMitKeyListeFuer(_Buchung.Parameter, $"{_WareneingangAufStandadFilialVerrechnen}, {_WareneingangAufAndereFilialenVerrechnen}, {_ErstverteilungAktiviert}");
+			_Optionen = _OptiService.HoleOptionenMitKeyListeFuer(_Buchung.Parameter, $"{_WareneingangAufStandardFilialVerrechnen}, {_WareneingangAufAndereFilialenVerrechnen}, {_ErstverteilungAktiviert}");
 		}
 
 		private void _GleicheAb()
@@ -166,7 +166,7 @@ namespace Implementationen.Buchungen
 
 		private void _GleicheAbFuerStandardfiliale(BuchungWareneingangPosition pos)
 		{
-			var opt = _Optionen.ErmittleOptionFuer(_WareneingangAufStandadFilialVerrechnen, _Buchung.Parameter.Editor);
+			var opt = _Optionen.ErmittleOptionFuer(_WareneingangAufStandardFilialVerrechnen, _Buchung.Parameter.Editor);
 			// Option deaktiviert
 			if (opt == null || opt.opti_wert == "0") return;
 			var offeneDispos = _ErmittleOffeneDisposFuer(0, pos.PosRef);

@@ -284,7 +284,7 @@ namespace ElvoNex.Implementationen.Buchungen
                 _ArtikelpreisListe.GroupBy(
                     p =>
                         new {p.Vk.arvk_vk_soll, p.Ek.arek_brutto, p.Vk.arvk_key_fili}).Select(
-                            grpArikel => grpArikel.OrderByDescending(g => g.Vk.arvk_pos_ref).First()).ToList();
+                            grpArtikel => grpArtikel.OrderByDescending(g => g.Vk.arvk_pos_ref).First()).ToList();
         }
     }
 }

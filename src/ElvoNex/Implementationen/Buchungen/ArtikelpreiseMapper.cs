@@ -22,7 +22,7 @@ namespace ElvoNex.Implementationen.Buchungen
     private string _SqlSelectBisDatum;
     private string _SqlSelectAlleMitHistorie;
     private string _SqlSelectAktuelleVerkaufsPreise;
-    private string _SqlSelectZukuenfigePreisdatuemer;
+    private string _SqlSelectZukuenftigePreisdatuemer;
     private string _SqlLoescheAlleZukuenftigenPreise;
 
     /// <summary>
@@ -67,7 +67,7 @@ namespace ElvoNex.Implementationen.Buchungen
     protected override void _DefiniereZusaetzlicheSqlStatements()
     {
       // Strictly later than now, so a price starting today is not counted as future.
-      _SqlSelectZukuenfigePreisdatuemer = @"
+      _SqlSelectZukuenftigePreisdatuemer = @"
 SELECT DISTINCT arek_ab 
   FROM dbo.arek
  WHERE arek_mandant  = @Mandant
@@ -196,7 +196,7 @@ ORDER BY arek_ab DESC, arek_key_agru, arek_key_aaus, arek_pos_ref";
                          };
 
       // All rows go into one object, so the first result holds every future date.
-      var artikelpreise = _FuehreSqlStatementAus(serverparameter, parameters, _SqlSelectZukuenfigePreisdatuemer).FirstOrDefault();
+      var artikelpreise = _FuehreSqlStatementAus(serverparameter, parameters, _SqlSelectZukuenftigePreisdatuemer).FirstOrDefault();
 
       if (artikelpreise == null || artikelpreise.Preise == null)
       {

@@ -125,11 +125,11 @@ namespace ElvoNex.Implementationen.Buchungen
         /// </summary>
         protected override BuchungsrueckgabewertLagerRetourenFilialverschiebung _ErzeugeDatenObjektAus(IDataRecord datensatz)
         {
-            var buchungsruckgabewert = new BuchungsrueckgabewertLagerRetourenFilialverschiebung
+            var buchungsrueckgabewert = new BuchungsrueckgabewertLagerRetourenFilialverschiebung
             {
                 SchluesselRetourenPosition = _ErmittleWert<int>(datensatz, "KeyRvwp")
             };
-            return buchungsruckgabewert;
+            return buchungsrueckgabewert;
         }
     }
 }

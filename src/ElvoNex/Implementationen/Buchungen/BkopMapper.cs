@@ -29,9 +29,9 @@ namespace ElvoNex.Implementationen.Buchungen
         private string _SqlUpdateBemerkung;
         private string _SqlUpdateArtEdi;
         private string _SqlHoleJuengstenOffenenAuftrag;
-        private string _SqlHolleBkopFuerAuftragsnummer;
-        private string _SqlHolleBkopFuerbestellNr;
-        private string _SqlHolleDieGroessteBestellnummer;
+        private string _SqlHoleBkopFuerAuftragsnummer;
+        private string _SqlHoleBkopFuerbestellNr;
+        private string _SqlHoleDieGroessteBestellnummer;
         private string _SqlUpdateSetzeAufBestellt;
         private string _SqlUpdateSetzeAufBestelltUndGedruckt;
         private string _SqlHoleJuengstenOffenenAuftragMitBeigUndSais;
@@ -220,7 +220,7 @@ WHERE bkop_mandant = @BkopMandant
   AND bkop_statusWE = 0
 ORDER BY bkop_editdat DESC";
 
-            _SqlHolleBkopFuerAuftragsnummer =
+            _SqlHoleBkopFuerAuftragsnummer =
                 @"
 SELECT * 
   FROM dbo.bkop 
@@ -228,13 +228,13 @@ WHERE bkop_mandant = @BkopMandant
   AND bkop_Auftragsnr = @BkopAuftragsnr";
 
             // Returns at most one row. MAX gives NULL when the client has no orders.
-            _SqlHolleDieGroessteBestellnummer =
+            _SqlHoleDieGroessteBestellnummer =
                 @"
 SELECT MAX(ISNULL(bkop_bestnr, 0)) AS bkop_bestnr 
   FROM dbo.bkop 
 WHERE bkop_mandant = @BkopMandant";
 
-            _SqlHolleBkopFuerbestellNr =
+            _SqlHoleBkopFuerbestellNr =
                 @"
 SELECT * 
   FROM dbo.bkop 
@@ -641,7 +641,7 @@ UPDATE dbo.BKOP
 
         public IList<Bkop> HoleBkopFuer(ServerParameter parameter, string auftragsnummer)
         {
-            var statement = _SqlHolleBkopFuerAuftragsnummer;
+            var statement = _SqlHoleBkopFuerAuftragsnummer;
             var parameters = new[]
             {
                 Abfragen.ErzeugeParameter("@BkopMandant", parameter.Mandant),
@@ -653,7 +653,7 @@ UPDATE dbo.BKOP
 
         public IList<Bkop> HoleBkopFuerBestellnummer(ServerParameter parameter, int bestellNr)
         {
-            var statement = _SqlHolleBkopFuerbestellNr;
+            var statement = _SqlHoleBkopFuerbestellNr;
             var parameters = new[]
             {
                 Abfragen.ErzeugeParameter("@BkopMandant", parameter.Mandant),
@@ -668,7 +668,7 @@ UPDATE dbo.BKOP
         /// </summary>
         public IList<Bkop> HoleDieGroessteBestellnummer(ServerParameter parameter)
         {
-            var statement = _SqlHolleDieGroessteBestellnummer;
+            var statement = _SqlHoleDieGroessteBestellnummer;
             var parameters = new[]
             {
                 Abfragen.ErzeugeParameter("@BkopMandant", parameter.Mandant)

@@ -17,7 +17,7 @@ namespace ElvoNex.Implementationen.Buchungen
         private readonly IAusfuehrerVerteilung _SpAusfuehrerVerteilung;
         private readonly IAusfuehrerVerteilung _SpAusfuehrerVerteilungTransfer;
         private readonly IErstelleDjobsAusWabeListe _ErstelleDjobsAusWabeListe;
-        private bool _DruckEttiketten;
+        private bool _DruckeEtiketten;
         private System.Collections.Generic.IList<Wabe> _WabeListe;
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace ElvoNex.Implementationen.Buchungen
         {
             try
             {
-                _DruckEttiketten = _Buchung.DruckeEtikett;
+                _DruckeEtiketten = _Buchung.DruckeEtikett;
                 _WabeListe = _WabeFueller.ErstelleWarenbewegungslisteAus(_Buchung);
             }
             catch (System.Exception exception)
@@ -141,7 +141,7 @@ namespace ElvoNex.Implementationen.Buchungen
             {
                 // The return happens inside the try block, so turning printing off skips label
                 // jobs without an error.
-                if (!_DruckEttiketten)
+                if (!_DruckeEtiketten)
                 {
                     return;
                 }

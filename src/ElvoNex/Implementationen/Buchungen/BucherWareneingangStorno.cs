@@ -44,13 +44,13 @@ namespace ElvoNex.Implementationen.Buchungen
             _Buchungsparameter.KeyAaus = _Buchung.KeyAaus;
             _Buchungsparameter.KeyFili = _Buchung.KeyFili;
             // Any failure inside the assortment string builder happens before the procedure runs.
-            _Buchungsparameter.Sortiment = _ErstelleSortiemntsString();
+            _Buchungsparameter.Sortiment = _ErstelleSortimentsString();
             _Buchungsparameter.DjLieferschein = _Buchung.DruckeLieferschein ? (byte) 1 : (byte) 0;
             _Buchungsparameter.BkorReferenz = _Buchung.BkorReferenz;
             _Buchungsparameter.KeyPers = _Buchung.KeyPers;
         }
 
-        private string _ErstelleSortiemntsString()
+        private string _ErstelleSortimentsString()
         {
             return _SortimentsstringErsteller.Erstelle(_Buchung.Positionen);
         }

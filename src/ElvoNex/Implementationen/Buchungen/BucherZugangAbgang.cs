@@ -59,7 +59,7 @@ namespace ElvoNex.Implementationen.Buchungen
       _Buchungsparameter.Buchart = _Buchung.Buchart;
       // All booking positions are folded into one assortment string; the cast fails if a position
       // does not implement IBuchungsPosition.
-      _Buchungsparameter.Sortiment = _ErstelleSortiemntsString();
+      _Buchungsparameter.Sortiment = _ErstelleSortimentsString();
       _Buchungsparameter.Memo = _Buchung.Memo;
       _Buchungsparameter.Buchdatum = _Buchung.Buchdatum;
       _Buchungsparameter.DjLieferschein = _Buchung.DjLieferschein;
@@ -67,7 +67,7 @@ namespace ElvoNex.Implementationen.Buchungen
       _Buchungsparameter.Buchgrund = _Buchung.Buchgrund;
     }
 
-    private string _ErstelleSortiemntsString()
+    private string _ErstelleSortimentsString()
     {
       return _SortimentsstringErsteller.Erstelle(_Buchung.Positionen.Cast<IBuchungsPosition>().ToList());
     }

@@ -107,11 +107,11 @@ namespace ElvoNex.Implementationen.Buchungen
 		{
 			// Customer labels are added before the article label, which fixes their order in the
 			// output.
-			_ErstelleEtikettenKundenEitketten(pos, buchung, kundenDisposFuerEineGroesse);
-			_ErstelleEtikettenArtikelEitketten(pos, buchung, kundenDisposFuerEineGroesse);
+			_ErstelleEtikettenKundenEtiketten(pos, buchung, kundenDisposFuerEineGroesse);
+			_ErstelleEtikettenArtikelEtiketten(pos, buchung, kundenDisposFuerEineGroesse);
 		}
 
-		private void _ErstelleEtikettenKundenEitketten(BuchungWareneingangPosition pos, IBuchungWareneingang buchung, IList<Diku> kundenDisposFuerEineGroesse)
+		private void _ErstelleEtikettenKundenEtiketten(BuchungWareneingangPosition pos, IBuchungWareneingang buchung, IList<Diku> kundenDisposFuerEineGroesse)
 		{
 			foreach (var kundenDispo in kundenDisposFuerEineGroesse)
 			{
@@ -123,7 +123,7 @@ namespace ElvoNex.Implementationen.Buchungen
 			}
 		}
 
-		private void _ErstelleEtikettenArtikelEitketten(BuchungWareneingangPosition pos, IBuchungWareneingang buchung, IList<Diku> kundenDisposFuerEineGroesse)
+		private void _ErstelleEtikettenArtikelEtiketten(BuchungWareneingangPosition pos, IBuchungWareneingang buchung, IList<Diku> kundenDisposFuerEineGroesse)
 		{
 			// The article label always carries the full received quantity, whatever the customer
 			// labels hold.

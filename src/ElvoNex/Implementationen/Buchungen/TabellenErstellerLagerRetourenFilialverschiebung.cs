@@ -80,14 +80,14 @@ INSERT dbo.{1} (Mandant, VonKeyFili, AnKeyFili, KeyAgru, KeyAaus, PosRef, Menge,
       public void ErstelleUndFuelleTemporaereTabelle(ServerParameter serverParameter, IDbZugriff dbZugriff,
          IBuchungsparameterLagerRetourenFilialverschiebung parameter)
       {
-         _PrufeUndSpeichereParameter(dbZugriff, parameter);
+         _PruefeUndSpeichereParameter(dbZugriff, parameter);
          _InitialisiereAbfragenAusfuehrer();
          _SetzeDenNamenDerTemporaerenTabelle();
          _ErstelleDieTemporaereTabelle(serverParameter);
-         _FuelleTempoaraereTabelle(serverParameter);
+         _FuelleTemporaereTabelle(serverParameter);
       }
 
-      private void _PrufeUndSpeichereParameter(IDbZugriff dbZugriff,
+      private void _PruefeUndSpeichereParameter(IDbZugriff dbZugriff,
                                                IBuchungsparameterLagerRetourenFilialverschiebung parameter)
       {
          // Only the parameter object is checked; the database access may be null and is then not
@@ -140,7 +140,7 @@ INSERT dbo.{1} (Mandant, VonKeyFili, AnKeyFili, KeyAgru, KeyAaus, PosRef, Menge,
          return ausfuehrer;
       }
 
-      private void _FuelleTempoaraereTabelle(ServerParameter serverParameter)
+      private void _FuelleTemporaereTabelle(ServerParameter serverParameter)
       {
          var sqlInsert = _ErsetzeDenTabellenNamenIn(_SqlInsert);
          _FuegePositionenInDieTemporaereTabelleEin(serverParameter, sqlInsert);

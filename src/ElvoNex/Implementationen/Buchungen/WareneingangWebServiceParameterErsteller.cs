@@ -75,7 +75,7 @@ namespace ElvoNex.Implementationen.Buchungen
                                                                                   _WareneingangParameter.Artikel.agru_key_agru,
                                                                                   (byte) _WareneingangParameter.Artikel.aaus_key_aaus,
                                                                                   _WareneingangParameter.KeyFili, (byte) _WareneingangParameter.Artikel.grps_pos_ref);
-            _UbernehmeArtikelPreiseAus(preisPosition);
+            _UebernehmeArtikelPreiseAus(preisPosition);
             
             return _ErstelleBuchungsObjekt();
         }
@@ -93,7 +93,7 @@ namespace ElvoNex.Implementationen.Buchungen
         /// <summary>
         /// LfdNr is fixed at 1 because a booking without an order has exactly one position.
         /// </summary>
-        private void _UbernehmeArtikelPreiseAus(PreisPosition preisPosition)
+        private void _UebernehmeArtikelPreiseAus(PreisPosition preisPosition)
         {
             _WareneingangParameter.LfdNr = 1;
             // Missing net or gross purchase prices and target sales prices become 0; if no price
