@@ -229,7 +229,7 @@ ORDER BY akek_lfdNr";
             // equals the requested one, again skipping kind 15. A row with no article group does
             // not match a requested group above zero.
             Akek artikelRabatt = akeklist.FirstOrDefault(x => x.akek_key_agru.Equals(filterParameter.KeyAgru) && x.akek_key_raba != 15);
-            var erweiterteZusatzrabatte = new ErweiterteZusatzrabatte()
+            return new ErweiterteZusatzrabatte()
             {
                 Auftragsrabatt = auftragsRabatt == null ? 0 : auftragsRabatt.akek_rabatt,
                 Artikelrabatt = artikelRabatt == null ? 0 : artikelRabatt.akek_rabatt,
@@ -238,12 +238,11 @@ ORDER BY akek_lfdNr";
                 AuftragsrabattAmAnfang = (auftragsRabatt != null && auftragsRabatt.akek_anfang) || auftragsRabatt == null,
                 ArtikelrabattAmAnfang = (artikelRabatt != null && artikelRabatt.akek_anfang) || artikelRabatt == null
             };
-            return erweiterteZusatzrabatte;
         }
 
         private ObservableCollection<Akek> _HoleLieferantenkonditionen(ServerParameter parameter, KonditionFilterParameter filterParameter)
         {
-            var akeklist = this.HoleLieferantenKonditionen(
+            return this.HoleLieferantenKonditionen(
                 parameter,
                 _ErstelleFilterFuerRabattKonditionen(filterParameter.KeyLief,
                     filterParameter.BestellNr,
@@ -253,7 +252,6 @@ ORDER BY akek_lfdNr";
                     filterParameter.Bestelleigenschaft,
                     filterParameter.KeyAgru)
             );
-            return akeklist;
         }
 
         /// <summary>

@@ -154,7 +154,7 @@ namespace ElvoNex.Implementationen.Buchungen
             // Rows read from the database start as Unveraendert, so saving them writes nothing
             // until a field changes. The discount read here is recalculated by
             // _AktualisiereDatenobjektAus.
-            var result = new Arek
+            return new Arek
                 {
                     arek_mandant = _ErmittleWert<byte>(datensatz, "arek_mandant"),
                     arek_key_agru = _ErmittleWert<int>(datensatz, "arek_key_agru"),
@@ -174,16 +174,13 @@ namespace ElvoNex.Implementationen.Buchungen
                     arek_key_prak = _ErmittleWert<int?>(datensatz, "arek_key_prak"),
                     Status = ElementStatus.Unveraendert
                 };
-
-            return result;
         }
 
         protected override IDataParameter[] _ErstelleParameterListeFuerSpeicherung(Arek element)
         {
             // The parameter names must match the placeholders in _SqlInsert and _SqlUpdate. The
             // order does not matter.
-            IDataParameter[] parameterListe =
-                new[]
+            return new[]
                     {
                         Abfragen.ErzeugeParameter("@ArekMandant", element.arek_mandant),
                         Abfragen.ErzeugeParameter("@ArekKeyAgru", element.arek_key_agru),
@@ -202,16 +199,13 @@ namespace ElvoNex.Implementationen.Buchungen
                         Abfragen.ErzeugeParameter("@ArekRabatt", element.arek_rabatt),
                         Abfragen.ErzeugeParameter("@ArekKeyPrak", element.arek_key_prak),
                     };
-
-            return parameterListe;
         }
 
         protected override IDataParameter[] _ErstelleParameterListeFuerLoeschung(Arek element)
         {
             // These five key parameters match the WHERE clause of the delete statement that
             // includes arek_pos_ref.
-            IDataParameter[] parameterListe =
-                new[]
+            return new[]
                     {
                         Abfragen.ErzeugeParameter("@ArekMandant", element.arek_mandant),
                         Abfragen.ErzeugeParameter("@ArekKeyAgru", element.arek_key_agru),
@@ -219,8 +213,6 @@ namespace ElvoNex.Implementationen.Buchungen
                         Abfragen.ErzeugeParameter("@ArekPosRef", element.arek_pos_ref),
                         Abfragen.ErzeugeParameter("@ArekAb", element.arek_ab),
                     };
-
-            return parameterListe;
         }
 
         protected override void _SetzeAktuelleFehlermeldungenFuer(Arek element)

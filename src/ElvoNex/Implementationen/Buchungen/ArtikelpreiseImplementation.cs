@@ -164,9 +164,7 @@ namespace ElvoNex.Implementationen.Buchungen
       // the mapper query falls back to.
       _PruefeParameterFuerDasHolenDerAktuellenVerkaufsPreise(serverParameter, keyAgru, keyAaus, keyFili, posRef);
       
-      Arvk arvk = Mapper.HoleAktuelleVerkaufsPreiseFuer(serverParameter, keyAgru, keyAaus, keyFili, posRef, preisDatum);
-
-      return arvk;
+      return Mapper.HoleAktuelleVerkaufsPreiseFuer(serverParameter, keyAgru, keyAaus, keyFili, posRef, preisDatum);
     }
 
     private void _PruefeParameterFuerDasHolenDerAktuellenVerkaufsPreise(ServerParameter serverParameter, int keyAgru, byte keyAaus, int keyFili, byte posRef)
@@ -265,10 +263,7 @@ namespace ElvoNex.Implementationen.Buchungen
 
     private FehlerObjekt _PruefePreise(Artikelpreise preise)
     {
-      var pruefung   = new ArtikelpreisePruefung();
-      var fehlerliste = pruefung.Pruefe(preise);
- 
-      return fehlerliste;
+      return new ArtikelpreisePruefung().Pruefe(preise);
     }
 
     private FehlerObjekt _SpeichereArtikelrabatte(Artikelpreise neuePreise)

@@ -120,7 +120,7 @@ namespace ElvoNex.Implementationen.Buchungen
         {
             // The generic types must match the column types; nullable types are used where the
             // column may hold NULL.
-            var resultat = new Arvk
+            return new Arvk
             {
                 arvk_mandant = _ErmittleWert<byte>(datensatz, "arvk_mandant"),
                 arvk_key_agru = _ErmittleWert<int>(datensatz, "arvk_key_agru"),
@@ -144,7 +144,6 @@ namespace ElvoNex.Implementationen.Buchungen
                 arvk_vk_auswert = _ErmittleWert<decimal>(datensatz, "arvk_vk_auswert"),
                 Status = ElementStatus.Vorhanden
             };
-            return resultat;
         }
 
         /// <summary>

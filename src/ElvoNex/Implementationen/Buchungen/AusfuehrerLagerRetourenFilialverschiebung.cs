@@ -112,12 +112,11 @@ namespace ElvoNex.Implementationen.Buchungen
         /// </summary>
         protected override BuchungsergebnisLagerRetourenFilialverschiebung _ErzeugeRueckgabewert(IList<BuchungsrueckgabewertLagerRetourenFilialverschiebung> liste)
         {
-            var resultat = new BuchungsergebnisLagerRetourenFilialverschiebung()
+            return new BuchungsergebnisLagerRetourenFilialverschiebung()
             {
                 Buchungsfehler = new FehlerObjekt(),
                 SchluesselRetourenpositionen = liste.Select(x => x.SchluesselRetourenPosition).ToList()
             };
-            return resultat;
         }
 
         /// <summary>
@@ -125,11 +124,10 @@ namespace ElvoNex.Implementationen.Buchungen
         /// </summary>
         protected override BuchungsrueckgabewertLagerRetourenFilialverschiebung _ErzeugeDatenObjektAus(IDataRecord datensatz)
         {
-            var buchungsrueckgabewert = new BuchungsrueckgabewertLagerRetourenFilialverschiebung
+            return new BuchungsrueckgabewertLagerRetourenFilialverschiebung
             {
                 SchluesselRetourenPosition = _ErmittleWert<int>(datensatz, "KeyRvwp")
             };
-            return buchungsrueckgabewert;
         }
     }
 }

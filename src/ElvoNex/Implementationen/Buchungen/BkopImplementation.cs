@@ -390,8 +390,7 @@ namespace ElvoNex.Implementationen.Buchungen
                 maxBestellnummer++;
             } while (_DieAuftragsnummerIstVergeben(parameter, maxBestellnummer.ToString(CultureInfo.InvariantCulture)));
 
-            var freieNummer = maxBestellnummer.ToString(CultureInfo.InvariantCulture);
-            return freieNummer;
+            return maxBestellnummer.ToString(CultureInfo.InvariantCulture);
         }
         #endregion
 
@@ -433,8 +432,7 @@ namespace ElvoNex.Implementationen.Buchungen
         {
             var liste  = Mapper.HoleBkopFuerBestellnummer(parameter, bestellNr);
             // With several matches, only the first one is returned. With none, the result is null.
-            var bkop   = liste.FirstOrDefault();
-            return bkop;
+            return liste.FirstOrDefault();
         }
 
         /// <summary>

@@ -475,8 +475,7 @@ UPDATE dbo.BKOP
 
         private string _ErweitereStatementUmKeyFiliLieferort(int? keyFiliLieferort)
         {
-            var statement = _SqlSelectOffenenAuftrag;
-            return statement.Replace("<<BkopKeyFiliLieferort>>",
+            return _SqlSelectOffenenAuftrag.Replace("<<BkopKeyFiliLieferort>>",
                 keyFiliLieferort == null ? string.Empty : "AND bkop_key_fili_lieferort = @BkopKeyFiliLieferort");
         }
 
@@ -849,7 +848,7 @@ VALUES (@BkopMandant, @BkopBestnr, @BkopOrgBestnr, @BkopBestDatei,
         /// </summary>
         public override Bkop ErzeugeDatenObjektAus(IDataRecord datensatz)
         {
-            var neuesDatenObjekt = new Bkop
+            return new Bkop
             {
                 //Schluesselfelder mit _Ermittle ermitteln
                 bkop_mandant = _ErmittleWert<byte>(datensatz, "bkop_mandant"),
@@ -886,7 +885,6 @@ VALUES (@BkopMandant, @BkopBestnr, @BkopOrgBestnr, @BkopBestDatei,
                 bkop_filialauftrag = _ErmittleWert<bool>(datensatz, "bkop_filialauftrag"),
                 Status = ElementStatus.Gespeichert
             };
-            return neuesDatenObjekt;
         }
 
         /// <summary>

@@ -114,12 +114,11 @@ namespace ElvoNex.Implementationen.Buchungen
 
         private IDataParameter[] _ErzeugeParameterFuerNeueLfdNr(IBuchungDispoPlus buchung)
         {
-            var parameterListe = new IDataParameter[]
+            return new IDataParameter[]
             {
                 Abfragen.ErzeugeParameter("@BparMandant", buchung.Parameter.Mandant),
                 Abfragen.ErzeugeParameter("@BparBestnr", buchung.Bestellnummer)
             };
-            return parameterListe;
         }
 
         private void _ErzeugeNeuenSatzFuer(IBuchungDispoPlus buchung)
@@ -146,11 +145,11 @@ namespace ElvoNex.Implementationen.Buchungen
                 bpar_liefzeit = buchung.Liefertermin,
                 bpar_fs_name = buchungPosition.FsName ?? string.Empty,
                 bpar_fs_anzahl = buchungPosition.FsAnzahl,
-                bpar_fs_nr = (byte)0,
+                bpar_fs_nr = 0,
                 bpar_bestaetigt = null,
-                bpar_status = (byte)0,
-                bpar_statusbest = (byte)0,
-                bpar_statuswe = (byte)0,
+                bpar_status = 0,
+                bpar_statusbest = 0,
+                bpar_statuswe = 0,
                 bpar_liefzeit_neu = string.Empty,
                 bpar_fixterm = false,
                 bpar_waer = buchung.Waehrung,
@@ -393,8 +392,7 @@ CONVERT(VARCHAR(8000), bpar_memo) AS bpar_memo, bpar_editor, bpar_editdat, bpar_
             var parameterArray = Abfragen.ErzeugeParameterAus(_FilterWandler.Parameterliste);
             var sqlStatement = _ErgaenzeStatementUmFilter(_SqlHoleAlleFuerAuftragsNrLieferant);
 
-            var ergebnis = _FuehreSqlStatementAus(parameter, parameterArray, sqlStatement);
-            return ergebnis;
+            return _FuehreSqlStatementAus(parameter, parameterArray, sqlStatement);
         }
 
         public IList<Bpar> HoleAlleOhneAuftragsNrLieferant(ServerParameter parameter, IList<Filterkriterium> filter)
@@ -539,7 +537,7 @@ CONVERT(VARCHAR(8000), bpar_memo) AS bpar_memo, bpar_editor, bpar_editdat, bpar_
         /// </summary>
         protected override IDataParameter[] _ErstelleParameterListeFuerSpeicherung(Bpar element)
         {
-            var parameterListe = new []
+            return new []
             {
                 Abfragen.ErzeugeParameter("@BparLfdNr", element.bpar_lfd_nr),
                 Abfragen.ErzeugeParameter("@BparKeyAaus", element.bpar_key_aaus),
@@ -572,7 +570,6 @@ CONVERT(VARCHAR(8000), bpar_memo) AS bpar_memo, bpar_editor, bpar_editdat, bpar_
                 Abfragen.ErzeugeParameter("@BparKatalognr", element.bpar_katalognr),
                 Abfragen.ErzeugeParameter("@BparKeyFiliLieferung", element.bpar_key_fili_lieferung),
             };
-            return parameterListe;
         }
 
         /// <summary>
@@ -580,7 +577,7 @@ CONVERT(VARCHAR(8000), bpar_memo) AS bpar_memo, bpar_editor, bpar_editdat, bpar_
         /// </summary>
         protected override IDataParameter[] _ErstelleParameterListeFuerLoeschung(Bpar element)
         {
-            var parameterListe = new []
+            return new []
             {
                 Abfragen.ErzeugeParameter("@BparLfdNr", element.bpar_lfd_nr),
                 Abfragen.ErzeugeParameter("@BparKeyAaus", element.bpar_key_aaus),
@@ -588,7 +585,6 @@ CONVERT(VARCHAR(8000), bpar_memo) AS bpar_memo, bpar_editor, bpar_editdat, bpar_
                 Abfragen.ErzeugeParameter("@BparKeyAgru", element.bpar_key_agru),
                 Abfragen.ErzeugeParameter("@BparBestnr", element.bpar_bestnr),
             };
-            return parameterListe;
         }
 
         protected override void _SetzeAktuelleFehlermeldungenFuer(Bpar element)

@@ -73,11 +73,10 @@ namespace ElvoNex.Implementationen.Buchungen
 
         private IBuchungsparameterMengenKorrekturFuerLagerRetoure _ErstelleBuchungsparameterAus(ServerParameter serverParameter, IBuchungMengenKorrekturFuerLagerRetoure buchung)
         {
-            // The client number is cast to int for the parameter. The positions are handed over as
-            // the same list, not as a copy.
+            // The positions are handed over as the same list, not as a copy.
             return new BuchungsparameterMengenKorrekturFuerLagerRetoure()
             {
-                Mandant = (int)serverParameter.Mandant,
+                Mandant = serverParameter.Mandant,
                 Editor = serverParameter.Editor,
                 Positionen = buchung.Positionen
             };

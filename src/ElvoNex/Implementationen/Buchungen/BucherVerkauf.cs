@@ -69,8 +69,7 @@ namespace ElvoNex.Implementationen.Buchungen
         {
             // Only PosRef 255 together with KeyAaus 255 counts as a voucher. Example: PosRef 255
             // with KeyAaus 3 counts as an article.
-            var returnwert = _Buchung.PosRef == 255 && _Buchung.KeyAaus == 255 ? (int) Vkfurn.Gutschein : (int) Vkfurn.Artikel ;
-            return (short) returnwert;
+            return _Buchung.PosRef == 255 && _Buchung.KeyAaus == 255 ? (short) Vkfurn.Gutschein : (short) Vkfurn.Artikel;
         }
 
         protected override void _ErweitereBuchungsergebnis()

@@ -69,7 +69,7 @@ namespace ElvoNex.Implementationen.Buchungen
             return new BuchungsparameterWareneingangPosition()
             {
                 KeyFili = position.KeyFili,
-                PosRef = (int) position.PosRef,
+                PosRef = position.PosRef,
                 Menge = position.Menge,
                 EkNetto = position.EkNetto,
                 EkBrutto = position.EkBrutto,

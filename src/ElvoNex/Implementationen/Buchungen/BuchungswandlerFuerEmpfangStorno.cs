@@ -177,7 +177,7 @@ namespace ElvoNex.Implementationen.Buchungen
         private BuchungTransfereingangPosition _ErstelleBuchungspositionFuer(Lsbp pos, short benutzer, int buchmenge
             )
         {
-            BuchungTransfereingangPosition buchungsposition = new BuchungTransfereingangPosition
+            return new BuchungTransfereingangPosition
             {
                 KeyAgru = pos.lsbp_key_agru,
                 KeyAaus = pos.lsbp_key_aaus,
@@ -191,7 +191,6 @@ namespace ElvoNex.Implementationen.Buchungen
                 KeyPers = benutzer,
                 Buchungsdatum = _ErmittleBuchungsdatum()
             };
-            return buchungsposition;
         }
 
         private DateTime _ErmittleBuchungsdatum()

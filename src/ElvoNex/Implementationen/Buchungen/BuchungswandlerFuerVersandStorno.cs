@@ -69,15 +69,13 @@ namespace ElvoNex.Implementationen.Buchungen
 
         private BuchungTransfereingangStorno _ErstelleLeereBuchung()
         {
-            BuchungTransfereingangStorno buchung = new BuchungTransfereingangStorno
+            return new BuchungTransfereingangStorno
             {
                 Parameter = _ServerParameter,
                 PcName = _PcNameErsteller.Erstelle(_ServerParameter.Editor),
                 DruckeLieferschein = _Buchungseinstellungen.DruckVorgabe.Lieferschein,
                 Positionen = new List<BuchungTransfereingangPosition>()
             };
-
-            return buchung;
         }
 
         private BuchungTransfereingangStorno _ErstelleBuchung()
@@ -88,7 +86,7 @@ namespace ElvoNex.Implementationen.Buchungen
                 return _ErstelleLeereBuchung();
             }
 
-            BuchungTransfereingangStorno buchung = new BuchungTransfereingangStorno
+            return new BuchungTransfereingangStorno
             {
                 Parameter = _ServerParameter,
                 PcName = _PcNameErsteller.Erstelle(_ServerParameter.Editor),
@@ -96,8 +94,6 @@ namespace ElvoNex.Implementationen.Buchungen
                 Buchungsart = _GueltigeLieferscheine[0].BkorBuchart,
                 Positionen = _ErstellePositionen()
             };
-
-            return buchung;
         }
 
         /// <summary>
@@ -180,7 +176,7 @@ namespace ElvoNex.Implementationen.Buchungen
         private BuchungTransfereingangPosition _ErstelleBuchungspositionFuer(Lsbp pos, short benutzer, int buchmenge
             )
         {
-            BuchungTransfereingangPosition buchungsposition = new BuchungTransfereingangPosition
+            return new BuchungTransfereingangPosition
             {
                 KeyAgru = pos.lsbp_key_agru,
                 KeyAaus = pos.lsbp_key_aaus,
@@ -194,7 +190,6 @@ namespace ElvoNex.Implementationen.Buchungen
                 KeyPers = benutzer,
                 Buchungsdatum = _ErmittleBuchungsdatum()
             };
-            return buchungsposition;
         }
 
         private DateTime _ErmittleBuchungsdatum()

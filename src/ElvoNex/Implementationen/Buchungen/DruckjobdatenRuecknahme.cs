@@ -19,7 +19,7 @@ namespace ElvoNex.Implementationen.Buchungen
 				KeyAaus = buchung.KeyAaus,
 				KeyFili = buchung.KeyFili,
 				PosRef = buchung.PosRef,
-				Menge = (decimal) buchung.Menge,
+				Menge = buchung.Menge,
 				BuchArt = 16,
 				PreisDatum = _AktuellesDatum(),
 				DruckTyp = 1

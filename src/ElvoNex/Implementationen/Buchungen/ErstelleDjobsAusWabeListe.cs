@@ -83,7 +83,7 @@ namespace ElvoNex.Implementationen.Buchungen
 
 		private IBuchung _ErstelleNeueBuchung(Wabe wabe)
 		{
-			var buchung = new BuchungWareneingang
+			return new BuchungWareneingang
 			{
 				Parameter = _ServerParameter,
 				DruckeEtikett = true,
@@ -91,7 +91,6 @@ namespace ElvoNex.Implementationen.Buchungen
 				KeyAgru = wabe.wabe_key_agru.Value,
 				KeyAaus = wabe.wabe_key_aaus.Value
 			};
-			return buchung;
 		}
 	}
 }

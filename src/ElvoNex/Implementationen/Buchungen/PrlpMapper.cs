@@ -106,8 +106,7 @@ namespace ElvoNex.Implementationen.Buchungen
 
       protected override void _SetzeAktuelleFehlermeldungenFuer(Prlp element)
       {
-         var pruefung = new PrlpPruefung();
-         AktuelleFehlermeldungen = pruefung.Pruefe(element);
+         AktuelleFehlermeldungen = new PrlpPruefung().Pruefe(element);
       }
    }
 }

@@ -33,15 +33,13 @@ namespace ElvoNex.Implementationen.Buchungen
 
       private BuchungTransfereingang _ErstelleBuchung(ServerParameter serverParameter, IEnumerable<Trbe> bestaende, TrfsBuchnungsEinstellungen buchungsEinstellungen, int keyPers)
       {
-         var buchung = new BuchungTransfereingang
+         return new BuchungTransfereingang
          {
             Parameter = serverParameter,
             PcName = _PcNameErsteller.Erstelle(serverParameter.Editor),
             DruckeLieferschein = buchungsEinstellungen.DruckVorgabe.Lieferschein,
             Positionen = _ErstellePositionen(serverParameter, bestaende, buchungsEinstellungen, keyPers)
          };
-
-         return buchung;
       }
 
       private IList<BuchungTransfereingangPosition> _ErstellePositionen(ServerParameter serverParameter, 
@@ -91,15 +89,13 @@ namespace ElvoNex.Implementationen.Buchungen
       private BuchungTransfereingang _ErstelleLeereBuchung(ServerParameter serverParameter, 
                                                           TrfsBuchnungsEinstellungen buchungsEinstellungen)
       {
-         var buchung = new BuchungTransfereingang
+         return new BuchungTransfereingang
          {
             Parameter = serverParameter,
             PcName = _PcNameErsteller.Erstelle(serverParameter.Editor),
             DruckeLieferschein = buchungsEinstellungen.DruckVorgabe.Lieferschein,
             Positionen = new List<BuchungTransfereingangPosition>()
          };
-
-         return buchung;
       }
    }
 }

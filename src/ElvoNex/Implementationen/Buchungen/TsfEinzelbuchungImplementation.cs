@@ -231,7 +231,7 @@ namespace ElvoNex.Implementationen.Buchungen
 
         private BuchungTransfereingangPosition _ErstelleBuchungspositionFuer(TsfArtikel tsfArtikel)
         {
-            var buchungsPos = new BuchungTransfereingangPosition
+            return new BuchungTransfereingangPosition
             {
                 KeyAgru = tsfArtikel.KeyAgru,
                 KeyAaus = tsfArtikel.KeyAaus,
@@ -245,7 +245,6 @@ namespace ElvoNex.Implementationen.Buchungen
                 KeyPers = 0,
                 Buchungsdatum = tsfArtikel.BuchungsDatum == DateTime.MinValue?DatumsBereitsteller.Jetzt():tsfArtikel.BuchungsDatum
             };
-            return buchungsPos;
         }
     }
 }

@@ -57,8 +57,7 @@ namespace ElvoNex.Implementationen.Buchungen {
                 if (string.IsNullOrWhiteSpace(makroEintrag)) {
                     return null;
                 }// if
-                var ergebnis = _JsonSerialisierer.DeSerialisiere<VerkaufsEinstellungen>(makroEintrag);
-                return ergebnis;
+                return _JsonSerialisierer.DeSerialisiere<VerkaufsEinstellungen>(makroEintrag);
             }catch (Exception ex) {
                 LogSchreiber.SchreibeException(ex, parameter.UserId, $"VerkaufsErfassungImplementation: Verkaufseinstellungen konnten nicht geladen werden");
             }// try

@@ -60,7 +60,7 @@ SELECT bebw_mandant, bebw_nummer, wpag_key_wkop, wpag_key_wpar, wpag_key_wpag, w
 		public override WabeWePosition ErzeugeDatenObjektAus(IDataRecord datensatz)
 		{
 			// KeyFiliAn is always left null here, since the query has no target branch column.
-			var result = new WabeWePosition()
+			return new WabeWePosition()
 			{
 				Mandant = _ErmittleWert<byte>(datensatz, "bebw_mandant"),
 				BebwNr = _ErmittleWert<int>(datensatz, "bebw_nummer"),
@@ -83,8 +83,6 @@ SELECT bebw_mandant, bebw_nummer, wpag_key_wkop, wpag_key_wpar, wpag_key_wpag, w
 
 				Status = ElementStatus.Unveraendert
 			};
-
-			return result;
 		}
 
 	}

@@ -109,11 +109,11 @@ namespace ElvoNex.Implementationen.Buchungen
         {
             // The invoice number is left empty, the invoice date is the current time, and when no
             // receipt date is given the receipt date defaults to DateTime.Now.
-            BuchungWareneingang result = new BuchungWareneingang
+            return new BuchungWareneingang
                                                {
                                                    Parameter = _WareneingangParameter.ServerParameter, 
                                                    Mandant = _WareneingangParameter.ServerParameter.Mandant,
-                                                   Editor = (int) _WareneingangParameter.ServerParameter.Editor,
+                                                   Editor = _WareneingangParameter.ServerParameter.Editor,
                                                    KeyAgru = _WareneingangParameter.Artikel.agru_key_agru,
                                                    KeyAaus = (byte) _WareneingangParameter.Artikel.aaus_key_aaus,
                                                    EingangsDatum = _WareneingangParameter.EingangsDatum ?? DateTime.Now,
@@ -129,8 +129,6 @@ namespace ElvoNex.Implementationen.Buchungen
                                                    DisposSindAbgeglichen = false,
                                                    Positionen = _ErstelleWareneingangPositionen()
                                                };
-            return result;
-
         }
 
         /// <summary>
@@ -145,7 +143,7 @@ namespace ElvoNex.Implementationen.Buchungen
                                PosRef = (byte)_WareneingangParameter.PosRef,
                                BestNr = _WareneingangParameter.BestNr,
                                LfdNr = _WareneingangParameter.LfdNr,
-                               Menge = (decimal) _WareneingangParameter.Menge,
+                               Menge = _WareneingangParameter.Menge,
                                EkNetto = _WareneingangParameter.EkNetto,
                                EkBrutto = _WareneingangParameter.EkBrutto,
                                VkAkt = _WareneingangParameter.VkAkt,

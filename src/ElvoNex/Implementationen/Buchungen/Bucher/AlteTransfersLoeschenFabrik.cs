@@ -15,9 +15,7 @@ namespace ElvoNex.Implementationen.Buchungen.Bucher
         /// </summary>
         public T Erzeuge<T>() where T : class
         {
-            T bucher = new AlteTransfersLoeschenTaskAusfuehrer() as T;
-
-            return bucher;
+            return new AlteTransfersLoeschenTaskAusfuehrer() as T;
         }
 
         public T Erzeuge<T>(object parameter) where T : class
