@@ -69,8 +69,8 @@ namespace ElvoNex.Implementationen.Buchungen
                 djdaten.ErzeugeDatenFuer(buchung);
                 if (djdaten.Etikettendaten != null)
                 {
-                    // Entries with KeyAaus 255 are dropped; per the summary these are sold-out
-                    // items. The same rule applies to index cards.
+                    // Entries with KeyAaus 255 are dropped; these are sold-out items. The same rule
+                    // applies to index cards.
                     Etikettendaten.AddRange(djdaten.Etikettendaten.Where(x => x.KeyAaus != 255));
                 }
                 if (djdaten.Karteikartendaten != null)
