@@ -217,7 +217,7 @@ namespace ElvoNex.Implementationen.Buchungen
             var letzteLfdNr = _ErmittleDieLetzteLfdNrAus(akekListe);
             var istEinkaufsKonditionenVorhanden = _IstEinkaufsKonditionenVorhanden(akekListe);
 
-            var auftragraba = akekListe.FirstOrDefault(x => x.akek_key_raba == 2);
+            var auftragraba = akekListe.FirstOrDefault(x => x.akek_key_raba == (short) RabattartenEnum.Auftragsrabatt);
             if (auftragraba != null)
             {
                 // The order discount (raba key 2) gets the next sequence number only when it is
@@ -229,7 +229,7 @@ namespace ElvoNex.Implementationen.Buchungen
                                              : 0;
             }
 
-            var artikelraba = akekListe.FirstOrDefault(x => x.akek_key_raba == 1);
+            var artikelraba = akekListe.FirstOrDefault(x => x.akek_key_raba == (short) RabattartenEnum.Artikelrabatt);
             if (artikelraba != null)
             {
                 // The article discount is numbered after the order discount, which keeps the
@@ -338,19 +338,19 @@ namespace ElvoNex.Implementationen.Buchungen
 
         private void _PasseDieLfdNrFuerAuftragsUndArtikelrabattAn(Akek kondition)
         {
-            if (kondition.akek_key_raba != 1 && kondition.akek_key_raba != 2) return;
+            if (kondition.akek_key_raba != (short) RabattartenEnum.Artikelrabatt && kondition.akek_key_raba != (short) RabattartenEnum.Auftragsrabatt) return;
             // An order discount placed at the start is pinned to sequence number 0, and an article
             // discount at the start to -1, so both sort ahead of every purchase condition. The
             // status only becomes Geaendert when it was neither Neu nor UnveraendertAktualisieren,
             // so a new record is still inserted rather than updated.
-            if (kondition.akek_key_raba == 2 && kondition.akek_anfang && kondition.akek_lfdnr != 0)
+            if (kondition.akek_key_raba == (short) RabattartenEnum.Auftragsrabatt && kondition.akek_anfang && kondition.akek_lfdnr != 0)
             {
                 kondition.akek_lfdnr = 0;
                 kondition.Status = kondition.Status != ElementStatus.Neu && kondition.Status != ElementStatus.UnveraendertAktualisieren
                                        ? ElementStatus.Geaendert
                                        : kondition.Status;
             }
-            if (kondition.akek_key_raba == 1 && kondition.akek_anfang && kondition.akek_lfdnr != -1)
+            if (kondition.akek_key_raba == (short) RabattartenEnum.Artikelrabatt && kondition.akek_anfang && kondition.akek_lfdnr != -1)
             {
                 kondition.akek_lfdnr = -1;
                 kondition.Status = kondition.Status != ElementStatus.Neu && kondition.Status != ElementStatus.UnveraendertAktualisieren
@@ -523,19 +523,19 @@ namespace ElvoNex.Implementationen.Buchungen
             // discount 7.
             if (istEinkaufsKonditionenVorhanden)
             {
-                var konditionenVonEinkauf = konditionen.Where(x => x.akek_key_raba != 1 && x.akek_key_raba != 2);
+                var konditionenVonEinkauf = konditionen.Where(x => x.akek_key_raba != (short) RabattartenEnum.Artikelrabatt && x.akek_key_raba != (short) RabattartenEnum.Auftragsrabatt);
                 foreach (var kondition in konditionenVonEinkauf)
                     kondition.akek_lfdnr = ++letzteLfdNr;
             }
 
-            var auftragskonditionen = konditionen.Where(x => x.akek_key_raba == 2);
+            var auftragskonditionen = konditionen.Where(x => x.akek_key_raba == (short) RabattartenEnum.Auftragsrabatt);
             if (auftragskonditionen != null && auftragskonditionen.Any())
                 foreach (var kondition in auftragskonditionen)
                     kondition.akek_lfdnr = !kondition.akek_anfang && istEinkaufsKonditionenVorhanden
                                                ? ++letzteLfdNr
                                                : 0;
 
-            var artikelKonditionen = konditionen.Where(x => x.akek_key_raba == 1);
+            var artikelKonditionen = konditionen.Where(x => x.akek_key_raba == (short) RabattartenEnum.Artikelrabatt);
             if (artikelKonditionen != null && artikelKonditionen.Any())
                 foreach (var kondition in artikelKonditionen)
                     kondition.akek_lfdnr = !kondition.akek_anfang && istEinkaufsKonditionenVorhanden
@@ -545,7 +545,7 @@ namespace ElvoNex.Implementationen.Buchungen
 
         private bool _IstEinkaufsKonditionenVorhanden(IEnumerable<Akek> konditionen)
         {
-            var konditionenVonEinkauf = konditionen.Where(x => x.akek_key_raba != 1 && x.akek_key_raba != 2);
+            var konditionenVonEinkauf = konditionen.Where(x => x.akek_key_raba != (short) RabattartenEnum.Artikelrabatt && x.akek_key_raba != (short) RabattartenEnum.Auftragsrabatt);
             return konditionenVonEinkauf.Any();
         }
 

@@ -338,14 +338,14 @@ namespace ElvoNex.Implementationen.Buchungen
                     new Filterkriterium
                       {
                         Filtertyp = Filtertyp.FilterKleiner,
-                        Operator = "=",
+                        Operator = Operator.Gleich,
                         Tabellenfeld = "arvk_key_agru",
                         Wert = _KeyAgru
                       },
                     new Filterkriterium
                       {
                         Filtertyp = Filtertyp.FilterKleiner,
-                        Operator = "=",
+                        Operator = Operator.Gleich,
                         Tabellenfeld = "arvk_key_aaus",
                         Wert = _KeyAaus
                       }

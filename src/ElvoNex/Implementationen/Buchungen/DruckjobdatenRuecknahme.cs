@@ -22,7 +22,7 @@ namespace ElvoNex.Implementationen.Buchungen
 				Menge = buchung.Menge,
 				BuchArt = 16,
 				PreisDatum = _AktuellesDatum(),
-				DruckTyp = 1
+				DruckTyp = _DruckTyp
 			});
 		}
 

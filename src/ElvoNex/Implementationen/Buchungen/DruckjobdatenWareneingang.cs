@@ -142,7 +142,7 @@ namespace ElvoNex.Implementationen.Buchungen
 				KeyKund = keyKund,
 				BuchArt = _Buchart,
 				PreisDatum = _AktuellesDatum(),
-				DruckTyp = 1
+				DruckTyp = _DruckTyp
 			};
 		}
 

@@ -25,7 +25,7 @@ namespace ElvoNex.Implementationen.Buchungen
 					Menge = pos.Menge,
 					BuchArt = buchung.Buchart,
 					PreisDatum = _AktuellesDatum(),
-					DruckTyp = 1
+					DruckTyp = _DruckTyp
 				});
 			}
 		}

@@ -101,7 +101,7 @@ namespace ElvoNex.Implementationen.Buchungen
                                     new Filterkriterium
                                         {
                                             Filtertyp = Filtertyp.Equal,
-                                            Operator = "=",
+                                            Operator = Operator.Gleich,
                                             Tabellenfeld = "prlp_prlg",
                                             Wert = _Preislage
                                         }

@@ -23,8 +23,8 @@ namespace ElvoNex.Implementationen.Buchungen
       private ErweiterteRabattParameter _ErstelleParameterAus(IList<Akek> konditionen, 
                                                               bool aufrufAusAuftragsbearbeitung = false)
       {
-         var auftragsrabatt = konditionen.FirstOrDefault(x => x.RabattArtNr.Equals(2));
-         var artikelrabatt = konditionen.FirstOrDefault(x => x.RabattArtNr.Equals(1));
+         var auftragsrabatt = konditionen.FirstOrDefault(x => x.RabattArtNr.Equals((short) RabattartenEnum.Auftragsrabatt));
+         var artikelrabatt = konditionen.FirstOrDefault(x => x.RabattArtNr.Equals((short) RabattartenEnum.Artikelrabatt));
          // A missing order or item discount gives a rate of 0, the summing mode Zuschlagen and no
          // early application.
          return new ErweiterteRabattParameter
